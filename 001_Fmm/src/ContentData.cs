@@ -1,0 +1,574 @@
+using System;
+using System.ComponentModel;
+using System.Drawing.Design;
+using System.Globalization;
+using System.Drawing;
+using System.Windows.Forms;
+using System.Windows.Forms.Design;
+using Fmm.Properties;
+using System.Text.RegularExpressions;
+
+namespace Fmm{
+	//*********************************************************************************
+	class ContentData : Data{
+		const string IMAGE = "image";
+		const string TEXT = "text";
+
+		internal ContentBody body;
+				
+		internal ContentData(FormMain formMain, ContentBody body) : base(formMain) {
+			this.body = body;
+		}
+
+		//-----------------------------------------------------------------------------
+		private void ResetImagesAndRefresh(){
+			// Setting each image attribute to null clears both the icon and label images and the
+			// label size in one pass.
+			ClientUtil.SetNodeAttrib(browser, body.DomNode,
+				DomAttribIds.ICON_IMAGE_NORMAL, null);
+			ClientUtil.SetNodeAttrib(browser, body.DomNode,
+				DomAttribIds.ICON_IMAGE_OVER, null);
+			ClientUtil.SetNodeAttrib(browser, body.DomNode,
+				DomAttribIds.LABEL_IMAGE_NORMAL, null);
+			ClientUtil.SetNodeAttrib(browser, body.DomNode,
+				DomAttribIds.LABEL_IMAGE_OVER, null);
+			ClientUtil.SetNodeAttrib(browser, body.DomNode,
+				DomAttribIds.LABEL_IMAGE_WIDTH, null);
+			ClientUtil.SetNodeAttrib(browser, body.DomNode,
+				DomAttribIds.LABEL_IMAGE_HEIGHT, null);
+			body.RefreshPropertyGrid();
+		}
+
+		//-----------------------------------------------------------------------------
+		string GetClass(int idx){
+			string className = ClientUtil.GetNodeAttribAsString(browser, body.DomNode, idx);
+			if (className != null) return className;
+			return "(none)";
+		}
+
+		//-----------------------------------------------------------------------------
+		void SetClass(int idx, string value){
+			ClientUtil.SetNodeAttrib(browser, body.DomNode,
+				idx, (value == "(none)") ? null : value);
+			ClientUtil.RefreshMenu(browser);
+		}
+
+		//												PROPERTIES
+
+		//-----------------------------------------------------------------------------
+		[DisplayName("Type"),
+		TypeConverter(typeof(LabelTypeConverter)),
+		Description("Determines whether the label used by the element" +
+		" is text or image based."),
+		Category("Label")]
+		public string LabelType{
+			get{
+				bool isImageLabel = ClientUtil.GetNodeAttribAsBool(browser,
+					body.DomNode, DomAttribIds.IS_IMAGE_LABEL);
+				return (isImageLabel) ? IMAGE : TEXT;
+			}
+			set{
+				// lastVal and lastProperty record the previous value before the change so the undo
+				// can restore it.
+				lastVal = LabelType;
+				lastProperty = ContentBody.PROP_LABEL_TYPE;
+
+				body.EnableAllUndo(ContentBody.UndoSource.Property);
+
+				// Switching to an image label when no normal image exists installs a default image
+				// instead of setting the flag here.
+				if (value == IMAGE){
+					if (ClientUtil.GetNodeAttribAsString(browser, body.DomNode,
+						DomAttribIds.LABEL_IMAGE_NORMAL) == null)
+					{
+						ContentBody.SetDefaultElemImage(formMain, body.DomNode);
+					}
+					else{
+						ClientUtil.SetNodeAttrib(browser, body.DomNode,
+							DomAttribIds.IS_IMAGE_LABEL, true);
+						ClientUtil.RefreshMenu(browser);
+					}
+				}
+				else{
+					ClientUtil.SetNodeAttrib(browser, body.DomNode,
+						DomAttribIds.IS_IMAGE_LABEL, false);
+					ClientUtil.RefreshMenu(browser);
+				}
+
+				// An item left without text after a type switch receives default text, which goes
+				// through the LabelText setter and so also records undo state.
+				if (LabelText == null) LabelText = "My Item";
+
+				body.RefreshTreeNodeText();
+				body.RefreshPropertyGrid();
+
+				OpenMenu(true);
+			}
+		}
+
+		//-----------------------------------------------------------------------------
+		[DisplayName("Text"),
+		Editor(typeof(LabelEditor), typeof(UITypeEditor)),
+		Description("The text displayed by the element's label. The label" +
+		" resides in the center of the element."),
+		Category("Label")]
+		public string LabelText{
+			get{
+				return ClientUtil.GetNodeAttribAsString(browser, body.DomNode,
+					DomAttribIds.LABEL_TEXT);
+			}
+			set{
+				lastVal = LabelText;
+				lastProperty = ContentBody.PROP_LABEL_TEXT;
+
+				body.EnableAllUndo(ContentBody.UndoSource.Property);
+
+				ClientUtil.SetNodeAttrib(browser, body.DomNode,
+					DomAttribIds.LABEL_TEXT, value);
+
+				// The tree node's Tag holds the DOM node whose tag decides whether the title
+				// prefix is shown in the tree.
+				object rootNode = body.TreeNode.Tag;
+				int tagId = ClientUtil.GetNodeAttribAsInt(browser, rootNode,
+					DomAttribIds.TAG);
+
+				if (tagId == ClientUtil.HTML_TAG_TITLE){
+					body.TreeNode.Text = ContentBody.TITLE_PREFIX + value;
+				}
+				else{
+					body.TreeNode.Text = value;
+				}
+
+
+				ClientUtil.RefreshMenu(browser);
+				OpenMenu(true);
+			}
+		}
+
+		//-----------------------------------------------------------------------------
+		[DisplayName("Images"),
+		TypeConverter(typeof(ImagesInfoConverter)),
+		Editor(typeof(LabelImagesEditor), typeof(UITypeEditor)),
+		Description("The Normal-State and Rollover-State images displayed by" +
+			" the element's label. The label resides in the center of the element."),
+		Category("Label")]
+		public ImagesInfo LabelImages{
+			get{
+				ImagesInfo is1 = new ImagesInfo();
+				is1.imageNormal = ClientUtil.GetNodeAttribAsString(browser, body.DomNode,
+					DomAttribIds.LABEL_IMAGE_NORMAL);
+				is1.imageOver = ClientUtil.GetNodeAttribAsString(browser, body.DomNode,
+					DomAttribIds.LABEL_IMAGE_OVER);
+				is1.width = ClientUtil.GetNodeAttribAsUint(browser, body.DomNode,
+					DomAttribIds.LABEL_IMAGE_WIDTH);
+				is1.height = ClientUtil.GetNodeAttribAsUint(browser, body.DomNode,
+					DomAttribIds.LABEL_IMAGE_HEIGHT);
+				return is1;
+			}
+			set{
+				// A null value from the editor changes nothing.
+				if (value != null){
+					//--------------------------------- REFRESH PROPERTIES ---------------
+					if (value.refreshProperties){
+						ResetImagesAndRefresh();
+						ClientUtil.RefreshMenu(browser);
+						OpenMenu(true);
+					}
+
+					//--------------------------------- SET PROPERTIES -------------------
+					else{
+						lastVal = LabelImages;
+						lastProperty = ContentBody.PROP_LABEL_IMAGES;
+
+						body.EnableAllUndo(ContentBody.UndoSource.Property);
+
+						ClientUtil.SetNodeAttrib(browser, body.DomNode,
+							DomAttribIds.LABEL_IMAGE_NORMAL, value.imageNormal);
+						ClientUtil.SetNodeAttrib(browser, body.DomNode,
+							DomAttribIds.LABEL_IMAGE_OVER, value.imageOver);
+						ClientUtil.SetNodeAttrib(browser, body.DomNode,
+							DomAttribIds.LABEL_IMAGE_WIDTH, value.width);
+						ClientUtil.SetNodeAttrib(browser, body.DomNode,
+							DomAttribIds.LABEL_IMAGE_HEIGHT, value.height);
+
+						ClientUtil.RefreshMenu(browser);
+
+						// If image change may have occurred, call function.
+						OpenMenu(((ImagesInfo)lastVal).imageOver !=
+							value.imageOver);
+					}
+
+					body.RefreshTreeNodeText();
+				}
+			}
+		}
+
+		//-----------------------------------------------------------------------------
+		[DisplayName("URL"),
+		Description("The URL the browser loads when the element is clicked." +
+		" Equivalent to the HTML href attribute."),
+		Category("Link")]
+		public string Url{
+			get{
+				return ClientUtil.GetNodeAttribAsString(browser, body.DomNode,
+					DomAttribIds.URL);
+			}
+			set{
+				lastVal = Url;
+				lastProperty = ContentBody.PROP_URL;
+
+				body.EnableAllUndo(ContentBody.UndoSource.Property);
+
+				ClientUtil.SetNodeAttrib(browser, body.DomNode,
+					DomAttribIds.URL, value);
+
+				OpenMenu(true);
+			}
+		}
+
+		//-----------------------------------------------------------------------------
+		[DisplayName("On Click"),
+		TypeConverter(typeof(JSFunctionConverter)),
+		Description("Optional JavaScript function to call when the element is" +
+		" clicked. Example: alert('foo')"),
+		Category("Link")]
+		public string OnClick{
+			get{
+				return ClientUtil.GetNodeAttribAsString(browser, body.DomNode,
+					DomAttribIds.ON_CLICK);
+			}
+			set{
+				lastVal = OnClick;
+				lastProperty = ContentBody.PROP_ON_CLICK;
+
+				body.EnableAllUndo(ContentBody.UndoSource.Property);
+
+				ClientUtil.SetNodeAttrib(browser, body.DomNode,
+					DomAttribIds.ON_CLICK, value);
+
+				OpenMenu(true);
+			}
+		}
+
+		//-----------------------------------------------------------------------------
+		[DisplayName("New Window"),
+		Description("Determines whether the URL link opens in a new window." +
+		" Equivalent to the HTML target=\"_blank\" attribute."),
+		Category("Link")]
+		public bool NewWindow{
+			get{
+				return ClientUtil.GetNodeAttribAsBool(browser, body.DomNode,
+					DomAttribIds.NEW_WINDOW);
+			}
+			set{
+				lastVal = NewWindow;
+				// These two properties use literal names for undo instead of ContentBody
+				// constants; the strings must keep matching whatever undo looks up.
+				lastProperty = "NewWindow";
+
+				body.EnableAllUndo(ContentBody.UndoSource.Property);
+
+				ClientUtil.SetNodeAttrib(browser, body.DomNode,
+					DomAttribIds.NEW_WINDOW, value);
+				// Unlike most setters, this refreshes only the grid and leaves the menu preview
+				// closed.
+				body.RefreshPropertyGrid();
+			}
+		}
+
+		//-----------------------------------------------------------------------------
+		[DisplayName("Target Frame"),
+		Description("Target frame or inline frame name to load URL link in." +
+		" Should correspond to the name attribute of the <frame> or <iframe> HTML" +
+		" tag."),
+		Category("Link")]
+		public string TargetFrame{
+			get{
+				return ClientUtil.GetNodeAttribAsString(browser, body.DomNode,
+					DomAttribIds.TARGET_FRAME_NAME);
+			}
+			set{
+				lastVal = TargetFrame;
+				lastProperty = ContentBody.PROP_TARGET_FRAME;
+
+				body.EnableAllUndo(ContentBody.UndoSource.Property);
+
+				// No refresh or menu reopen follows, since the frame target does not change the
+				// preview.
+				ClientUtil.SetNodeAttrib(browser, body.DomNode,
+					DomAttribIds.TARGET_FRAME_NAME, value);
+			}
+		}
+
+		//-----------------------------------------------------------------------------
+		[DisplayName("Tool Tip Text"),
+		Description("The tool tip text displayed when the mouse pointer hovers" +
+		" over the element."),
+		Category("Feedback")]
+		public string ToolTip{
+			get{
+				return ClientUtil.GetNodeAttribAsString(browser, body.DomNode,
+					DomAttribIds.TOOLTIP);
+			}
+			set{
+				lastVal = ToolTip;
+				lastProperty = ContentBody.PROP_TOOLTIP;
+
+				body.EnableAllUndo(ContentBody.UndoSource.Property);
+
+				ClientUtil.SetNodeAttrib(browser, body.DomNode,
+					DomAttribIds.TOOLTIP, value);
+
+				ClientUtil.RefreshMenu(browser);
+				OpenMenu(true);
+			}
+		}
+
+		//-----------------------------------------------------------------------------
+		[DisplayName("Status Bar Text"),
+		Description("The status bar text displayed when the mouse pointer hovers" +
+		" over the element."),
+		Category("Feedback")]
+		public string Status{
+			get{
+				return ClientUtil.GetNodeAttribAsString(browser, body.DomNode,
+					DomAttribIds.STATUS);
+			}
+			set{
+				lastVal = Status;
+				lastProperty = ContentBody.PROP_STATUS;
+
+				body.EnableAllUndo(ContentBody.UndoSource.Property);
+
+				ClientUtil.SetNodeAttrib(browser, body.DomNode,
+					DomAttribIds.STATUS, value);
+
+				ClientUtil.RefreshMenu(browser);
+				OpenMenu(true);
+			}
+		}
+
+		//-----------------------------------------------------------------------------
+		[DisplayName("ID"),
+		Description("The unique ID assigned to this element."),
+		TypeConverter(typeof(IdConverter)),
+		Category("Miscellaneous")]
+		public string Id{
+			get{
+				return ClientUtil.GetNodeAttribAsString(browser, body.DomNode,
+					DomAttribIds.ID);
+			}
+			set{
+				lastVal = Id;
+				lastProperty = ContentBody.PROP_ID;
+
+				body.EnableAllUndo(ContentBody.UndoSource.Property);
+
+				ClientUtil.SetNodeAttrib(browser, body.DomNode,
+					DomAttribIds.ID, value);
+			}
+		}
+
+		//-----------------------------------------------------------------------------
+		[DisplayName("Minimum Width"),
+		Description("The minimum width of the menu in pixels."),
+		TypeConverter(typeof(MyUIntConverter)),
+		Category("Menu Width")]
+		public uint MenuWidth{
+			get{
+				return ClientUtil.GetNodeAttribAsUint(browser, body.DomNode,
+					DomAttribIds.MENU_WIDTH);
+			}
+			set{
+				lastVal = MenuWidth;
+				lastProperty = "MenuWidth";
+
+				body.EnableAllUndo(ContentBody.UndoSource.Property);
+
+				ClientUtil.SetNodeAttrib(browser, body.DomNode,
+					DomAttribIds.MENU_WIDTH, value);
+
+				ClientUtil.RefreshMenu(browser);
+				OpenMenu(true);
+			}
+		}
+		//-----------------------------------------------------------------------------
+		[DisplayName("Images"),
+		TypeConverter(typeof(ImagesInfoConverter)),
+		Editor(typeof(IconImagesEditor), typeof(UITypeEditor)),
+		Description("The Normal-State and Rollover-State images displayed" +
+			" on the left-hand side of the element."),
+		Category("Icon")]
+		public ImagesInfo IconImages{
+			get{
+				ImagesInfo is1 = new ImagesInfo();
+				is1.imageNormal = ClientUtil.GetNodeAttribAsString(browser, body.DomNode,
+					DomAttribIds.ICON_IMAGE_NORMAL);
+				is1.imageOver = ClientUtil.GetNodeAttribAsString(browser, body.DomNode,
+					DomAttribIds.ICON_IMAGE_OVER);
+				return is1;
+			}
+			set{
+				if (value != null){
+					//--------------------------------- REFRESH PROPERTIES ---------------
+					if (value.refreshProperties){
+						ResetImagesAndRefresh();
+						ClientUtil.RefreshMenu(browser);
+						OpenMenu(true);
+						// The reset path returns before any undo state is recorded.
+						return;
+					}
+
+					//--------------------------------- SET PROPERTIES -------------------
+					lastVal = IconImages;
+					lastProperty = ContentBody.PROP_ICON_IMAGES;
+
+					body.EnableAllUndo(ContentBody.UndoSource.Property);
+
+					ClientUtil.SetNodeAttrib(browser, body.DomNode,
+						DomAttribIds.ICON_IMAGE_NORMAL, value.imageNormal);
+					ClientUtil.SetNodeAttrib(browser, body.DomNode,
+						DomAttribIds.ICON_IMAGE_OVER, value.imageOver);
+
+					ClientUtil.RefreshMenu(browser);
+
+					// If image change may have occurred, call function.
+					OpenMenu(((ImagesInfo)lastVal).imageOver !=
+						value.imageOver);
+				}
+			}
+		}
+
+		//-----------------------------------------------------------------------------
+		private void OpenMenu(bool select){
+			ClientUtil.OpenMenu(browser, body.TreeNode, select);
+		}
+
+		//												EDITORS
+
+		//-----------------------------------------------------------------------------
+		public class LabelEditor : UITypeEditor{
+			//-------------------------------------------------------------------------
+			public override UITypeEditorEditStyle GetEditStyle(
+				ITypeDescriptorContext context)
+			{
+				return UITypeEditorEditStyle.DropDown;
+			}
+			//-------------------------------------------------------------------------
+			public override object EditValue(ITypeDescriptorContext context,
+				IServiceProvider provider, object value) {
+				//----------------------------------- PREP -----------------------------
+				IWindowsFormsEditorService service = (IWindowsFormsEditorService)
+					provider.GetService(typeof(IWindowsFormsEditorService));
+
+				TextBox tb = new TextBox();
+				tb.ScrollBars = ScrollBars.Vertical;
+				tb.Text = (string)(value);
+				tb.Multiline = true;
+				tb.Size = new Size(250, 200);
+        // If the font family is not installed, the framework substitutes a default font.
+        tb.Font = new Font("Monospace", 10, FontStyle.Regular, GraphicsUnit.Point,
+          0);
+
+				//-----------------------------------  EDIT ------------------------------
+				service.DropDownControl(tb);
+
+				//---------------------------------  RETURN -----------------------------
+				return tb.Text;
+			}
+		}//--------------------------------- END OF NESTED CLASS ----------------------
+		//-----------------------------------------------------------------------------
+		private class IconImagesEditor : MyImageEditor{
+			protected override string GetNormalImageAttribValue(Data data){
+				return ClientUtil.GetNodeAttribAsString(data.browser,
+					((ContentData)data).body.DomNode, DomAttribIds.ICON_IMAGE_NORMAL);
+			}
+			protected override string GetOverImageAttribValue(Data data){
+				return ClientUtil.GetNodeAttribAsString(data.browser,
+					((ContentData)data).body.DomNode, DomAttribIds.ICON_IMAGE_OVER);
+			}
+			protected override ImageType GetImageType(){
+				return ImageType.ConformIcon;
+			}
+		}//----------------------- END OF NESTED CLASS ---------------------------------
+		//-----------------------------------------------------------------------------
+		private class LabelImagesEditor : MyImageEditor{
+			protected override string GetNormalImageAttribValue(Data data){
+				return ClientUtil.GetNodeAttribAsString(data.browser,
+					((ContentData)data).body.DomNode, DomAttribIds.LABEL_IMAGE_NORMAL);
+			}
+			protected override string GetOverImageAttribValue(Data data){
+				return ClientUtil.GetNodeAttribAsString(data.browser,
+					((ContentData)data).body.DomNode, DomAttribIds.LABEL_IMAGE_OVER);
+			}
+			protected override ImageType GetImageType(){
+				return ImageType.Normal;
+			}
+		}//--------------------------------- END OF NESTED CLASS ---------------------
+
+		//												CONVERTERS
+
+		//-----------------------------------------------------------------------------
+		private class LabelTypeConverter : MyStringConverterValues{
+			//-------------------------------------------------------------------------
+			public override TypeConverter.StandardValuesCollection GetStandardValues(
+				ITypeDescriptorContext context)
+			{
+				return new System.ComponentModel.TypeConverter.StandardValuesCollection(
+					new string[]{IMAGE, TEXT});
+			}
+		}//--------------------------------- END OF NESTED CLASS ---------------------
+		//-----------------------------------------------------------------------------
+		private class IdConverter : StringConverter{
+			//-------------------------------------------------------------------------
+			public override object ConvertFrom(ITypeDescriptorContext context,
+				CultureInfo culture, object value)
+			{
+				ContentData contentData = (ContentData)context.Instance;
+				WebBrowser browser = contentData.body.Browser;
+				string id_ = (string)(value);
+
+				// Find duplicates.
+				uint nodeCount = ClientUtil.GetNodeCount(browser);
+				// Starts at index 1, so node 0 is never compared; an unchanged id equal to this
+				// element's own id is also reported as a duplicate.
+				for (int i = 1; i < nodeCount; i++){
+					object node = ClientUtil.GetNodeByIndex(browser, i);
+					if (id_ == ClientUtil.GetNodeAttribAsString(browser, node,
+						DomAttribIds.ID)){
+						throw new ArgumentException(Resources.DUP_ID);
+					}
+				}
+
+				// Remove HTML escape characters and check X/HTML validity.
+				string tmpId = Regex.Replace(id_, @"(&quot;)|(&amp;)|(&lt;)|(&gt;)",
+					string.Empty);
+				// Ids may not start with a digit or contain a quote, ampersand or less-than sign.
+				if (Regex.IsMatch(tmpId, @"^[\d]") ||
+					Regex.IsMatch(tmpId, @"[""&<]")
+				){
+					throw new ArgumentException(Resources.BAD_ID_PROPERTY);
+				}
+
+				return base.ConvertFrom(context, culture, value);
+			}
+		}//--------------------------------- END OF NESTED CLASS ---------------------
+		//-----------------------------------------------------------------------------
+		private class JSFunctionConverter : StringConverter{
+			//-------------------------------------------------------------------------
+			public override object ConvertFrom(ITypeDescriptorContext context,
+				CultureInfo culture, object value)
+			{
+				string content = (string)value;
+				// An empty string clears the handler; anything else must end in a call such as
+				// "alert('foo')".
+				if (content != string.Empty &&
+					!Regex.IsMatch(content, @"\w+[(].*[)]$"))
+				{
+					throw new ArgumentException(Resources.BAD_FUNCTION_PROPERTY);
+				}
+				return base.ConvertFrom(context, culture, value);
+			}
+		}//--------------------------------- END OF NESTED CLASS ---------------------
+	}//--------------------------------- END OF CLASS ----------------------------
+}//--------------------------------- END OF NAMESPACE ------------------------------

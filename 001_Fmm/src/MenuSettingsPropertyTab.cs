@@ -1,0 +1,109 @@
+using System;
+using System.ComponentModel;
+using Fmm.Properties;
+using System.Windows.Forms;
+
+namespace Fmm{
+	//*********************************************************************************
+	class MenuSettingsPropertyTab : MyPropertyTab{
+		//-----------------------------------------------------------------------------
+		public override PropertyDescriptorCollection GetProperties(object component,
+			Attribute[] attributes)
+		{
+			// Starts from every property of the component and copies only those that apply to the
+			// current menu state into a new collection.
+			PropertyDescriptorCollection properties =
+				TypeDescriptor.GetProperties(component, attributes);
+
+			PropertyDescriptorCollection newProperties =
+				new PropertyDescriptorCollection(new PropertyDescriptor[0]);
+
+			MenuSettingsData msd = (MenuSettingsData)component;
+			Type type = msd.GetType();
+			FormMain formMain = msd.formMain;
+
+			// Scroller (up/down arrows)
+			bool scroller = formMain.scroller;
+
+			// Animation
+			uint animType = ClientUtil.GetAnimationType(formMain.browser);
+			MyPropertyTab.AddPropertyDescriptor(properties, newProperties,
+				"AnimationType");
+			// The extra boolean appears to enable the entry only when its condition holds, for
+			// example animation options only when an animation is set.
+			MyPropertyTab.AddPropertyDescriptor(properties, newProperties,
+				"AnimationTopLevelOnly",
+				animType != ClientUtil.ANIM_NONE, type);
+			// Delay and increment only matter for animations other than none and fast.
+			MyPropertyTab.AddPropertyDescriptor(properties, newProperties,
+				"AnimationDelay", animType != ClientUtil.ANIM_NONE
+				&& animType != ClientUtil.ANIM_FAST, type);
+			MyPropertyTab.AddPropertyDescriptor(properties, newProperties,
+				"AnimationInc", animType != ClientUtil.ANIM_NONE
+				&& animType != ClientUtil.ANIM_FAST, type);
+			MyPropertyTab.AddPropertyDescriptor(properties, newProperties,
+				"AnimationOutlineColor",
+				animType == ClientUtil.ANIM_OUTLINE, type);
+
+			// Miscellaneous
+			MyPropertyTab.AddPropertyDescriptor(properties, newProperties,
+				"ArrowVisible");
+			// The down-arrow images and sub-menu left alignment are offered only for horizontal
+			// menus.
+			if (ClientUtil.IsHorizonatalMenu(msd.browser)){
+				MyPropertyTab.AddPropertyDescriptor(properties, newProperties,
+					"DownArrowImages");
+				MyPropertyTab.AddPropertyDescriptor(properties, newProperties,
+					"LeftAlignSub");
+			}
+			
+			// Element arrow
+			if (msd.formMain.menuAlign == "left"){
+				MyPropertyTab.AddPropertyDescriptor(properties, newProperties,
+					"RightArrowImages");
+			}
+			else{
+				MyPropertyTab.AddPropertyDescriptor(properties, newProperties,
+					"LeftArrowImages");
+			}
+			MyPropertyTab.AddPropertyDescriptor(properties, newProperties,
+				"IconWidth");
+			MyPropertyTab.AddPropertyDescriptor(properties, newProperties,
+				"IconHeight");
+
+			MyPropertyTab.AddPropertyDescriptor(properties, newProperties,
+				"Scroller");
+			MyPropertyTab.AddPropertyDescriptor(properties, newProperties,
+				"ScrollerOverDelay", scroller, type);
+			MyPropertyTab.AddPropertyDescriptor(properties, newProperties,
+				"ScrollerDownDelay", scroller, type);
+
+			MyPropertyTab.AddPropertyDescriptor(properties, newProperties,
+				"CursorInactive");
+			MyPropertyTab.AddPropertyDescriptor(properties, newProperties,
+				"CursorClickable");
+			MyPropertyTab.AddPropertyDescriptor(properties, newProperties,
+				"OverlapHack");
+
+			// Menu open/close behavior
+			MyPropertyTab.AddPropertyDescriptor(properties, newProperties,
+				"MenuDelayBaseClose");
+			MyPropertyTab.AddPropertyDescriptor(properties, newProperties,
+				"MenuDelaySubClose");
+			MyPropertyTab.AddPropertyDescriptor(properties, newProperties,
+				"MenuDelayBaseOpen");
+
+			MyPropertyTab.AddPropertyDescriptor(properties, newProperties,
+				"BaseOffX");
+			MyPropertyTab.AddPropertyDescriptor(properties, newProperties,
+				"BaseOffY");
+			MyPropertyTab.AddPropertyDescriptor(properties, newProperties,
+				"SubOffX");
+			MyPropertyTab.AddPropertyDescriptor(properties, newProperties,
+				"SubOffY");
+
+			return newProperties;
+		}
+
+	}//------------------------------- END OF CLASS ------------------------------------
+}//------------------------------- END OF NAMESPACE --------------------------------

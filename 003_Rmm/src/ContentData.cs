@@ -1,0 +1,573 @@
+using System;
+using System.Text.RegularExpressions;
+using System.ComponentModel;
+using System.Resources;
+using System.Windows.Forms.Design;
+using System.Windows.Forms;
+using System.Drawing;
+using System.Drawing.Design;
+
+
+namespace Rmm {
+
+/// <summary>
+/// Property-grid object for one menu element. Each property reads and writes attributes of
+/// body.DomNode through the browser, so the page holds the values and this class keeps no copies
+/// apart from the undo snapshot.
+/// </summary>
+internal class ContentData : Data {
+
+internal ContentBody body;
+
+const string IMAGE = "image";
+const string TEXT  = "text";
+
+
+internal ContentData (FormMain formMain, ContentBody body)
+     : base (formMain) {
+
+     this.body = body;
+}
+
+
+
+/// <summary>
+/// Clears both label and icon image attributes, including the label image size. It does not redraw
+/// the menu, so callers call RefreshMenu afterwards.
+/// </summary>
+void ResetImagesAndRefresh () {
+     // remove existing non-conforming image properties 
+     ClientUtil.SetNodeAttrib (browser, body.DomNode, Attrib.iconnsrc, null); 
+     ClientUtil.SetNodeAttrib (browser, body.DomNode, Attrib.iconssrc, null); 
+     ClientUtil.SetNodeAttrib (browser, body.DomNode, Attrib.imagensrc, null); 
+     ClientUtil.SetNodeAttrib (browser, body.DomNode, Attrib.imagessrc, null); 
+     ClientUtil.SetNodeAttrib (browser, body.DomNode, Attrib.imagewidth, null); 
+     ClientUtil.SetNodeAttrib (browser, body.DomNode, Attrib.imageheight, null); 
+
+     // rewind the properties
+     body.RefreshPropertyGrid ();
+}
+
+
+
+/// <summary>
+/// A missing attribute is shown as "(none)". SetClass turns "(none)" back into null, so choosing it
+/// removes the attribute instead of storing the literal text.
+/// </summary>
+string  GetClass (int idx) {
+        string val = ClientUtil.GetNodeAttribAsString (browser, body.DomNode, idx);
+        if (val != null) return val;
+        return "(none)";
+}
+
+
+
+void  SetClass (int idx, string value) {
+      ClientUtil.SetNodeAttrib (browser, body.DomNode, idx, value == "(none)" ? null : value);
+      ClientUtil.RefreshMenu (browser);
+}
+
+
+
+
+
+#region Element Label
+
+
+class  LabelTypeConverter : MyStringConverterValues {
+
+override public TypeConverter.StandardValuesCollection GetStandardValues (ITypeDescriptorContext context) {
+              return new TypeConverter.StandardValuesCollection (new string [] { IMAGE, TEXT });
+}}
+
+
+
+
+[TypeConverter (typeof (LabelTypeConverter))]
+[Description   ("Determines whether the label used by the element is text or image based.")]
+[DisplayName   ("Type")]
+[Category      ("Label")]
+public string  LabelType {
+get {
+              bool img = ClientUtil.GetNodeAttribAsBool (browser, body.DomNode, Attrib.image);
+              if (img == false) return TEXT;
+              return IMAGE;
+}
+set {
+              // The old value is captured before the write because the getter reads the live
+              // attribute. Reading it after the write would record the new value as the undo
+              // value.
+              lastVal      = LabelType;
+              lastProperty = "LabelType";
+              body.EnableAllUndo (ContentBody.UndoSource.Property);
+        
+              // Any value other than IMAGE is treated as text.
+              if (value != IMAGE)
+              {
+                   ClientUtil.SetNodeAttrib  (browser, body.DomNode, Attrib.image, false);
+                   ClientUtil.RefreshMenu    (browser);
+              }
+              else
+              {
+                  string imagens = ClientUtil.GetNodeAttribAsString (browser, body.DomNode, Attrib.imagensrc);
+                  // With no normal image yet, the default element image is applied instead, and
+                  // the flag and refresh below are skipped.
+                  if (imagens == null) ContentBody.SetDefaultElemImage (formMain, body.DomNode);
+                  else
+                  {
+                          ClientUtil.SetNodeAttrib (browser, body.DomNode, Attrib.image, true);
+                          ClientUtil.RefreshMenu   (browser);
+                  }
+              }
+
+              // Text is filled in even when switching to an image label. Assigning it goes through
+              // the LabelText setter, so lastVal and lastProperty end up holding the text change.
+              if (LabelText == null) {
+                   LabelText = "My Item";
+              }
+              
+              body.RefreshTreeNodeText ();
+              body.RefreshPropertyGrid ();
+              OpenMenu (true);
+
+}}
+
+
+
+public class LabelEditor : System.Drawing.Design.UITypeEditor {
+
+public override UITypeEditorEditStyle GetEditStyle (ITypeDescriptorContext context) {
+       return UITypeEditorEditStyle.DropDown;
+}
+public override object EditValue (ITypeDescriptorContext context,
+                                    IServiceProvider provider, object value) {
+       // DropDownControl blocks until the drop-down closes. The box's text is then returned
+       // whether or not it was edited.
+       IWindowsFormsEditorService edSvc =
+             (IWindowsFormsEditorService)provider.GetService(typeof(IWindowsFormsEditorService));
+       TextBox txtbx = new TextBox ();
+       txtbx.ScrollBars = ScrollBars.Vertical; 
+       txtbx.Text       = (string)value;     
+       txtbx.Multiline  = true;
+       txtbx.Size       = new Size (250, 200);
+       txtbx.Font       = new Font ("Monospace", 10, FontStyle.Regular, GraphicsUnit.Point, 0);
+
+       edSvc.DropDownControl (txtbx);
+       return txtbx.Text;
+}}
+
+
+
+
+[DisplayName    ("Text")]
+[Description    ("The text displayed by the element's label. The label resides in the center of the element.")]
+[Category       ("Label")]
+[Editor         (typeof (LabelEditor), typeof (UITypeEditor))]
+public string  LabelText {
+get {
+              return ClientUtil.GetNodeAttribAsString (browser, body.DomNode, Attrib.text);
+}
+set {
+              lastVal      = LabelText;
+              lastProperty = "LabelText";
+              body.EnableAllUndo (ContentBody.UndoSource.Property);
+          
+              ClientUtil.SetNodeAttrib (browser, body.DomNode, Attrib.text, value);
+              // The style is read from TreeNode.Tag, not DomNode. When it equals 4 the tree shows
+              // a prefix, e.g. "Home" becomes "<title>Home".
+              if (ClientUtil.GetNodeAttribAsInt (browser,  body.TreeNode.Tag, Attrib.stdStype) == 4)
+                  body.TreeNode.Text = "<title>" + value;
+              else  
+                  body.TreeNode.Text = value;
+              ClientUtil.RefreshMenu (browser);
+              OpenMenu (true);
+}}
+
+
+
+class  LabelImagesEditor : MyImageEditor {
+
+override protected string  GetNormalImageAttribValue (Data data) {
+                  // The cast means this editor only works on ContentData instances.
+                  return ClientUtil.GetNodeAttribAsString (data.browser,   ((ContentData) data).body.DomNode, Attrib.imagensrc);
+}
+
+override protected string  GetOverImageAttribValue (Data data) {
+                  return ClientUtil.GetNodeAttribAsString (data.browser,   ((ContentData) data).body.DomNode, Attrib.imagessrc);
+}
+
+override protected ImageType  GetImageType () {
+                  return ImageType.Normal;
+}}
+
+
+
+[TypeConverter (typeof (ImagesInfoConverter))]
+[Description   ("The Normal-State and Rollover-State images displayed by the element's label. The label resides in the center of the element.")]
+[Category      ("Label")]
+[Editor        (typeof (LabelImagesEditor), typeof (UITypeEditor))]
+[DisplayName   ("Images")]
+public  ImagesInfo  LabelImages {
+get {
+             ImagesInfo  info = new ImagesInfo ();
+             info.imageNormal = ClientUtil.GetNodeAttribAsString (browser, body.DomNode, Attrib.imagensrc);
+             info.imageOver   = ClientUtil.GetNodeAttribAsString (browser, body.DomNode, Attrib.imagessrc);
+             info.width       = ClientUtil.GetNodeAttribAsUint   (browser, body.DomNode, Attrib.imagewidth);
+             info.height      = ClientUtil.GetNodeAttribAsUint   (browser, body.DomNode, Attrib.imageheight);
+             return info;
+}
+set { 
+             // A null value is ignored and no undo state is recorded.
+             if (value == null) return;
+             
+             // A refresh request clears every label and icon image without recording undo. The
+             // tree node text is still refreshed below.
+             if (value.refreshProperties) {
+                     ResetImagesAndRefresh ();
+                     ClientUtil.RefreshMenu (browser);
+                     OpenMenu (true);             
+             }
+             else {
+                     lastVal      = LabelImages;
+                     lastProperty = "LabelImages";
+                     body.EnableAllUndo (ContentBody.UndoSource.Property);
+                     
+                     ClientUtil.SetNodeAttrib (browser, body.DomNode, Attrib.imagensrc, value.imageNormal);
+                     ClientUtil.SetNodeAttrib (browser, body.DomNode, Attrib.imagessrc, value.imageOver);
+                     ClientUtil.SetNodeAttrib (browser, body.DomNode, Attrib.imagewidth, value.width);
+                     ClientUtil.SetNodeAttrib (browser, body.DomNode, Attrib.imageheight, value.height);
+                                     
+                     ClientUtil.RefreshMenu (browser);
+                     // lastVal holds the snapshot taken before the write. The menu item is
+                     // selected only when the rollover image changed.
+                     OpenMenu (((ImagesInfo)lastVal).imageOver != value.imageOver);
+             }
+             
+             body.RefreshTreeNodeText ();
+}}
+
+
+#endregion
+
+
+
+
+
+#region Link
+
+[DisplayName   ("URL")]
+[Description   ("The URL the browser loads when the element is clicked. Equivalent to the HTML href attribute.")]
+[Category      ("Link")]
+public string  Url {
+get {
+              return ClientUtil.GetNodeAttribAsString (browser, body.DomNode, Attrib.data);
+}
+set {
+              lastVal      = Url;
+              lastProperty = "Url";
+              body.EnableAllUndo (ContentBody.UndoSource.Property);
+          
+              ClientUtil.SetNodeAttrib (browser, body.DomNode, Attrib.data, value);
+              OpenMenu (true);
+}}
+
+
+
+class JSFunctionConverter : StringConverter {
+
+override public object  ConvertFrom (ITypeDescriptorContext context, System.Globalization.CultureInfo culture, object value) {
+             string s = (string) value;
+             // An empty string is allowed. Anything else must contain a word followed by
+             // parentheses ending the text, e.g. "alert('foo')" passes and "alert" is rejected.
+             if (s != string.Empty && !Regex.IsMatch (s, @"\w+[(].*[)]$")) throw new ArgumentException (Properties.Resources.BAD_FUNCTION_PROPERTY);
+             return base.ConvertFrom (context, culture, value);
+}}
+     
+
+
+
+[Description   ("Optional JavaScript function to call when the element is clicked. Example: alert('foo')")]
+[TypeConverter (typeof (JSFunctionConverter))]
+[Category      ("Link")]
+[DisplayName   ("On Click")]
+public string  OnClick {
+get {
+              return ClientUtil.GetNodeAttribAsString (browser, body.DomNode, Attrib.onclick);
+}
+set {
+              lastVal      = OnClick;
+              lastProperty = "OnClick";
+              body.EnableAllUndo (ContentBody.UndoSource.Property);
+          
+              ClientUtil.SetNodeAttrib (browser, body.DomNode, Attrib.onclick, value);
+              OpenMenu (true);
+}}
+
+
+
+[Description   ("Determines whether the URL link opens in a new window. Equivalent to the HTML target=\"_blank\" attribute.")]
+[Category      ("Link")]
+[DisplayName   ("New Window")]
+public bool  NewWindow {
+get {
+              return ClientUtil.GetNodeAttribAsBool (browser, body.DomNode, Attrib.newwindow);
+}
+set {
+              lastVal      = NewWindow;
+              lastProperty = "NewWindow";
+              body.EnableAllUndo (ContentBody.UndoSource.Property);
+          
+              ClientUtil.SetNodeAttrib (browser, body.DomNode, Attrib.newwindow, value);
+              // This setter only refreshes the grid. It does not redraw or reopen the menu.
+              body.RefreshPropertyGrid ();
+}}
+
+
+
+[Description   ("Target frame or inline frame name to load URL link in. Should correspond to the name attribute of the <frame> or <iframe> HTML tag.")]
+[Category      ("Link")]
+[DisplayName   ("Target Frame")]
+public string  TargetFrame {
+get {
+              return ClientUtil.GetNodeAttribAsString (browser, body.DomNode, Attrib.targetframe);
+}
+set {
+              lastVal      = TargetFrame;
+              lastProperty = "TargetFrame";
+              body.EnableAllUndo (ContentBody.UndoSource.Property);
+          
+              ClientUtil.SetNodeAttrib (browser, body.DomNode, Attrib.targetframe, value);
+}}
+
+
+
+[Description   ("Determines whether element is disabled.")]
+[Category      ("Link")]
+[DisplayName   ("Disabled")]
+public bool  Disabled {
+get {
+              return ClientUtil.GetNodeAttribAsBool (browser, body.DomNode, Attrib.disabled);
+}
+set {
+              lastVal      = Disabled;
+              lastProperty = "Disabled";
+              body.EnableAllUndo (ContentBody.UndoSource.Property);
+          
+              ClientUtil.SetNodeAttrib (browser, body.DomNode, Attrib.disabled, value);
+              ClientUtil.RefreshMenu   (browser);
+              OpenMenu (true);
+}}
+
+#endregion    
+
+
+
+
+#region Feedback
+
+
+[Description   ("The tool tip text displayed when the mouse pointer hovers over the element.")]
+[Category      ("Feedback")]
+[DisplayName   ("Tool Tip Text")]
+public string  ToolTip {
+get {
+              return ClientUtil.GetNodeAttribAsString (browser, body.DomNode, Attrib.title);
+}
+set {
+              lastVal      = ToolTip;
+              lastProperty = "ToolTip";
+              body.EnableAllUndo (ContentBody.UndoSource.Property);
+          
+              ClientUtil.SetNodeAttrib (browser, body.DomNode, Attrib.title, value);
+              ClientUtil.RefreshMenu (browser);
+              OpenMenu (true);
+}} 
+
+
+[Description   ("The status bar text displayed when the mouse pointer hovers over the element.")]
+[Category      ("Feedback")]
+[DisplayName   ("Status Bar Text")]
+public string  Status {
+get {
+              return ClientUtil.GetNodeAttribAsString (browser, body.DomNode, Attrib.status);
+}
+set {
+              lastVal      = Status;
+              lastProperty = "Status";
+              body.EnableAllUndo (ContentBody.UndoSource.Property);
+          
+              ClientUtil.SetNodeAttrib (browser, body.DomNode, Attrib.status, value);
+              ClientUtil.RefreshMenu (browser);
+              OpenMenu (true);
+}}
+
+
+#endregion           
+
+
+
+
+#region Miscellaneous 
+
+
+class IdConverter : StringConverter {
+
+public override object  ConvertFrom (ITypeDescriptorContext context,  System.Globalization.CultureInfo culture, object value) {
+             // context.Instance must be a ContentData. The duplicate scan starts at index 1, so
+             // node 0 is never compared. The comparison is exact and case-sensitive, and it runs
+             // before the format check.
+             ContentData data = (ContentData) context.Instance;
+             WebBrowser wb    = data.body.Browser;
+             string     id    = (string) value;
+             
+             uint  count = ClientUtil.GetNodeCount (wb);
+             for (int i = 1; i < count; ++i) {
+                   object domNode = ClientUtil.GetNodeByIndex (wb, i);
+                   if (id == ClientUtil.GetNodeAttribAsString (wb, domNode, Attrib.id))
+                       throw new ArgumentException (Properties.Resources.DUP_ID);
+             }
+
+             // Escaped entities are removed first, so they are allowed. Then a leading digit or a
+             // raw quote, ampersand or "<" is rejected. For example, "a&amp;b" passes, while "a&b"
+             // and "1abc" fail.
+             string b = Regex.Replace (id, "(&quot;)|(&amp;)|(&lt;)|(&gt;)", string.Empty);
+             if (Regex.IsMatch (b, @"^[\d]") || Regex.IsMatch (b, "[\"&<]")) 
+                    throw new ArgumentException (Properties.Resources.BAD_ID_PROPERTY);
+             return base.ConvertFrom (context, culture, value);
+}}
+
+
+
+
+[Description   ("The unique ID assigned to this element.")]
+[Category      ("Miscellaneous")]
+[DisplayName   ("ID")]
+[TypeConverter (typeof (IdConverter))]
+public string  Id {
+get {
+              return  ClientUtil.GetNodeAttribAsString (browser, body.DomNode, Attrib.id);
+}
+set {
+              lastVal      = Id;
+              lastProperty = "Id";
+              body.EnableAllUndo (ContentBody.UndoSource.Property);
+          
+              ClientUtil.SetNodeAttrib (browser, body.DomNode, Attrib.id, value);
+}}
+
+
+#endregion
+
+
+
+#region Menu Width
+
+
+[Description   ("The minimum width of the menu in pixels.")]
+[Category      ("Menu Width")]
+[DisplayName   ("Minimum Width")]
+[TypeConverter (typeof (MyUIntConverter))]
+public uint  MenuWidth {
+get { 
+              // The width is unsigned, so it cannot be negative. MyUIntConverter parses the grid
+              // text.
+              uint x = ClientUtil.GetNodeAttribAsUint (browser, body.DomNode, Attrib.width);
+              return x;
+}
+set {     
+              lastVal      = MenuWidth;
+              lastProperty = "MenuWidth";
+              body.EnableAllUndo (ContentBody.UndoSource.Property);
+          
+              ClientUtil.SetNodeAttrib (browser, body.DomNode, Attrib.width, value);
+              ClientUtil.RefreshMenu   (browser);
+              OpenMenu (true);
+}}
+
+
+
+#endregion
+
+
+
+
+
+
+
+
+#region Element Icon
+
+
+
+class  IconImagesEditor : MyImageEditor {
+
+override protected string  GetNormalImageAttribValue (Data data) {
+                  return ClientUtil.GetNodeAttribAsString (data.browser, ((ContentData) data).body.DomNode, Attrib.iconnsrc);
+}
+
+override protected string  GetOverImageAttribValue (Data data) {
+                  return ClientUtil.GetNodeAttribAsString (data.browser, ((ContentData) data).body.DomNode, Attrib.iconssrc);
+}
+
+override protected ImageType  GetImageType () {
+                  // Icon images use the ConformIcon image type, while label images use Normal.
+                  return ImageType.ConformIcon;
+}}
+
+
+[TypeConverter (typeof (ImagesInfoConverter))]
+[Description   ("The Normal-State and Rollover-State images displayed on the left-hand side of the element.")]
+[Category      ("Icon")]
+[Editor        (typeof (IconImagesEditor), typeof (UITypeEditor))]
+[DisplayName   ("Images")]
+public  ImagesInfo  IconImages {
+get {
+             ImagesInfo  info = new ImagesInfo ();
+             info.imageNormal = ClientUtil.GetNodeAttribAsString (browser, body.DomNode, Attrib.iconnsrc);
+             info.imageOver   = ClientUtil.GetNodeAttribAsString (browser, body.DomNode, Attrib.iconssrc);
+             return info;
+}
+set {
+             if (value == null) return;
+
+             // Unlike LabelImages, this returns early, so the tree node text is not refreshed
+             // after a reset.
+             if (value.refreshProperties) {
+                     ResetImagesAndRefresh ();
+                     ClientUtil.RefreshMenu (browser);
+                     OpenMenu (true);
+                     return;
+             }
+             
+             
+             // The snapshot is taken before the write so the comparison below sees the old
+             // rollover image.
+             lastVal      = IconImages;
+             lastProperty = "IconImages";
+             body.EnableAllUndo (ContentBody.UndoSource.Property);
+             
+             ClientUtil.SetNodeAttrib (browser, body.DomNode, Attrib.iconnsrc, value.imageNormal);
+             ClientUtil.SetNodeAttrib (browser, body.DomNode, Attrib.iconssrc, value.imageOver);
+             ClientUtil.RefreshMenu (browser);
+             OpenMenu (((ImagesInfo)lastVal).imageOver != value.imageOver);
+}}
+
+
+#endregion
+
+
+
+/// <summary>
+/// Opens the menu for this element's tree node. select is passed through unchanged.
+/// </summary>
+void  OpenMenu (bool select) {
+    ClientUtil.OpenMenu (browser, body.TreeNode, select);
+}
+
+
+} // class ContentData
+
+
+
+
+} // namespace Rmm

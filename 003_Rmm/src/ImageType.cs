@@ -1,0 +1,10 @@
+namespace Rmm
+{
+    /// <summary>
+    /// Kind of image being filtered.
+    /// </summary>
+    internal enum ImageType
+    {
+        Normal, Background, ConformIcon
+    }
+}

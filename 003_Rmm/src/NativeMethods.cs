@@ -1,0 +1,4 @@
+using System.Security;
+
+namespace Rmm {
+}
