@@ -9,7 +9,7 @@ namespace TemplateListBuilder
   
     class Program
     {
-        private const String FNAME_CONFIG_XML = "fm-config.xml"; 
+        private const String FNAME_CONFIG_XML = "rm-config.xml"; 
         private const String OUTPUT_FILE_NAME = "index.xml";
  
         static void Main(string[] args)
