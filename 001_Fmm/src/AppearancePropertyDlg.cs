@@ -9,7 +9,7 @@ using System.CodeDom.Compiler;
 using System.Globalization;
 using Microsoft.Win32;
 
-namespace Fmm
+namespace Rmm
 {
     internal class AppearancePropGridSubNormal : MyPropertyGrid
     {
@@ -24,13 +24,6 @@ namespace Fmm
         protected override PropertyTab CreatePropertyTab( Type tabType )
         {
             return new AppearancePropTabScrollerOver();
-        }
-    }
-    internal class AppearancePropGridBaseFixed: MyPropertyGrid
-    {
-        protected override PropertyTab CreatePropertyTab( Type tabType )
-        {
-            return new AppearancePropertyTabBaseAll();
         }
     }
 

@@ -1,9 +1,9 @@
 using System;
 using System.ComponentModel;
-using Fmm.Properties;
+using Rmm.Properties;
 using System.Windows.Forms;
 
-namespace Fmm{
+namespace Rmm{
 	//*********************************************************************************
 	class MenuSettingsPropertyTab : MyPropertyTab{
 		//-----------------------------------------------------------------------------
@@ -33,17 +33,17 @@ namespace Fmm{
 			// example animation options only when an animation is set.
 			MyPropertyTab.AddPropertyDescriptor(properties, newProperties,
 				"AnimationTopLevelOnly",
-				animType != ClientUtil.ANIM_NONE, type);
-			// Delay and increment only matter for animations other than none and fast.
+				animType != MenuSettingsData.ANIMATION_TYPE_NONE_UINT, type);
+			// Delay and increment only matter for animations other than none and fade.
 			MyPropertyTab.AddPropertyDescriptor(properties, newProperties,
-				"AnimationDelay", animType != ClientUtil.ANIM_NONE
-				&& animType != ClientUtil.ANIM_FAST, type);
+				"AnimationDelay", animType != MenuSettingsData.ANIMATION_TYPE_NONE_UINT
+				&& animType != MenuSettingsData.ANIMATION_TYPE_FADE_UINT, type);
 			MyPropertyTab.AddPropertyDescriptor(properties, newProperties,
-				"AnimationInc", animType != ClientUtil.ANIM_NONE
-				&& animType != ClientUtil.ANIM_FAST, type);
+				"AnimationInc", animType != MenuSettingsData.ANIMATION_TYPE_NONE_UINT
+				&& animType != MenuSettingsData.ANIMATION_TYPE_FADE_UINT, type);
 			MyPropertyTab.AddPropertyDescriptor(properties, newProperties,
 				"AnimationOutlineColor",
-				animType == ClientUtil.ANIM_OUTLINE, type);
+				animType == MenuSettingsData.ANIMATION_TYPE_OUTLINE_UINT, type);
 
 			// Miscellaneous
 			MyPropertyTab.AddPropertyDescriptor(properties, newProperties,
@@ -82,8 +82,11 @@ namespace Fmm{
 				"CursorInactive");
 			MyPropertyTab.AddPropertyDescriptor(properties, newProperties,
 				"CursorClickable");
-			MyPropertyTab.AddPropertyDescriptor(properties, newProperties,
-				"OverlapHack");
+			// OverlapHack is a property of 001's MenuSettingsData only; Rmm's has none.
+			if (properties["OverlapHack"] != null){
+				MyPropertyTab.AddPropertyDescriptor(properties, newProperties,
+					"OverlapHack");
+			}
 
 			// Menu open/close behavior
 			MyPropertyTab.AddPropertyDescriptor(properties, newProperties,

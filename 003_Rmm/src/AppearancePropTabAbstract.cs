@@ -38,7 +38,7 @@ namespace Rmm
                 // For the base menu, shape and colour rows receive the negated inherit flag read
                 // from the preview page, while hide and offset rows are always added without a
                 // flag.
-                isInherited = ClientUtil.GetInfAttribAsBool(data.browser, INF_ATTRIB.isBaseInheritProp);
+                isInherited = ClientUtil.GetInfAttribAsBool(data.browser, ClientConsts.IDX_INF_ATR_BASE_INHERIT);
                 AddPropertyDescriptor(pdcSrc, pdcDst, "BaseMenuHide");
                 AddPropertyDescriptor(pdcSrc, pdcDst, "BaseMenuRadius", !isInherited, dataType);
                 AddPropertyDescriptor(pdcSrc, pdcDst, "BaseMenuRectangular", !isInherited, dataType);
@@ -52,7 +52,7 @@ namespace Rmm
                 // A shadow offset of 0 counts as no shadow, and the shadow colour rows then
                 // receive false. The offset row itself is always added so a shadow can be turned
                 // back on.
-                bool shadowDisabled = ClientUtil.GetInfAttribAsUint(data.browser, INF_ATTRIB.shadowOffset) == 0;
+                bool shadowDisabled = ClientUtil.GetInfAttribAsUint(data.browser, ClientConsts.IDX_INF_ATR_SHADOW_OFFSET) == 0;
                 AddPropertyDescriptor(pdcSrc, pdcDst, "SubMenuShadowBackgroundColor", !shadowDisabled, dataType);
                 AddPropertyDescriptor(pdcSrc, pdcDst, "SubMenuShadowBorderColor", !shadowDisabled, dataType);
                 AddPropertyDescriptor(pdcSrc, pdcDst, "SubMenuShadowOffset");
@@ -132,7 +132,7 @@ namespace Rmm
         {
             // Shape, radius and rectangular rows receive false for the Squares and Tabs styles,
             // and true for every other style id.
-            uint menuStyleId = ClientUtil.GetInfAttribAsUint( formMain.browser, INF_ATTRIB.menuTabStyleId);
+            uint menuStyleId = ClientUtil.GetInfAttribAsUint( formMain.browser, ClientConsts.IDX_INF_ATR_TAB_STYLE_ID);
             bool eval = (menuStyleId == (uint) TabStyleId.Squares || menuStyleId == (uint) TabStyleId.Tabs);
             
             AddPropertyDescriptor(pdcSrc, pdcDst, "TabStyleRendered");
@@ -156,7 +156,7 @@ namespace Rmm
 
         protected void AddTabDescriptorsNormal()
         {
-            uint menuStyleId = ClientUtil.GetInfAttribAsUint( formMain.browser, INF_ATTRIB.menuTabStyleId);
+            uint menuStyleId = ClientUtil.GetInfAttribAsUint( formMain.browser, ClientConsts.IDX_INF_ATR_TAB_STYLE_ID);
             // Tab background and border colour rows receive true only for the Button style.
             bool eval = (menuStyleId == (uint) TabStyleId.Button);
 
@@ -182,7 +182,7 @@ namespace Rmm
         /// </summary>
         protected void MaybeAddArrowDescriptors()
         {
-            bool noArrowImages = ClientUtil.GetInfAttribAsBool(data.browser, INF_ATTRIB.noArrowImages);
+            bool noArrowImages = ClientUtil.GetInfAttribAsBool(data.browser, ClientConsts.IDX_INF_ATR_NO_ARROW_IMAGES);
             if (!noArrowImages)
             {
                 AddPropertyDescriptor(pdcSrc, pdcDst, "MenuElemArrowPaddingLeft");

@@ -91,5 +91,10 @@ namespace Rmm {
 		internal const int IDX_INF_ATR_BASE_ELEM_BORDER_COLOR_OVER = 42;
 		internal const int IDX_INF_ATR_COL_DIV_HIDE = 43;
 		internal const int IDX_INF_ATR_NO_SUB_ALIGN = 44;
+		internal const int IDX_INF_ATR_BASE_INHERIT = 45;
+		internal const int IDX_INF_ATR_NO_ARROW_IMAGES = 46;
+		internal const int IDX_INF_ATR_TAB_STYLE_ID = 47;
+		internal const int IDX_INF_ATR_LEFT_ALIGN_SUB = 48;
+		internal const int IDX_INF_ATR_ANIMATION_DELAY = 49;
 	}
 }

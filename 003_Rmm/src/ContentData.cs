@@ -37,12 +37,12 @@ internal ContentData (FormMain formMain, ContentBody body)
 /// </summary>
 void ResetImagesAndRefresh () {
      // remove existing non-conforming image properties 
-     ClientUtil.SetNodeAttrib (browser, body.DomNode, Attrib.iconnsrc, null); 
-     ClientUtil.SetNodeAttrib (browser, body.DomNode, Attrib.iconssrc, null); 
-     ClientUtil.SetNodeAttrib (browser, body.DomNode, Attrib.imagensrc, null); 
-     ClientUtil.SetNodeAttrib (browser, body.DomNode, Attrib.imagessrc, null); 
-     ClientUtil.SetNodeAttrib (browser, body.DomNode, Attrib.imagewidth, null); 
-     ClientUtil.SetNodeAttrib (browser, body.DomNode, Attrib.imageheight, null); 
+     ClientUtil.SetNodeAttrib (browser, body.DomNode, ClientConsts.IDX_ATR_ICON_IMAGE, null); 
+     ClientUtil.SetNodeAttrib (browser, body.DomNode, ClientConsts.IDX_ATR_ICON_IMAGE_OVER, null); 
+     ClientUtil.SetNodeAttrib (browser, body.DomNode, ClientConsts.IDX_ATR_LABEL_IMAGE, null); 
+     ClientUtil.SetNodeAttrib (browser, body.DomNode, ClientConsts.IDX_ATR_LABEL_IMAGE_OVER, null); 
+     ClientUtil.SetNodeAttrib (browser, body.DomNode, ClientConsts.IDX_ATR_LABEL_IMAGE_WIDTH, null); 
+     ClientUtil.SetNodeAttrib (browser, body.DomNode, ClientConsts.IDX_ATR_LABEL_IMAGE_HEIGHT, null); 
 
      // rewind the properties
      body.RefreshPropertyGrid ();
@@ -89,7 +89,7 @@ override public TypeConverter.StandardValuesCollection GetStandardValues (ITypeD
 [Category      ("Label")]
 public string  LabelType {
 get {
-              bool img = ClientUtil.GetNodeAttribAsBool (browser, body.DomNode, Attrib.image);
+              bool img = ClientUtil.GetNodeAttribAsBool (browser, body.DomNode, ClientConsts.IDX_ATR_IS_IMAGE_LABEL);
               if (img == false) return TEXT;
               return IMAGE;
 }
@@ -104,18 +104,18 @@ set {
               // Any value other than IMAGE is treated as text.
               if (value != IMAGE)
               {
-                   ClientUtil.SetNodeAttrib  (browser, body.DomNode, Attrib.image, false);
+                   ClientUtil.SetNodeAttrib  (browser, body.DomNode, ClientConsts.IDX_ATR_IS_IMAGE_LABEL, false);
                    ClientUtil.RefreshMenu    (browser);
               }
               else
               {
-                  string imagens = ClientUtil.GetNodeAttribAsString (browser, body.DomNode, Attrib.imagensrc);
+                  string imagens = ClientUtil.GetNodeAttribAsString (browser, body.DomNode, ClientConsts.IDX_ATR_LABEL_IMAGE);
                   // With no normal image yet, the default element image is applied instead, and
                   // the flag and refresh below are skipped.
                   if (imagens == null) ContentBody.SetDefaultElemImage (formMain, body.DomNode);
                   else
                   {
-                          ClientUtil.SetNodeAttrib (browser, body.DomNode, Attrib.image, true);
+                          ClientUtil.SetNodeAttrib (browser, body.DomNode, ClientConsts.IDX_ATR_IS_IMAGE_LABEL, true);
                           ClientUtil.RefreshMenu   (browser);
                   }
               }
@@ -165,17 +165,17 @@ public override object EditValue (ITypeDescriptorContext context,
 [Editor         (typeof (LabelEditor), typeof (UITypeEditor))]
 public string  LabelText {
 get {
-              return ClientUtil.GetNodeAttribAsString (browser, body.DomNode, Attrib.text);
+              return ClientUtil.GetNodeAttribAsString (browser, body.DomNode, ClientConsts.IDX_ATR_LABEL_TEXT);
 }
 set {
               lastVal      = LabelText;
               lastProperty = "LabelText";
               body.EnableAllUndo (ContentBody.UndoSource.Property);
           
-              ClientUtil.SetNodeAttrib (browser, body.DomNode, Attrib.text, value);
+              ClientUtil.SetNodeAttrib (browser, body.DomNode, ClientConsts.IDX_ATR_LABEL_TEXT, value);
               // The style is read from TreeNode.Tag, not DomNode. When it equals 4 the tree shows
               // a prefix, e.g. "Home" becomes "<title>Home".
-              if (ClientUtil.GetNodeAttribAsInt (browser,  body.TreeNode.Tag, Attrib.stdStype) == 4)
+              if (ClientUtil.GetNodeAttribAsInt (browser,  body.TreeNode.Tag, ClientConsts.IDX_TAG_ID) == 4)
                   body.TreeNode.Text = "<title>" + value;
               else  
                   body.TreeNode.Text = value;
@@ -189,11 +189,11 @@ class  LabelImagesEditor : MyImageEditor {
 
 override protected string  GetNormalImageAttribValue (Data data) {
                   // The cast means this editor only works on ContentData instances.
-                  return ClientUtil.GetNodeAttribAsString (data.browser,   ((ContentData) data).body.DomNode, Attrib.imagensrc);
+                  return ClientUtil.GetNodeAttribAsString (data.browser,   ((ContentData) data).body.DomNode, ClientConsts.IDX_ATR_LABEL_IMAGE);
 }
 
 override protected string  GetOverImageAttribValue (Data data) {
-                  return ClientUtil.GetNodeAttribAsString (data.browser,   ((ContentData) data).body.DomNode, Attrib.imagessrc);
+                  return ClientUtil.GetNodeAttribAsString (data.browser,   ((ContentData) data).body.DomNode, ClientConsts.IDX_ATR_LABEL_IMAGE_OVER);
 }
 
 override protected ImageType  GetImageType () {
@@ -210,10 +210,10 @@ override protected ImageType  GetImageType () {
 public  ImagesInfo  LabelImages {
 get {
              ImagesInfo  info = new ImagesInfo ();
-             info.imageNormal = ClientUtil.GetNodeAttribAsString (browser, body.DomNode, Attrib.imagensrc);
-             info.imageOver   = ClientUtil.GetNodeAttribAsString (browser, body.DomNode, Attrib.imagessrc);
-             info.width       = ClientUtil.GetNodeAttribAsUint   (browser, body.DomNode, Attrib.imagewidth);
-             info.height      = ClientUtil.GetNodeAttribAsUint   (browser, body.DomNode, Attrib.imageheight);
+             info.imageNormal = ClientUtil.GetNodeAttribAsString (browser, body.DomNode, ClientConsts.IDX_ATR_LABEL_IMAGE);
+             info.imageOver   = ClientUtil.GetNodeAttribAsString (browser, body.DomNode, ClientConsts.IDX_ATR_LABEL_IMAGE_OVER);
+             info.width       = ClientUtil.GetNodeAttribAsUint   (browser, body.DomNode, ClientConsts.IDX_ATR_LABEL_IMAGE_WIDTH);
+             info.height      = ClientUtil.GetNodeAttribAsUint   (browser, body.DomNode, ClientConsts.IDX_ATR_LABEL_IMAGE_HEIGHT);
              return info;
 }
 set { 
@@ -232,10 +232,10 @@ set {
                      lastProperty = "LabelImages";
                      body.EnableAllUndo (ContentBody.UndoSource.Property);
                      
-                     ClientUtil.SetNodeAttrib (browser, body.DomNode, Attrib.imagensrc, value.imageNormal);
-                     ClientUtil.SetNodeAttrib (browser, body.DomNode, Attrib.imagessrc, value.imageOver);
-                     ClientUtil.SetNodeAttrib (browser, body.DomNode, Attrib.imagewidth, value.width);
-                     ClientUtil.SetNodeAttrib (browser, body.DomNode, Attrib.imageheight, value.height);
+                     ClientUtil.SetNodeAttrib (browser, body.DomNode, ClientConsts.IDX_ATR_LABEL_IMAGE, value.imageNormal);
+                     ClientUtil.SetNodeAttrib (browser, body.DomNode, ClientConsts.IDX_ATR_LABEL_IMAGE_OVER, value.imageOver);
+                     ClientUtil.SetNodeAttrib (browser, body.DomNode, ClientConsts.IDX_ATR_LABEL_IMAGE_WIDTH, value.width);
+                     ClientUtil.SetNodeAttrib (browser, body.DomNode, ClientConsts.IDX_ATR_LABEL_IMAGE_HEIGHT, value.height);
                                      
                      ClientUtil.RefreshMenu (browser);
                      // lastVal holds the snapshot taken before the write. The menu item is
@@ -260,14 +260,14 @@ set {
 [Category      ("Link")]
 public string  Url {
 get {
-              return ClientUtil.GetNodeAttribAsString (browser, body.DomNode, Attrib.data);
+              return ClientUtil.GetNodeAttribAsString (browser, body.DomNode, ClientConsts.IDX_ATR_URL);
 }
 set {
               lastVal      = Url;
               lastProperty = "Url";
               body.EnableAllUndo (ContentBody.UndoSource.Property);
           
-              ClientUtil.SetNodeAttrib (browser, body.DomNode, Attrib.data, value);
+              ClientUtil.SetNodeAttrib (browser, body.DomNode, ClientConsts.IDX_ATR_URL, value);
               OpenMenu (true);
 }}
 
@@ -292,14 +292,14 @@ override public object  ConvertFrom (ITypeDescriptorContext context, System.Glob
 [DisplayName   ("On Click")]
 public string  OnClick {
 get {
-              return ClientUtil.GetNodeAttribAsString (browser, body.DomNode, Attrib.onclick);
+              return ClientUtil.GetNodeAttribAsString (browser, body.DomNode, ClientConsts.IDX_ATR_ON_CLICK);
 }
 set {
               lastVal      = OnClick;
               lastProperty = "OnClick";
               body.EnableAllUndo (ContentBody.UndoSource.Property);
           
-              ClientUtil.SetNodeAttrib (browser, body.DomNode, Attrib.onclick, value);
+              ClientUtil.SetNodeAttrib (browser, body.DomNode, ClientConsts.IDX_ATR_ON_CLICK, value);
               OpenMenu (true);
 }}
 
@@ -310,14 +310,14 @@ set {
 [DisplayName   ("New Window")]
 public bool  NewWindow {
 get {
-              return ClientUtil.GetNodeAttribAsBool (browser, body.DomNode, Attrib.newwindow);
+              return ClientUtil.GetNodeAttribAsBool (browser, body.DomNode, ClientConsts.IDX_ATR_NEW_WIN);
 }
 set {
               lastVal      = NewWindow;
               lastProperty = "NewWindow";
               body.EnableAllUndo (ContentBody.UndoSource.Property);
           
-              ClientUtil.SetNodeAttrib (browser, body.DomNode, Attrib.newwindow, value);
+              ClientUtil.SetNodeAttrib (browser, body.DomNode, ClientConsts.IDX_ATR_NEW_WIN, value);
               // This setter only refreshes the grid. It does not redraw or reopen the menu.
               body.RefreshPropertyGrid ();
 }}
@@ -329,14 +329,14 @@ set {
 [DisplayName   ("Target Frame")]
 public string  TargetFrame {
 get {
-              return ClientUtil.GetNodeAttribAsString (browser, body.DomNode, Attrib.targetframe);
+              return ClientUtil.GetNodeAttribAsString (browser, body.DomNode, ClientConsts.IDX_ATR_TARGET_FRAME);
 }
 set {
               lastVal      = TargetFrame;
               lastProperty = "TargetFrame";
               body.EnableAllUndo (ContentBody.UndoSource.Property);
           
-              ClientUtil.SetNodeAttrib (browser, body.DomNode, Attrib.targetframe, value);
+              ClientUtil.SetNodeAttrib (browser, body.DomNode, ClientConsts.IDX_ATR_TARGET_FRAME, value);
 }}
 
 
@@ -346,14 +346,14 @@ set {
 [DisplayName   ("Disabled")]
 public bool  Disabled {
 get {
-              return ClientUtil.GetNodeAttribAsBool (browser, body.DomNode, Attrib.disabled);
+              return ClientUtil.GetNodeAttribAsBool (browser, body.DomNode, ClientConsts.IDX_ATR_DISABLED);
 }
 set {
               lastVal      = Disabled;
               lastProperty = "Disabled";
               body.EnableAllUndo (ContentBody.UndoSource.Property);
           
-              ClientUtil.SetNodeAttrib (browser, body.DomNode, Attrib.disabled, value);
+              ClientUtil.SetNodeAttrib (browser, body.DomNode, ClientConsts.IDX_ATR_DISABLED, value);
               ClientUtil.RefreshMenu   (browser);
               OpenMenu (true);
 }}
@@ -371,14 +371,14 @@ set {
 [DisplayName   ("Tool Tip Text")]
 public string  ToolTip {
 get {
-              return ClientUtil.GetNodeAttribAsString (browser, body.DomNode, Attrib.title);
+              return ClientUtil.GetNodeAttribAsString (browser, body.DomNode, ClientConsts.IDX_ATR_TOOL_TIP);
 }
 set {
               lastVal      = ToolTip;
               lastProperty = "ToolTip";
               body.EnableAllUndo (ContentBody.UndoSource.Property);
           
-              ClientUtil.SetNodeAttrib (browser, body.DomNode, Attrib.title, value);
+              ClientUtil.SetNodeAttrib (browser, body.DomNode, ClientConsts.IDX_ATR_TOOL_TIP, value);
               ClientUtil.RefreshMenu (browser);
               OpenMenu (true);
 }} 
@@ -389,14 +389,14 @@ set {
 [DisplayName   ("Status Bar Text")]
 public string  Status {
 get {
-              return ClientUtil.GetNodeAttribAsString (browser, body.DomNode, Attrib.status);
+              return ClientUtil.GetNodeAttribAsString (browser, body.DomNode, ClientConsts.IDX_ATR_STATUS);
 }
 set {
               lastVal      = Status;
               lastProperty = "Status";
               body.EnableAllUndo (ContentBody.UndoSource.Property);
           
-              ClientUtil.SetNodeAttrib (browser, body.DomNode, Attrib.status, value);
+              ClientUtil.SetNodeAttrib (browser, body.DomNode, ClientConsts.IDX_ATR_STATUS, value);
               ClientUtil.RefreshMenu (browser);
               OpenMenu (true);
 }}
@@ -423,7 +423,7 @@ public override object  ConvertFrom (ITypeDescriptorContext context,  System.Glo
              uint  count = ClientUtil.GetNodeCount (wb);
              for (int i = 1; i < count; ++i) {
                    object domNode = ClientUtil.GetNodeByIndex (wb, i);
-                   if (id == ClientUtil.GetNodeAttribAsString (wb, domNode, Attrib.id))
+                   if (id == ClientUtil.GetNodeAttribAsString (wb, domNode, ClientConsts.IDX_ATR_ID))
                        throw new ArgumentException (Properties.Resources.DUP_ID);
              }
 
@@ -445,14 +445,14 @@ public override object  ConvertFrom (ITypeDescriptorContext context,  System.Glo
 [TypeConverter (typeof (IdConverter))]
 public string  Id {
 get {
-              return  ClientUtil.GetNodeAttribAsString (browser, body.DomNode, Attrib.id);
+              return  ClientUtil.GetNodeAttribAsString (browser, body.DomNode, ClientConsts.IDX_ATR_ID);
 }
 set {
               lastVal      = Id;
               lastProperty = "Id";
               body.EnableAllUndo (ContentBody.UndoSource.Property);
           
-              ClientUtil.SetNodeAttrib (browser, body.DomNode, Attrib.id, value);
+              ClientUtil.SetNodeAttrib (browser, body.DomNode, ClientConsts.IDX_ATR_ID, value);
 }}
 
 
@@ -471,7 +471,7 @@ public uint  MenuWidth {
 get { 
               // The width is unsigned, so it cannot be negative. MyUIntConverter parses the grid
               // text.
-              uint x = ClientUtil.GetNodeAttribAsUint (browser, body.DomNode, Attrib.width);
+              uint x = ClientUtil.GetNodeAttribAsUint (browser, body.DomNode, ClientConsts.IDX_ATR_MENU_WIDTH);
               return x;
 }
 set {     
@@ -479,7 +479,7 @@ set {
               lastProperty = "MenuWidth";
               body.EnableAllUndo (ContentBody.UndoSource.Property);
           
-              ClientUtil.SetNodeAttrib (browser, body.DomNode, Attrib.width, value);
+              ClientUtil.SetNodeAttrib (browser, body.DomNode, ClientConsts.IDX_ATR_MENU_WIDTH, value);
               ClientUtil.RefreshMenu   (browser);
               OpenMenu (true);
 }}
@@ -502,11 +502,11 @@ set {
 class  IconImagesEditor : MyImageEditor {
 
 override protected string  GetNormalImageAttribValue (Data data) {
-                  return ClientUtil.GetNodeAttribAsString (data.browser, ((ContentData) data).body.DomNode, Attrib.iconnsrc);
+                  return ClientUtil.GetNodeAttribAsString (data.browser, ((ContentData) data).body.DomNode, ClientConsts.IDX_ATR_ICON_IMAGE);
 }
 
 override protected string  GetOverImageAttribValue (Data data) {
-                  return ClientUtil.GetNodeAttribAsString (data.browser, ((ContentData) data).body.DomNode, Attrib.iconssrc);
+                  return ClientUtil.GetNodeAttribAsString (data.browser, ((ContentData) data).body.DomNode, ClientConsts.IDX_ATR_ICON_IMAGE_OVER);
 }
 
 override protected ImageType  GetImageType () {
@@ -523,8 +523,8 @@ override protected ImageType  GetImageType () {
 public  ImagesInfo  IconImages {
 get {
              ImagesInfo  info = new ImagesInfo ();
-             info.imageNormal = ClientUtil.GetNodeAttribAsString (browser, body.DomNode, Attrib.iconnsrc);
-             info.imageOver   = ClientUtil.GetNodeAttribAsString (browser, body.DomNode, Attrib.iconssrc);
+             info.imageNormal = ClientUtil.GetNodeAttribAsString (browser, body.DomNode, ClientConsts.IDX_ATR_ICON_IMAGE);
+             info.imageOver   = ClientUtil.GetNodeAttribAsString (browser, body.DomNode, ClientConsts.IDX_ATR_ICON_IMAGE_OVER);
              return info;
 }
 set {
@@ -546,8 +546,8 @@ set {
              lastProperty = "IconImages";
              body.EnableAllUndo (ContentBody.UndoSource.Property);
              
-             ClientUtil.SetNodeAttrib (browser, body.DomNode, Attrib.iconnsrc, value.imageNormal);
-             ClientUtil.SetNodeAttrib (browser, body.DomNode, Attrib.iconssrc, value.imageOver);
+             ClientUtil.SetNodeAttrib (browser, body.DomNode, ClientConsts.IDX_ATR_ICON_IMAGE, value.imageNormal);
+             ClientUtil.SetNodeAttrib (browser, body.DomNode, ClientConsts.IDX_ATR_ICON_IMAGE_OVER, value.imageOver);
              ClientUtil.RefreshMenu (browser);
              OpenMenu (((ImagesInfo)lastVal).imageOver != value.imageOver);
 }}

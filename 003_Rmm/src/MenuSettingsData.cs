@@ -142,7 +142,7 @@ namespace Rmm
 			{
 				// The getter maps the stored number back to its display string; any value outside
 				// 0 to 6 shows as "fold right horz/vert", so that entry doubles as the fallback.
-				int animationType = ClientUtil.GetAnimationType(browser);
+				int animationType = (int)ClientUtil.GetAnimationType(browser);
 				switch (animationType)
 				{
 					case (int)ANIMATION_TYPE_NONE_UINT:
@@ -166,7 +166,7 @@ namespace Rmm
 			set
 			{
 				//check pending delay animation set
-				bool delay = value != ANIMATION_TYPE_NONE_STRING && ClientUtil.GetInfAttribAsUint(browser, ClientUtil.INF_ATTRIB_ANIMATION_DELAY) != 0;
+				bool delay = value != ANIMATION_TYPE_NONE_STRING && ClientUtil.GetInfAttribAsUint(browser, ClientConsts.IDX_INF_ATR_ANIMATION_DELAY) != 0;
 
 				//show warning only if checkbox not checked
 				if (formMain.ignoreAnimationSetWarn != "true")
@@ -197,7 +197,7 @@ namespace Rmm
 				{
 					// The delay is cleared only after the user confirms or the warning is
 					// suppressed, and before the new type is applied.
-					ClientUtil.SetInfAttrib(browser, ClientUtil.INF_ATTRIB_ANIMATION_DELAY, 0);
+					ClientUtil.SetInfAttrib(browser, ClientConsts.IDX_INF_ATR_ANIMATION_DELAY, 0);
 				}
 
 				// The undo value is read through the getter before any write, so it holds the
@@ -376,7 +376,7 @@ namespace Rmm
 			{
 				 // The stored attribute records "hidden", so both the getter and the setter invert
 				 // it; true here means the attribute is false.
-				 return !ClientUtil.GetInfAttribAsBool(browser, ClientUtil.INF_ATTRIB_BASE_MENU_ARROW_HIDDEN);
+				 return !ClientUtil.GetInfAttribAsBool(browser, ClientConsts.IDX_INF_ATR_BASE_ARROW_HIDE);
 			}
 			set
 			{
@@ -386,7 +386,7 @@ namespace Rmm
 
 				// The setter stores !value to keep the hidden attribute in sync with the inverted
 				// getter.
-				ClientUtil.SetInfAttribAndRefreshMenu(browser, ClientUtil.INF_ATTRIB_BASE_MENU_ARROW_HIDDEN, !value, true);
+				ClientUtil.SetInfAttribAndRefreshMenu(browser, ClientConsts.IDX_INF_ATR_BASE_ARROW_HIDE, !value, true);
 				body.RefreshPropertyGrid();
 			}
 		}
@@ -404,10 +404,10 @@ namespace Rmm
 			get
 			{
 				ImagesInfo info = new ImagesInfo();
-				info.imageNormal = ClientUtil.GetInfAttribAsString(browser, ClientUtil.INF_ATTRIB_BASE_DOWN_ARROW_IMAGE_NORMAL);
-				info.imageOver = ClientUtil.GetInfAttribAsString(browser, ClientUtil.INF_ATTRIB_BASE_DOWN_ARROW_IMAGE_OVER);
-				info.width = ClientUtil.GetInfAttribAsUint(browser, ClientUtil.INF_ATTRIB_BASE_DOWN_ARROW_IMAGE_WIDTH);
-				info.height = ClientUtil.GetInfAttribAsUint(browser, ClientUtil.INF_ATTRIB_BASE_DOWN_ARROW_IMAGE_HEIGHT);
+				info.imageNormal = ClientUtil.GetInfAttribAsString(browser, ClientConsts.IDX_INF_ATR_V_ARROW_IMAGE);
+				info.imageOver = ClientUtil.GetInfAttribAsString(browser, ClientConsts.IDX_INF_ATR_V_ARROW_IMAGE_OVER);
+				info.width = ClientUtil.GetInfAttribAsUint(browser, ClientConsts.IDX_INF_ATR_V_ARROW_IMAGE_WIDTH);
+				info.height = ClientUtil.GetInfAttribAsUint(browser, ClientConsts.IDX_INF_ATR_V_ARROW_IMAGE_HEIGHT);
 				return info;
 			}
 			set
@@ -436,18 +436,18 @@ namespace Rmm
 						if (value.imageNormal != null || value.imageOver != null)
 						{
 							//update fields to current control's attribs
-							ClientUtil.SetInfAttribAndRefreshMenu(browser, ClientUtil.INF_ATTRIB_BASE_DOWN_ARROW_IMAGE_WIDTH, value.width);
-							ClientUtil.SetInfAttribAndRefreshMenu(browser, ClientUtil.INF_ATTRIB_BASE_DOWN_ARROW_IMAGE_HEIGHT, value.height);
+							ClientUtil.SetInfAttribAndRefreshMenu(browser, ClientConsts.IDX_INF_ATR_V_ARROW_IMAGE_WIDTH, value.width);
+							ClientUtil.SetInfAttribAndRefreshMenu(browser, ClientConsts.IDX_INF_ATR_V_ARROW_IMAGE_HEIGHT, value.height);
 						}
 						else
 						{
-							ClientUtil.SetInfAttribAndRefreshMenu(browser, ClientUtil.INF_ATTRIB_BASE_DOWN_ARROW_IMAGE_WIDTH, null);
-							ClientUtil.SetInfAttribAndRefreshMenu(browser, ClientUtil.INF_ATTRIB_BASE_DOWN_ARROW_IMAGE_HEIGHT, null);
+							ClientUtil.SetInfAttribAndRefreshMenu(browser, ClientConsts.IDX_INF_ATR_V_ARROW_IMAGE_WIDTH, null);
+							ClientUtil.SetInfAttribAndRefreshMenu(browser, ClientConsts.IDX_INF_ATR_V_ARROW_IMAGE_HEIGHT, null);
 						}
 
 						//update fields to current control's attribs
-						ClientUtil.SetInfAttribAndRefreshMenu(browser, ClientUtil.INF_ATTRIB_BASE_DOWN_ARROW_IMAGE_NORMAL, value.imageNormal);
-						ClientUtil.SetInfAttribAndRefreshMenu(browser, ClientUtil.INF_ATTRIB_BASE_DOWN_ARROW_IMAGE_OVER, value.imageOver);
+						ClientUtil.SetInfAttribAndRefreshMenu(browser, ClientConsts.IDX_INF_ATR_V_ARROW_IMAGE, value.imageNormal);
+						ClientUtil.SetInfAttribAndRefreshMenu(browser, ClientConsts.IDX_INF_ATR_V_ARROW_IMAGE_OVER, value.imageOver);
 					}
 					ClientUtil.OpenFirstMenu(browser);
 				}
@@ -461,15 +461,15 @@ namespace Rmm
 		/// </summary>
 		private void ResetImagesAndRefresh()
 		{
-			ClientUtil.SetInfAttribAndRefreshMenu(browser, ClientUtil.INF_ATTRIB_BASE_DOWN_ARROW_IMAGE_NORMAL, null);
-			ClientUtil.SetInfAttribAndRefreshMenu(browser, ClientUtil.INF_ATTRIB_BASE_DOWN_ARROW_IMAGE_OVER, null);
-			ClientUtil.SetInfAttribAndRefreshMenu(browser, ClientUtil.INF_ATTRIB_BASE_DOWN_ARROW_IMAGE_WIDTH, null);
-			ClientUtil.SetInfAttribAndRefreshMenu(browser, ClientUtil.INF_ATTRIB_BASE_DOWN_ARROW_IMAGE_HEIGHT, null);
+			ClientUtil.SetInfAttribAndRefreshMenu(browser, ClientConsts.IDX_INF_ATR_V_ARROW_IMAGE, null);
+			ClientUtil.SetInfAttribAndRefreshMenu(browser, ClientConsts.IDX_INF_ATR_V_ARROW_IMAGE_OVER, null);
+			ClientUtil.SetInfAttribAndRefreshMenu(browser, ClientConsts.IDX_INF_ATR_V_ARROW_IMAGE_WIDTH, null);
+			ClientUtil.SetInfAttribAndRefreshMenu(browser, ClientConsts.IDX_INF_ATR_V_ARROW_IMAGE_HEIGHT, null);
 
-			ClientUtil.SetInfAttribAndRefreshMenu(browser, ClientUtil.INF_ATTRIB_BASE_RIGHT_ARROW_IMAGE_NORMAL, null);
-			ClientUtil.SetInfAttribAndRefreshMenu(browser, ClientUtil.INF_ATTRIB_BASE_RIGHT_ARROW_IMAGE_OVER, null);
-			ClientUtil.SetInfAttribAndRefreshMenu(browser, ClientUtil.INF_ATTRIB_BASE_RIGHT_ARROW_IMAGE_WIDTH, null);
-			ClientUtil.SetInfAttribAndRefreshMenu(browser, ClientUtil.INF_ATTRIB_BASE_RIGHT_ARROW_IMAGE_HEIGHT, null);
+			ClientUtil.SetInfAttribAndRefreshMenu(browser, ClientConsts.IDX_INF_ATR_H_ARROW_IMAGE, null);
+			ClientUtil.SetInfAttribAndRefreshMenu(browser, ClientConsts.IDX_INF_ATR_H_ARROW_IMAGE_OVER, null);
+			ClientUtil.SetInfAttribAndRefreshMenu(browser, ClientConsts.IDX_INF_ATR_H_ARROW_IMAGE_WIDTH, null);
+			ClientUtil.SetInfAttribAndRefreshMenu(browser, ClientConsts.IDX_INF_ATR_H_ARROW_IMAGE_HEIGHT, null);
 
 			body.RefreshPropertyGrid();
 		}
@@ -481,10 +481,10 @@ namespace Rmm
 		private ImagesInfo GetHorizontalArrowImages()
 		{
 			ImagesInfo info = new ImagesInfo();
-			info.imageNormal = ClientUtil.GetInfAttribAsString(browser, ClientUtil.INF_ATTRIB_BASE_RIGHT_ARROW_IMAGE_NORMAL);
-			info.imageOver = ClientUtil.GetInfAttribAsString(browser, ClientUtil.INF_ATTRIB_BASE_RIGHT_ARROW_IMAGE_OVER);
-			info.width = ClientUtil.GetInfAttribAsUint(browser, ClientUtil.INF_ATTRIB_BASE_RIGHT_ARROW_IMAGE_WIDTH);
-			info.height = ClientUtil.GetInfAttribAsUint(browser, ClientUtil.INF_ATTRIB_BASE_RIGHT_ARROW_IMAGE_HEIGHT);
+			info.imageNormal = ClientUtil.GetInfAttribAsString(browser, ClientConsts.IDX_INF_ATR_H_ARROW_IMAGE);
+			info.imageOver = ClientUtil.GetInfAttribAsString(browser, ClientConsts.IDX_INF_ATR_H_ARROW_IMAGE_OVER);
+			info.width = ClientUtil.GetInfAttribAsUint(browser, ClientConsts.IDX_INF_ATR_H_ARROW_IMAGE_WIDTH);
+			info.height = ClientUtil.GetInfAttribAsUint(browser, ClientConsts.IDX_INF_ATR_H_ARROW_IMAGE_HEIGHT);
 			return info;
 		}
 
@@ -521,18 +521,18 @@ namespace Rmm
 						if (value.imageNormal != null || value.imageOver != null)
 						{
 							//update fields to current control's attribs
-							ClientUtil.SetInfAttribAndRefreshMenu(browser, ClientUtil.INF_ATTRIB_BASE_RIGHT_ARROW_IMAGE_WIDTH, value.width);
-							ClientUtil.SetInfAttribAndRefreshMenu(browser, ClientUtil.INF_ATTRIB_BASE_RIGHT_ARROW_IMAGE_HEIGHT, value.height);
+							ClientUtil.SetInfAttribAndRefreshMenu(browser, ClientConsts.IDX_INF_ATR_H_ARROW_IMAGE_WIDTH, value.width);
+							ClientUtil.SetInfAttribAndRefreshMenu(browser, ClientConsts.IDX_INF_ATR_H_ARROW_IMAGE_HEIGHT, value.height);
 						}
 						else
 						{
-							ClientUtil.SetInfAttribAndRefreshMenu(browser, ClientUtil.INF_ATTRIB_BASE_RIGHT_ARROW_IMAGE_WIDTH, null);
-							ClientUtil.SetInfAttribAndRefreshMenu(browser, ClientUtil.INF_ATTRIB_BASE_RIGHT_ARROW_IMAGE_HEIGHT, null);
+							ClientUtil.SetInfAttribAndRefreshMenu(browser, ClientConsts.IDX_INF_ATR_H_ARROW_IMAGE_WIDTH, null);
+							ClientUtil.SetInfAttribAndRefreshMenu(browser, ClientConsts.IDX_INF_ATR_H_ARROW_IMAGE_HEIGHT, null);
 						}
 
 						//update fields to current control's attribs
-						ClientUtil.SetInfAttribAndRefreshMenu(browser, ClientUtil.INF_ATTRIB_BASE_RIGHT_ARROW_IMAGE_NORMAL, value.imageNormal);
-						ClientUtil.SetInfAttribAndRefreshMenu(browser, ClientUtil.INF_ATTRIB_BASE_RIGHT_ARROW_IMAGE_OVER, value.imageOver);
+						ClientUtil.SetInfAttribAndRefreshMenu(browser, ClientConsts.IDX_INF_ATR_H_ARROW_IMAGE, value.imageNormal);
+						ClientUtil.SetInfAttribAndRefreshMenu(browser, ClientConsts.IDX_INF_ATR_H_ARROW_IMAGE_OVER, value.imageOver);
 					}
 					
 					ClientUtil.OpenFirstMenu(browser);
@@ -573,18 +573,18 @@ namespace Rmm
 						if (value.imageNormal != null || value.imageOver != null)
 						{
 							//update fields to current control's attribs
-							ClientUtil.SetInfAttribAndRefreshMenu(browser, ClientUtil.INF_ATTRIB_BASE_RIGHT_ARROW_IMAGE_WIDTH, value.width);
-							ClientUtil.SetInfAttribAndRefreshMenu(browser, ClientUtil.INF_ATTRIB_BASE_RIGHT_ARROW_IMAGE_HEIGHT, value.height);
+							ClientUtil.SetInfAttribAndRefreshMenu(browser, ClientConsts.IDX_INF_ATR_H_ARROW_IMAGE_WIDTH, value.width);
+							ClientUtil.SetInfAttribAndRefreshMenu(browser, ClientConsts.IDX_INF_ATR_H_ARROW_IMAGE_HEIGHT, value.height);
 						}
 						else
 						{
-							ClientUtil.SetInfAttribAndRefreshMenu(browser, ClientUtil.INF_ATTRIB_BASE_RIGHT_ARROW_IMAGE_WIDTH, null);
-							ClientUtil.SetInfAttribAndRefreshMenu(browser, ClientUtil.INF_ATTRIB_BASE_RIGHT_ARROW_IMAGE_HEIGHT, null);
+							ClientUtil.SetInfAttribAndRefreshMenu(browser, ClientConsts.IDX_INF_ATR_H_ARROW_IMAGE_WIDTH, null);
+							ClientUtil.SetInfAttribAndRefreshMenu(browser, ClientConsts.IDX_INF_ATR_H_ARROW_IMAGE_HEIGHT, null);
 						}
 
 						//update fields to current control's attribs
-						ClientUtil.SetInfAttribAndRefreshMenu(browser, ClientUtil.INF_ATTRIB_BASE_RIGHT_ARROW_IMAGE_NORMAL, value.imageNormal);
-						ClientUtil.SetInfAttribAndRefreshMenu(browser, ClientUtil.INF_ATTRIB_BASE_RIGHT_ARROW_IMAGE_OVER, value.imageOver);
+						ClientUtil.SetInfAttribAndRefreshMenu(browser, ClientConsts.IDX_INF_ATR_H_ARROW_IMAGE, value.imageNormal);
+						ClientUtil.SetInfAttribAndRefreshMenu(browser, ClientConsts.IDX_INF_ATR_H_ARROW_IMAGE_OVER, value.imageOver);
 					}
 
 					ClientUtil.OpenFirstMenu(browser);
@@ -603,14 +603,14 @@ namespace Rmm
 		{
 			get
 			{
-				return ClientUtil.GetInfAttribAsUint(browser, ClientUtil.INF_ATTRIB_ICON_WIDTH);
+				return ClientUtil.GetInfAttribAsUint(browser, ClientConsts.IDX_INF_ATR_ICON_IMAGE_WIDTH);
 			}
 			set
 			{
 				lastVal = IconWidth;
 				lastProperty = "IconWidth";
 				formMain.undoToolStripMenuItem.Enabled = true;
-				ClientUtil.SetInfAttribAndRefreshMenu(browser, ClientUtil.INF_ATTRIB_ICON_WIDTH, value, true);
+				ClientUtil.SetInfAttribAndRefreshMenu(browser, ClientConsts.IDX_INF_ATR_ICON_IMAGE_WIDTH, value, true);
 			}
 		}
 
@@ -625,14 +625,14 @@ namespace Rmm
 		{
 			get
 			{
-				return ClientUtil.GetInfAttribAsUint(browser, ClientUtil.INF_ATTRIB_ICON_HEIGHT);
+				return ClientUtil.GetInfAttribAsUint(browser, ClientConsts.IDX_INF_ATR_ICON_IMAGE_HEIGHT);
 			}
 			set
 			{
 				lastVal = IconHeight;
 				lastProperty = "IconHeight";
 				formMain.undoToolStripMenuItem.Enabled = true;
-				ClientUtil.SetInfAttribAndRefreshMenu(browser, ClientUtil.INF_ATTRIB_ICON_HEIGHT, value, true);
+				ClientUtil.SetInfAttribAndRefreshMenu(browser, ClientConsts.IDX_INF_ATR_ICON_IMAGE_HEIGHT, value, true);
 			}
 		}
 
@@ -782,14 +782,14 @@ namespace Rmm
 		{
 			get
 			{
-				return ClientUtil.GetInfAttribAsBool(browser, ClientUtil.INF_ATTRIB_IS_LEFT_ALIGNED);
+				return ClientUtil.GetInfAttribAsBool(browser, ClientConsts.IDX_INF_ATR_LEFT_ALIGN_SUB);
 			}
 			set
 			{
 				lastVal = LeftAlignSub;
 				lastProperty = "LeftAlignSub";
 				formMain.undoToolStripMenuItem.Enabled = true;
-				ClientUtil.SetInfAttribAndRefreshMenu(browser, ClientUtil.INF_ATTRIB_IS_LEFT_ALIGNED, value);
+				ClientUtil.SetInfAttribAndRefreshMenu(browser, ClientConsts.IDX_INF_ATR_LEFT_ALIGN_SUB, value);
 			}
 		}
 
@@ -804,14 +804,14 @@ namespace Rmm
 		{
 			get
 			{
-				return ClientUtil.GetInfAttribAsUint(browser, ClientUtil.INF_ATTRIB_MENU_DELAY_SUB_CLOSE);
+				return ClientUtil.GetInfAttribAsUint(browser, ClientConsts.IDX_INF_ATR_DELAY_SUB_CLOSE);
 			}
 			set
 			{
 				lastVal = MenuDelaySubClose;
 				lastProperty = "MenuDelaySubClose";
 				formMain.undoToolStripMenuItem.Enabled = true;
-				ClientUtil.SetInfAttribAndRefreshMenu(browser, ClientUtil.INF_ATTRIB_MENU_DELAY_SUB_CLOSE, value);
+				ClientUtil.SetInfAttribAndRefreshMenu(browser, ClientConsts.IDX_INF_ATR_DELAY_SUB_CLOSE, value);
 			}
 		}
 
@@ -826,14 +826,14 @@ namespace Rmm
 		{
 			get
 			{
-				return ClientUtil.GetInfAttribAsUint(browser, ClientUtil.INF_ATTRIB_MENU_DELAY_BASE_CLOSE);
+				return ClientUtil.GetInfAttribAsUint(browser, ClientConsts.IDX_INF_ATR_DELAY_BASE_CLOSE);
 			}
 			set
 			{
 				lastVal = MenuDelayBaseClose;
 				lastProperty = "MenuDelayBaseClose";
 				formMain.undoToolStripMenuItem.Enabled = true;
-				ClientUtil.SetInfAttribAndRefreshMenu(browser, ClientUtil.INF_ATTRIB_MENU_DELAY_BASE_CLOSE, value);
+				ClientUtil.SetInfAttribAndRefreshMenu(browser, ClientConsts.IDX_INF_ATR_DELAY_BASE_CLOSE, value);
 			}
 		}
 
@@ -848,14 +848,14 @@ namespace Rmm
 		{
 			get
 			{
-				return ClientUtil.GetInfAttribAsUint(browser, ClientUtil.INF_ATTRIB_MENU_DELAY_BASE_OPEN);
+				return ClientUtil.GetInfAttribAsUint(browser, ClientConsts.IDX_INF_ATR_DELAY_BASE_OPEN);
 			}
 			set
 			{
 				lastVal = MenuDelayBaseOpen;
 				lastProperty = "MenuDelayBaseOpen";
 				formMain.undoToolStripMenuItem.Enabled = true;
-				ClientUtil.SetInfAttribAndRefreshMenu(browser, ClientUtil.INF_ATTRIB_MENU_DELAY_BASE_OPEN, value);
+				ClientUtil.SetInfAttribAndRefreshMenu(browser, ClientConsts.IDX_INF_ATR_DELAY_BASE_OPEN, value);
 			}
 		}
 
@@ -870,14 +870,14 @@ namespace Rmm
 		{
 			get
 			{
-				return ClientUtil.GetInfAttribAsInt(browser, ClientUtil.INF_ATTRIB_BASE_MENU_OFFSET_X);
+				return ClientUtil.GetInfAttribAsInt(browser, ClientConsts.IDX_INF_ATR_BASE_OFFSET_X);
 			}
 			set
 			{
 				lastVal = BaseOffX;
 				lastProperty = "BaseOffX";
 				formMain.undoToolStripMenuItem.Enabled = true;
-				ClientUtil.SetInfAttribAndRefreshMenu(browser, ClientUtil.INF_ATTRIB_BASE_MENU_OFFSET_X, value, true);
+				ClientUtil.SetInfAttribAndRefreshMenu(browser, ClientConsts.IDX_INF_ATR_BASE_OFFSET_X, value, true);
 			}
 		}
 
@@ -892,7 +892,7 @@ namespace Rmm
 		{
 			get
 			{
-				return ClientUtil.GetInfAttribAsInt(browser, ClientUtil.INF_ATTRIB_BASE_MENU_OFFSET_Y);
+				return ClientUtil.GetInfAttribAsInt(browser, ClientConsts.IDX_INF_ATR_BASE_OFFSET_Y);
 			}
 			set
 			{
@@ -902,7 +902,7 @@ namespace Rmm
 				// Vertical base offset is written with a false flag, unlike the other offsets, and
 				// then the document body may be shifted before the first menu is reopened so the
 				// preview shows the new position.
-				ClientUtil.SetInfAttribAndRefreshMenu(browser, ClientUtil.INF_ATTRIB_BASE_MENU_OFFSET_Y, value, false);
+				ClientUtil.SetInfAttribAndRefreshMenu(browser, ClientConsts.IDX_INF_ATR_BASE_OFFSET_Y, value, false);
 				ClientUtil.MaybeOffsetBrowserBody(browser);
 				ClientUtil.OpenFirstMenu(browser);
 			}
@@ -919,14 +919,14 @@ namespace Rmm
 		{
 			get
 			{
-				return ClientUtil.GetInfAttribAsInt(browser, ClientUtil.INF_ATTRIB_SUB_MENU_OFFSET_X);
+				return ClientUtil.GetInfAttribAsInt(browser, ClientConsts.IDX_INF_ATR_SUB_OFFSET_X);
 			}
 			set
 			{
 				lastVal = SubOffX;
 				lastProperty = "SubOffX";
 				formMain.undoToolStripMenuItem.Enabled = true;
-				ClientUtil.SetInfAttribAndRefreshMenu(browser, ClientUtil.INF_ATTRIB_SUB_MENU_OFFSET_X, value, true);
+				ClientUtil.SetInfAttribAndRefreshMenu(browser, ClientConsts.IDX_INF_ATR_SUB_OFFSET_X, value, true);
 			}
 		}
 
@@ -941,14 +941,14 @@ namespace Rmm
 		{
 			get
 			{
-				return ClientUtil.GetInfAttribAsInt(browser, ClientUtil.INF_ATTRIB_SUB_MENU_OFFSET_Y);
+				return ClientUtil.GetInfAttribAsInt(browser, ClientConsts.IDX_INF_ATR_SUB_OFFSET_Y);
 			}
 			set
 			{
 				lastVal = SubOffY;
 				lastProperty = "SubOffY";
 				formMain.undoToolStripMenuItem.Enabled = true;
-				ClientUtil.SetInfAttribAndRefreshMenu(browser, ClientUtil.INF_ATTRIB_SUB_MENU_OFFSET_Y, value, true);
+				ClientUtil.SetInfAttribAndRefreshMenu(browser, ClientConsts.IDX_INF_ATR_SUB_OFFSET_Y, value, true);
 			}
 		}
 
@@ -1095,7 +1095,7 @@ namespace Rmm
 			/// <returns>The normal image.</returns>
 			protected override string GetNormalImageAttribValue(Data data)
 			{
-				return ClientUtil.GetInfAttribAsString(data.browser, ClientUtil.INF_ATTRIB_BASE_DOWN_ARROW_IMAGE_NORMAL);
+				return ClientUtil.GetInfAttribAsString(data.browser, ClientConsts.IDX_INF_ATR_V_ARROW_IMAGE);
 			}
 
 			/// <summary>
@@ -1105,7 +1105,7 @@ namespace Rmm
 			/// <returns>The over image.</returns>
 			protected override string GetOverImageAttribValue(Data data)
 			{
-				return ClientUtil.GetInfAttribAsString(data.browser, ClientUtil.INF_ATTRIB_BASE_DOWN_ARROW_IMAGE_OVER);
+				return ClientUtil.GetInfAttribAsString(data.browser, ClientConsts.IDX_INF_ATR_V_ARROW_IMAGE_OVER);
 			}
 
 			/// <summary>
@@ -1132,7 +1132,7 @@ namespace Rmm
 			/// <returns>The normal image.</returns>
 			protected override string GetNormalImageAttribValue(Data data)
 			{
-				return ClientUtil.GetInfAttribAsString(data.browser, ClientUtil.INF_ATTRIB_BASE_RIGHT_ARROW_IMAGE_NORMAL);
+				return ClientUtil.GetInfAttribAsString(data.browser, ClientConsts.IDX_INF_ATR_H_ARROW_IMAGE);
 			}
 
 			/// <summary>
@@ -1142,7 +1142,7 @@ namespace Rmm
 			/// <returns>The over image.</returns>
 			protected override string GetOverImageAttribValue(Data data)
 			{
-				return ClientUtil.GetInfAttribAsString(data.browser, ClientUtil.INF_ATTRIB_BASE_RIGHT_ARROW_IMAGE_OVER);
+				return ClientUtil.GetInfAttribAsString(data.browser, ClientConsts.IDX_INF_ATR_H_ARROW_IMAGE_OVER);
 			}
 
 			/// <summary>

@@ -165,7 +165,7 @@ namespace  Rmm {
 
                     ClientUtil.SetClassPrefix(Browser, FormMain.classPrefix);
                     ClientUtil.LoadData(Browser, Global.BuildFilePath(folderName, "rm-data.xml"));
-                    ClientUtil.SetInfAttribAndRefreshMenu(Browser, ClientUtil.Attribs.eImagePath, imagePath);
+                    ClientUtil.SetInfAttribAndRefreshMenu(Browser, ClientConsts.IDX_INF_ATR_IMAGE_PATH, imagePath);
                     ClientUtil.SetVerticalMenuContainerStretch(FormMain);
                 }
             }
