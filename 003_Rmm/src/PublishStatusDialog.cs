@@ -195,6 +195,10 @@ namespace Rmm
             ftpItem = Global.BuildUrlPath(ftpUrl, "rm-kernel-xml.js");
             if (!FtpUpload(instance, payload, ftpItem, credential, false)) return false;
 
+            payload = Global.BuildFilePath(dstFldr, "rm-kernel-js.js");
+            ftpItem = Global.BuildUrlPath(ftpUrl, "rm-kernel-js.js");
+            if (!FtpUpload(instance, payload, ftpItem, credential, false)) return false;
+
             payload = Global.BuildFilePath(dstFldr, "m-scroller.js");
             ftpItem = Global.BuildUrlPath(ftpUrl, "m-scroller.js");
             if (!FtpUpload(instance, payload, ftpItem, credential, false)) return false;
@@ -207,6 +211,10 @@ namespace Rmm
             ftpItem = Global.BuildUrlPath(ftpUrl, "rm-data.xml");
             if (!FtpUpload(instance, payload, ftpItem, credential, false)) return false;
 
+            payload = Global.BuildFilePath(dstFldr, "rm-data.js");
+            ftpItem = Global.BuildUrlPath(ftpUrl, "rm-data.js");
+            if (!FtpUpload(instance, payload, ftpItem, credential, false)) return false;
+
             // Upload sitemap.xml to site root folder, if it was created.
             if (workerData.siteMapFileText != null)
             {
@@ -216,6 +224,10 @@ namespace Rmm
             }
             payload = Global.BuildFilePath(dstFldr, "rm-style.css");
             ftpItem = Global.BuildUrlPath(ftpUrl, "rm-style.css");
+            if (!FtpUpload(instance, payload, ftpItem, credential, false)) return false;
+
+            payload = Global.BuildFilePath(dstFldr, "m-scroller.css");
+            ftpItem = Global.BuildUrlPath(ftpUrl, "m-scroller.css");
             if (!FtpUpload(instance, payload, ftpItem, credential, false)) return false;
 
             // From here on, ftpUrl points at the remote rm-images folder. Listing that folder

@@ -1,0 +1,13 @@
+namespace Rmm
+{
+    partial class ContentHead : Head
+    {
+        /// <summary>
+        /// All layout is built in InitializeComponent.
+        /// </summary>
+        public ContentHead()
+        {
+            InitializeComponent();
+        }
+    }
+}

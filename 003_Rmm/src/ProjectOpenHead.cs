@@ -1,0 +1,13 @@
+namespace Rmm
+{
+    partial class ProjectOpenHead : Head
+    {
+        /// <summary>
+        /// All layout is built in InitializeComponent.
+        /// </summary>
+        public ProjectOpenHead()
+        {
+            InitializeComponent();
+        }
+    }
+}

@@ -1,0 +1,13 @@
+namespace Rmm
+{
+    partial class PublishHead : Head
+    {
+        /// <summary>
+        /// All layout is built in InitializeComponent.
+        /// </summary>
+        public PublishHead()
+        {
+            InitializeComponent();
+        }
+    }
+}
