@@ -401,8 +401,9 @@ namespace Rmm
                 // Handle exceptions caused by writing to destination folder.
                 bw.ReportProgress(0, new StatusInfo(Properties.Resources.STATUS_COMPLETED,
                  null, true, false, ex.Message));
-                // Returning early skips the history entry and the upload.
+                // Returning early skips the history entry and the upload; the dialog ends with Cancel.
                 backgroundWorker1.CancelAsync();
+                e.Cancel = true;
                 return;
             }
 
