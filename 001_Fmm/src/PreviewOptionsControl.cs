@@ -3,7 +3,7 @@ using System.Windows.Forms;
 using System.ComponentModel;
 using System.Drawing;
 
-namespace Fmm{
+namespace Rmm{
 	//*********************************************************************************
 	public class PreviewOptionsControl : UserControl{
 		FormMain formMain;

@@ -1,7 +1,7 @@
 using Microsoft.Win32;
 using System.Windows.Forms;
 
-namespace Fmm{
+namespace Rmm{
 	//*********************************************************************************
 	static class Reg{
 
