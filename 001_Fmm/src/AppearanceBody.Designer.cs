@@ -1,6 +1,5 @@
 using System;
 
-using WinColorPicker;
 using System.Windows.Forms;
 
 namespace Fmm

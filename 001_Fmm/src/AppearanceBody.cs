@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 
-using WinColorPicker;
 using System.Windows.Forms;
 
 namespace Fmm

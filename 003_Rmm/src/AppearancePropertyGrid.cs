@@ -1,7 +1,6 @@
 using System;
 using System.Windows.Forms;
 using System.Windows.Forms.Design;
-using ColorPicker;
 
 namespace Rmm {
 	internal class AppearancePropGridBaseOver : MyPropertyGrid {
