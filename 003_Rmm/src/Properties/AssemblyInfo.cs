@@ -1,0 +1,10 @@
+using System.Reflection;
+
+// AboutDialog shows the company, Global.MajorVersion and MinorVersion read the version, and the
+// settings file is kept under the company and product names.
+[assembly: AssemblyTitle("Rounded Menu Maker")]
+[assembly: AssemblyCompany("Menu Maker Team")]
+[assembly: AssemblyProduct("Rounded Menu Maker")]
+[assembly: AssemblyCopyright("Copyright © Menu Maker Team")]
+[assembly: AssemblyVersion("1.0.0.0")]
+[assembly: AssemblyFileVersion("1.0.0.0")]
