@@ -3,7 +3,7 @@ using System;
 using WinColorPicker;
 using System.Windows.Forms;
 
-namespace Fmm
+namespace Rmm
 {
     partial class AppearanceBody
     {
@@ -30,27 +30,27 @@ namespace Fmm
             this.mainTabPageScroller = new System.Windows.Forms.TabPage();
             this.scrollerTab = new System.Windows.Forms.TabControl();
             this.tabPageNormal = new System.Windows.Forms.TabPage();
-            this.scrollerGridNormal = new Fmm.AppearancePropGridScrollerNormal();
+            this.scrollerGridNormal = new Rmm.AppearancePropGridScrollerNormal();
             this.tabPageOver = new System.Windows.Forms.TabPage();
-            this.scrollerGridOver = new Fmm.AppearancePropGridScrollerOver();
+            this.scrollerGridOver = new Rmm.AppearancePropGridScrollerOver();
             this.tabPageDisabled = new System.Windows.Forms.TabPage();
-            this.scrollerGridDisabled = new Fmm.AppearancePropGridScrollerDisabled();
+            this.scrollerGridDisabled = new Rmm.AppearancePropGridScrollerDisabled();
             this.mainTabPageSub = new System.Windows.Forms.TabPage();
             this.subTab = new System.Windows.Forms.TabControl();
             this.subTabPageAll = new System.Windows.Forms.TabPage();
-            this.subGridFixed = new Fmm.AppearancePropGridSubFixed();
+            this.subGridFixed = new Rmm.AppearancePropGridSubFixed();
             this.subTabPageNormal = new System.Windows.Forms.TabPage();
-            this.subGridNormal = new Fmm.AppearancePropGridSubNormal();
+            this.subGridNormal = new Rmm.AppearancePropGridSubNormal();
             this.subTabPageOver = new System.Windows.Forms.TabPage();
-            this.subGridOver = new Fmm.AppearancePropGridSubOver();
+            this.subGridOver = new Rmm.AppearancePropGridSubOver();
             this.mainTabPageBase = new System.Windows.Forms.TabPage();
             this.baseTab = new System.Windows.Forms.TabControl();
             this.baseTabPageAll = new System.Windows.Forms.TabPage();
-            this.baseGridFixed = new Fmm.AppearancePropGridBaseFixed();
+            this.baseGridFixed = new Rmm.AppearancePropGridBaseFixed();
             this.baseTabPageNormal = new System.Windows.Forms.TabPage();
-            this.baseGridNormal = new Fmm.AppearancePropGridBaseNormal();
+            this.baseGridNormal = new Rmm.AppearancePropGridBaseNormal();
             this.baseTabPageOver = new System.Windows.Forms.TabPage();
-            this.baseGridOver = new Fmm.AppearancePropGridBaseOver();
+            this.baseGridOver = new Rmm.AppearancePropGridBaseOver();
             this.mainTab = new System.Windows.Forms.TabControl();
             this.splitCont.Panel1.SuspendLayout();
             this.splitCont.SuspendLayout();

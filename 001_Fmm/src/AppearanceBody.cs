@@ -4,7 +4,7 @@ using System.Collections.Generic;
 using WinColorPicker;
 using System.Windows.Forms;
 
-namespace Fmm
+namespace Rmm
 {
     partial class AppearanceBody : BodySplit
     {

@@ -4,7 +4,7 @@ using System.ComponentModel.Design;
 using System.Windows.Forms;
 using System.Windows.Forms.Design;
 
-namespace Fmm
+namespace Rmm
 {
 	internal class AppearancePropGridSubFixed : MyPropertyGrid
 	{

@@ -4,7 +4,7 @@ using System.Drawing.Design;
 using System.Windows.Forms;
 using System.Windows.Forms.Design;
 
-namespace Fmm
+namespace Rmm
 {
 	internal abstract class AppearancePropTabAbstract : MyPropertyTab
 	{
@@ -58,7 +58,7 @@ namespace Fmm
 			{
 				// A zero info attribute doesn't hide the shadow colour. It shows it read-only.
 				bool enabled =
-					ClientUtil.GetInfAttribAsUint(data.browser, 22) == 0 ? false : true;
+					ClientUtil.GetInfAttribAsUint(data.browser, ClientConsts.IDX_INF_ATR_SHADOW_OFFSET) == 0 ? false : true;
 				AddPropertyDescriptor
 					(pdcSrc, pdcDst, "SubMenuShadowBackgroundColor", enabled, dataType);
 				AddPropertyDescriptor(pdcSrc, pdcDst, "SubMenuShadowOffset");
@@ -242,13 +242,13 @@ namespace Fmm
 
 
 		/// <summary>
-		/// When info attribute 24 is true, nothing is added. If not, isAll adds the arrow paddings,
+		/// When the no-arrow-images attribute is true, nothing is added. If not, isAll adds the arrow paddings,
 		/// and otherwise the arrow background settings are added only when padding-right is exactly
 		/// "0px".
 		/// </summary>
 		protected void MaybeAddArrowDescriptors(bool isAll)
 		{
-			bool hasJsDomAPI = ClientUtil.GetInfAttribAsBool(data.browser, 24);
+			bool hasJsDomAPI = ClientUtil.GetInfAttribAsBool(data.browser, ClientConsts.IDX_INF_ATR_NO_ARROW_IMAGES);
 			if (!hasJsDomAPI)
 			{
 				if (isAll)
@@ -269,7 +269,7 @@ namespace Fmm
 
 		protected void MaybeAddArrowDescriptorsOver()
 		{
-			bool hasJsDomAPI = ClientUtil.GetInfAttribAsBool(data.browser, 24);
+			bool hasJsDomAPI = ClientUtil.GetInfAttribAsBool(data.browser, ClientConsts.IDX_INF_ATR_NO_ARROW_IMAGES);
 			if (!hasJsDomAPI &&
 				ClientUtil.GetCurrentStyle(formMain.browser, data.SEL_ELEM, "padding-right") == "0px")
 			{

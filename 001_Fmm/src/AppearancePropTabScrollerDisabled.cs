@@ -2,7 +2,7 @@ using System.Drawing.Design;
 using System.Windows.Forms;
 using System.Windows.Forms.Design;
 
-namespace Fmm
+namespace Rmm
 {
 	internal class AppearancePropTabScrollerDisabled: AppearancePropTabAbstract
 	{

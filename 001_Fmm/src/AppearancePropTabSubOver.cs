@@ -1,6 +1,6 @@
-using Fmm.Properties;
+using Rmm.Properties;
 
-namespace Fmm{
+namespace Rmm{
 	//*********************************************************************************
 	class AppearancePropTabSubOver : AppearancePropTabAbstract{
 		//-----------------------------------------------------------------------------

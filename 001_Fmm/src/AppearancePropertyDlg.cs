@@ -140,13 +140,13 @@ namespace Fmm
             // Order of these must be same as order in which they will appear in PropertyDialog. Simple land, just
             // Change the order here.
 
-            if( tagId != ( int )Global.TagIdType.separLine )
+            if( tagId != ClientConsts.TAG_ID_SEP )
             {
                 AddPropertyDescriptor( attribList, desiredDescriptors, "ToolTip" );
                 AddPropertyDescriptor( attribList, desiredDescriptors, "Status" );
             }
 
-            if( tagId == ( int )Global.TagIdType.menu   || tagId == ( int )Global.TagIdType.element )
+            if( tagId == ClientConsts.TAG_ID_MENU   || tagId == ClientConsts.TAG_ID_ITEM )
             {
                 AddPropertyDescriptor( attribList, desiredDescriptors, "LabelType" );
                 // Shows either LabelImages or LabelText, never both, depending on the current
@@ -170,18 +170,18 @@ namespace Fmm
                     AddPropertyDescriptor( attribList, desiredDescriptors, "TargetFrame" );
                 }
             }
-            else if( tagId == ( int )Global.TagIdType.title )
+            else if( tagId == ClientConsts.TAG_ID_TITLE )
             {
                 AddPropertyDescriptor( attribList, desiredDescriptors, "LabelText" );
             }
 
-            if( tagId == ( int )Global.TagIdType.menu || tagId == ( int )Global.TagIdType.element)
+            if( tagId == ClientConsts.TAG_ID_MENU || tagId == ClientConsts.TAG_ID_ITEM)
             {
                 // IconImages applies only to menu and element tags, and MenuWidth only to menu
                 // tags.
                 AddPropertyDescriptor( attribList, desiredDescriptors, "IconImages" );
             }
-            if( tagId == ( int )Global.TagIdType.menu )
+            if( tagId == ClientConsts.TAG_ID_MENU )
             {
                 AddPropertyDescriptor( attribList, desiredDescriptors, "MenuWidth" );
             }

@@ -5,10 +5,10 @@ using System.Globalization;
 using System.Drawing;
 using System.Windows.Forms;
 using System.Windows.Forms.Design;
-using Fmm.Properties;
+using Rmm.Properties;
 using System.Text.RegularExpressions;
 
-namespace Fmm{
+namespace Rmm{
 	//*********************************************************************************
 	class ContentData : Data{
 		const string IMAGE = "image";
@@ -25,17 +25,17 @@ namespace Fmm{
 			// Setting each image attribute to null clears both the icon and label images and the
 			// label size in one pass.
 			ClientUtil.SetNodeAttrib(browser, body.DomNode,
-				DomAttribIds.ICON_IMAGE_NORMAL, null);
+				ClientConsts.IDX_ATR_ICON_IMAGE, null);
 			ClientUtil.SetNodeAttrib(browser, body.DomNode,
-				DomAttribIds.ICON_IMAGE_OVER, null);
+				ClientConsts.IDX_ATR_ICON_IMAGE_OVER, null);
 			ClientUtil.SetNodeAttrib(browser, body.DomNode,
-				DomAttribIds.LABEL_IMAGE_NORMAL, null);
+				ClientConsts.IDX_ATR_LABEL_IMAGE, null);
 			ClientUtil.SetNodeAttrib(browser, body.DomNode,
-				DomAttribIds.LABEL_IMAGE_OVER, null);
+				ClientConsts.IDX_ATR_LABEL_IMAGE_OVER, null);
 			ClientUtil.SetNodeAttrib(browser, body.DomNode,
-				DomAttribIds.LABEL_IMAGE_WIDTH, null);
+				ClientConsts.IDX_ATR_LABEL_IMAGE_WIDTH, null);
 			ClientUtil.SetNodeAttrib(browser, body.DomNode,
-				DomAttribIds.LABEL_IMAGE_HEIGHT, null);
+				ClientConsts.IDX_ATR_LABEL_IMAGE_HEIGHT, null);
 			body.RefreshPropertyGrid();
 		}
 
@@ -64,14 +64,14 @@ namespace Fmm{
 		public string LabelType{
 			get{
 				bool isImageLabel = ClientUtil.GetNodeAttribAsBool(browser,
-					body.DomNode, DomAttribIds.IS_IMAGE_LABEL);
+					body.DomNode, ClientConsts.IDX_ATR_IS_IMAGE_LABEL);
 				return (isImageLabel) ? IMAGE : TEXT;
 			}
 			set{
 				// lastVal and lastProperty record the previous value before the change so the undo
 				// can restore it.
 				lastVal = LabelType;
-				lastProperty = ContentBody.PROP_LABEL_TYPE;
+				lastProperty = "LabelType";
 
 				body.EnableAllUndo(ContentBody.UndoSource.Property);
 
@@ -79,19 +79,19 @@ namespace Fmm{
 				// instead of setting the flag here.
 				if (value == IMAGE){
 					if (ClientUtil.GetNodeAttribAsString(browser, body.DomNode,
-						DomAttribIds.LABEL_IMAGE_NORMAL) == null)
+						ClientConsts.IDX_ATR_LABEL_IMAGE) == null)
 					{
 						ContentBody.SetDefaultElemImage(formMain, body.DomNode);
 					}
 					else{
 						ClientUtil.SetNodeAttrib(browser, body.DomNode,
-							DomAttribIds.IS_IMAGE_LABEL, true);
+							ClientConsts.IDX_ATR_IS_IMAGE_LABEL, true);
 						ClientUtil.RefreshMenu(browser);
 					}
 				}
 				else{
 					ClientUtil.SetNodeAttrib(browser, body.DomNode,
-						DomAttribIds.IS_IMAGE_LABEL, false);
+						ClientConsts.IDX_ATR_IS_IMAGE_LABEL, false);
 					ClientUtil.RefreshMenu(browser);
 				}
 
@@ -115,25 +115,25 @@ namespace Fmm{
 		public string LabelText{
 			get{
 				return ClientUtil.GetNodeAttribAsString(browser, body.DomNode,
-					DomAttribIds.LABEL_TEXT);
+					ClientConsts.IDX_ATR_LABEL_TEXT);
 			}
 			set{
 				lastVal = LabelText;
-				lastProperty = ContentBody.PROP_LABEL_TEXT;
+				lastProperty = "LabelText";
 
 				body.EnableAllUndo(ContentBody.UndoSource.Property);
 
 				ClientUtil.SetNodeAttrib(browser, body.DomNode,
-					DomAttribIds.LABEL_TEXT, value);
+					ClientConsts.IDX_ATR_LABEL_TEXT, value);
 
 				// The tree node's Tag holds the DOM node whose tag decides whether the title
 				// prefix is shown in the tree.
 				object rootNode = body.TreeNode.Tag;
 				int tagId = ClientUtil.GetNodeAttribAsInt(browser, rootNode,
-					DomAttribIds.TAG);
+					ClientConsts.IDX_TAG_ID);
 
-				if (tagId == ClientUtil.HTML_TAG_TITLE){
-					body.TreeNode.Text = ContentBody.TITLE_PREFIX + value;
+				if (tagId == ClientConsts.TAG_ID_TITLE){
+					body.TreeNode.Text = Global.TITLE + value;
 				}
 				else{
 					body.TreeNode.Text = value;
@@ -156,13 +156,13 @@ namespace Fmm{
 			get{
 				ImagesInfo is1 = new ImagesInfo();
 				is1.imageNormal = ClientUtil.GetNodeAttribAsString(browser, body.DomNode,
-					DomAttribIds.LABEL_IMAGE_NORMAL);
+					ClientConsts.IDX_ATR_LABEL_IMAGE);
 				is1.imageOver = ClientUtil.GetNodeAttribAsString(browser, body.DomNode,
-					DomAttribIds.LABEL_IMAGE_OVER);
+					ClientConsts.IDX_ATR_LABEL_IMAGE_OVER);
 				is1.width = ClientUtil.GetNodeAttribAsUint(browser, body.DomNode,
-					DomAttribIds.LABEL_IMAGE_WIDTH);
+					ClientConsts.IDX_ATR_LABEL_IMAGE_WIDTH);
 				is1.height = ClientUtil.GetNodeAttribAsUint(browser, body.DomNode,
-					DomAttribIds.LABEL_IMAGE_HEIGHT);
+					ClientConsts.IDX_ATR_LABEL_IMAGE_HEIGHT);
 				return is1;
 			}
 			set{
@@ -178,18 +178,18 @@ namespace Fmm{
 					//--------------------------------- SET PROPERTIES -------------------
 					else{
 						lastVal = LabelImages;
-						lastProperty = ContentBody.PROP_LABEL_IMAGES;
+						lastProperty = "LabelImages";
 
 						body.EnableAllUndo(ContentBody.UndoSource.Property);
 
 						ClientUtil.SetNodeAttrib(browser, body.DomNode,
-							DomAttribIds.LABEL_IMAGE_NORMAL, value.imageNormal);
+							ClientConsts.IDX_ATR_LABEL_IMAGE, value.imageNormal);
 						ClientUtil.SetNodeAttrib(browser, body.DomNode,
-							DomAttribIds.LABEL_IMAGE_OVER, value.imageOver);
+							ClientConsts.IDX_ATR_LABEL_IMAGE_OVER, value.imageOver);
 						ClientUtil.SetNodeAttrib(browser, body.DomNode,
-							DomAttribIds.LABEL_IMAGE_WIDTH, value.width);
+							ClientConsts.IDX_ATR_LABEL_IMAGE_WIDTH, value.width);
 						ClientUtil.SetNodeAttrib(browser, body.DomNode,
-							DomAttribIds.LABEL_IMAGE_HEIGHT, value.height);
+							ClientConsts.IDX_ATR_LABEL_IMAGE_HEIGHT, value.height);
 
 						ClientUtil.RefreshMenu(browser);
 
@@ -211,16 +211,16 @@ namespace Fmm{
 		public string Url{
 			get{
 				return ClientUtil.GetNodeAttribAsString(browser, body.DomNode,
-					DomAttribIds.URL);
+					ClientConsts.IDX_ATR_URL);
 			}
 			set{
 				lastVal = Url;
-				lastProperty = ContentBody.PROP_URL;
+				lastProperty = "Url";
 
 				body.EnableAllUndo(ContentBody.UndoSource.Property);
 
 				ClientUtil.SetNodeAttrib(browser, body.DomNode,
-					DomAttribIds.URL, value);
+					ClientConsts.IDX_ATR_URL, value);
 
 				OpenMenu(true);
 			}
@@ -235,16 +235,16 @@ namespace Fmm{
 		public string OnClick{
 			get{
 				return ClientUtil.GetNodeAttribAsString(browser, body.DomNode,
-					DomAttribIds.ON_CLICK);
+					ClientConsts.IDX_ATR_ON_CLICK);
 			}
 			set{
 				lastVal = OnClick;
-				lastProperty = ContentBody.PROP_ON_CLICK;
+				lastProperty = "OnClick";
 
 				body.EnableAllUndo(ContentBody.UndoSource.Property);
 
 				ClientUtil.SetNodeAttrib(browser, body.DomNode,
-					DomAttribIds.ON_CLICK, value);
+					ClientConsts.IDX_ATR_ON_CLICK, value);
 
 				OpenMenu(true);
 			}
@@ -258,7 +258,7 @@ namespace Fmm{
 		public bool NewWindow{
 			get{
 				return ClientUtil.GetNodeAttribAsBool(browser, body.DomNode,
-					DomAttribIds.NEW_WINDOW);
+					ClientConsts.IDX_ATR_NEW_WIN);
 			}
 			set{
 				lastVal = NewWindow;
@@ -269,7 +269,7 @@ namespace Fmm{
 				body.EnableAllUndo(ContentBody.UndoSource.Property);
 
 				ClientUtil.SetNodeAttrib(browser, body.DomNode,
-					DomAttribIds.NEW_WINDOW, value);
+					ClientConsts.IDX_ATR_NEW_WIN, value);
 				// Unlike most setters, this refreshes only the grid and leaves the menu preview
 				// closed.
 				body.RefreshPropertyGrid();
@@ -285,18 +285,18 @@ namespace Fmm{
 		public string TargetFrame{
 			get{
 				return ClientUtil.GetNodeAttribAsString(browser, body.DomNode,
-					DomAttribIds.TARGET_FRAME_NAME);
+					ClientConsts.IDX_ATR_TARGET_FRAME);
 			}
 			set{
 				lastVal = TargetFrame;
-				lastProperty = ContentBody.PROP_TARGET_FRAME;
+				lastProperty = "TargetFrame";
 
 				body.EnableAllUndo(ContentBody.UndoSource.Property);
 
 				// No refresh or menu reopen follows, since the frame target does not change the
 				// preview.
 				ClientUtil.SetNodeAttrib(browser, body.DomNode,
-					DomAttribIds.TARGET_FRAME_NAME, value);
+					ClientConsts.IDX_ATR_TARGET_FRAME, value);
 			}
 		}
 
@@ -308,16 +308,16 @@ namespace Fmm{
 		public string ToolTip{
 			get{
 				return ClientUtil.GetNodeAttribAsString(browser, body.DomNode,
-					DomAttribIds.TOOLTIP);
+					ClientConsts.IDX_ATR_TOOL_TIP);
 			}
 			set{
 				lastVal = ToolTip;
-				lastProperty = ContentBody.PROP_TOOLTIP;
+				lastProperty = "ToolTip";
 
 				body.EnableAllUndo(ContentBody.UndoSource.Property);
 
 				ClientUtil.SetNodeAttrib(browser, body.DomNode,
-					DomAttribIds.TOOLTIP, value);
+					ClientConsts.IDX_ATR_TOOL_TIP, value);
 
 				ClientUtil.RefreshMenu(browser);
 				OpenMenu(true);
@@ -332,16 +332,16 @@ namespace Fmm{
 		public string Status{
 			get{
 				return ClientUtil.GetNodeAttribAsString(browser, body.DomNode,
-					DomAttribIds.STATUS);
+					ClientConsts.IDX_ATR_STATUS);
 			}
 			set{
 				lastVal = Status;
-				lastProperty = ContentBody.PROP_STATUS;
+				lastProperty = "Status";
 
 				body.EnableAllUndo(ContentBody.UndoSource.Property);
 
 				ClientUtil.SetNodeAttrib(browser, body.DomNode,
-					DomAttribIds.STATUS, value);
+					ClientConsts.IDX_ATR_STATUS, value);
 
 				ClientUtil.RefreshMenu(browser);
 				OpenMenu(true);
@@ -356,16 +356,16 @@ namespace Fmm{
 		public string Id{
 			get{
 				return ClientUtil.GetNodeAttribAsString(browser, body.DomNode,
-					DomAttribIds.ID);
+					ClientConsts.IDX_ATR_ID);
 			}
 			set{
 				lastVal = Id;
-				lastProperty = ContentBody.PROP_ID;
+				lastProperty = "Id";
 
 				body.EnableAllUndo(ContentBody.UndoSource.Property);
 
 				ClientUtil.SetNodeAttrib(browser, body.DomNode,
-					DomAttribIds.ID, value);
+					ClientConsts.IDX_ATR_ID, value);
 			}
 		}
 
@@ -377,7 +377,7 @@ namespace Fmm{
 		public uint MenuWidth{
 			get{
 				return ClientUtil.GetNodeAttribAsUint(browser, body.DomNode,
-					DomAttribIds.MENU_WIDTH);
+					ClientConsts.IDX_ATR_MENU_WIDTH);
 			}
 			set{
 				lastVal = MenuWidth;
@@ -386,7 +386,7 @@ namespace Fmm{
 				body.EnableAllUndo(ContentBody.UndoSource.Property);
 
 				ClientUtil.SetNodeAttrib(browser, body.DomNode,
-					DomAttribIds.MENU_WIDTH, value);
+					ClientConsts.IDX_ATR_MENU_WIDTH, value);
 
 				ClientUtil.RefreshMenu(browser);
 				OpenMenu(true);
@@ -403,9 +403,9 @@ namespace Fmm{
 			get{
 				ImagesInfo is1 = new ImagesInfo();
 				is1.imageNormal = ClientUtil.GetNodeAttribAsString(browser, body.DomNode,
-					DomAttribIds.ICON_IMAGE_NORMAL);
+					ClientConsts.IDX_ATR_ICON_IMAGE);
 				is1.imageOver = ClientUtil.GetNodeAttribAsString(browser, body.DomNode,
-					DomAttribIds.ICON_IMAGE_OVER);
+					ClientConsts.IDX_ATR_ICON_IMAGE_OVER);
 				return is1;
 			}
 			set{
@@ -421,14 +421,14 @@ namespace Fmm{
 
 					//--------------------------------- SET PROPERTIES -------------------
 					lastVal = IconImages;
-					lastProperty = ContentBody.PROP_ICON_IMAGES;
+					lastProperty = "IconImages";
 
 					body.EnableAllUndo(ContentBody.UndoSource.Property);
 
 					ClientUtil.SetNodeAttrib(browser, body.DomNode,
-						DomAttribIds.ICON_IMAGE_NORMAL, value.imageNormal);
+						ClientConsts.IDX_ATR_ICON_IMAGE, value.imageNormal);
 					ClientUtil.SetNodeAttrib(browser, body.DomNode,
-						DomAttribIds.ICON_IMAGE_OVER, value.imageOver);
+						ClientConsts.IDX_ATR_ICON_IMAGE_OVER, value.imageOver);
 
 					ClientUtil.RefreshMenu(browser);
 
@@ -481,11 +481,11 @@ namespace Fmm{
 		private class IconImagesEditor : MyImageEditor{
 			protected override string GetNormalImageAttribValue(Data data){
 				return ClientUtil.GetNodeAttribAsString(data.browser,
-					((ContentData)data).body.DomNode, DomAttribIds.ICON_IMAGE_NORMAL);
+					((ContentData)data).body.DomNode, ClientConsts.IDX_ATR_ICON_IMAGE);
 			}
 			protected override string GetOverImageAttribValue(Data data){
 				return ClientUtil.GetNodeAttribAsString(data.browser,
-					((ContentData)data).body.DomNode, DomAttribIds.ICON_IMAGE_OVER);
+					((ContentData)data).body.DomNode, ClientConsts.IDX_ATR_ICON_IMAGE_OVER);
 			}
 			protected override ImageType GetImageType(){
 				return ImageType.ConformIcon;
@@ -495,11 +495,11 @@ namespace Fmm{
 		private class LabelImagesEditor : MyImageEditor{
 			protected override string GetNormalImageAttribValue(Data data){
 				return ClientUtil.GetNodeAttribAsString(data.browser,
-					((ContentData)data).body.DomNode, DomAttribIds.LABEL_IMAGE_NORMAL);
+					((ContentData)data).body.DomNode, ClientConsts.IDX_ATR_LABEL_IMAGE);
 			}
 			protected override string GetOverImageAttribValue(Data data){
 				return ClientUtil.GetNodeAttribAsString(data.browser,
-					((ContentData)data).body.DomNode, DomAttribIds.LABEL_IMAGE_OVER);
+					((ContentData)data).body.DomNode, ClientConsts.IDX_ATR_LABEL_IMAGE_OVER);
 			}
 			protected override ImageType GetImageType(){
 				return ImageType.Normal;
@@ -535,7 +535,7 @@ namespace Fmm{
 				for (int i = 1; i < nodeCount; i++){
 					object node = ClientUtil.GetNodeByIndex(browser, i);
 					if (id_ == ClientUtil.GetNodeAttribAsString(browser, node,
-						DomAttribIds.ID)){
+						ClientConsts.IDX_ATR_ID)){
 						throw new ArgumentException(Resources.DUP_ID);
 					}
 				}

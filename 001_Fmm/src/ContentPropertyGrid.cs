@@ -6,7 +6,7 @@ using System.Drawing.Design;
 using System.CodeDom.Compiler;
 using Microsoft.Win32;
 
-namespace Fmm
+namespace Rmm
 {
     internal class ContentPropertyGrid: MyPropertyGrid
     {

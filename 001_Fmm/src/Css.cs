@@ -3,7 +3,7 @@ using System.Windows.Forms;
 using System.Text.RegularExpressions;
 using System.Collections;
 
-namespace Fmm{
+namespace Rmm{
 	//*********************************************************************************
 	static class Css{
 		internal const string LF = "\r\n";
@@ -28,12 +28,12 @@ namespace Fmm{
 
 			// Inject css selector prefix.
 			if (cssIndex == 0){
-				// Rewrites any class prefix in front of "fm-base-", e.g. ".abcfm-base-x" becomes
-				// ".<prefix>fm-base-x"; only the first style sheet gets this.
-				css = Regex.Replace(css, @"[.][^.]*fm-base-",
-					"." + formMain.classPrefix + "fm-base-");
-				css = Regex.Replace(css, @"[.][^.]*fm-sub-",
-					"." + formMain.classPrefix + "fm-sub-");
+				// Rewrites any class prefix in front of "rm-base-", e.g. ".abcrm-base-x" becomes
+				// ".<prefix>rm-base-x"; only the first style sheet gets this.
+				css = Regex.Replace(css, @"[.][^.]*rm-base-",
+					"." + formMain.classPrefix + "rm-base-");
+				css = Regex.Replace(css, @"[.][^.]*rm-sub-",
+					"." + formMain.classPrefix + "rm-sub-");
 			}
 
 			return css;
@@ -121,7 +121,7 @@ namespace Fmm{
 		// Present in object model order
 		// Returns css text.
 		private static string GenerateCssFromSelectors(Selector[] sels){
-			string text = Fmm.Properties.Resources.GENERATOR_BRAND;
+			string text = Rmm.Properties.Resources.GENERATOR_BRAND;
 			for (int i = 0; i < sels.Length; i++){
 				//------------------- LOAD VARS -------------------
 				Selector sel = sels[i];

@@ -8,13 +8,14 @@ using System.Reflection;
 using System.Windows.Forms;
 using System.Xml;
 
-namespace Fmm
+namespace Rmm
 {
 	class FormMain : Form
 	{
 		#region fields
 
 		internal bool changesMade = false;
+		internal bool flagUpdateIEPreviewMode = false;
 		internal string headText;
 		internal string bodyText;
 		internal bool resumeProj = false;
@@ -315,7 +316,7 @@ namespace Fmm
 		#region read and write project config file
 		internal void LoadConfigFileValues(string configFileSourcePath)
 		{
-			string configFilePath = Global.BuildFilePath(configFileSourcePath, "fm-config.xml");
+			string configFilePath = Global.BuildFilePath(configFileSourcePath, "rm-config.xml");
 
 			projVersion = 0;
 			classPrefix = string.Empty;
@@ -522,12 +523,12 @@ namespace Fmm
 				}
 				reader.Close();
 			}
-			basePrefix = classPrefix + "fm-base-";
-			subPrefix = classPrefix + "fm-sub-";
+			basePrefix = classPrefix + "rm-base-";
+			subPrefix = classPrefix + "rm-sub-";
 		}
 		internal void SaveConfigFile()
 		{
-			string configFilePath = Global.BuildFilePath(projFldr, "fm-config.xml");
+			string configFilePath = Global.BuildFilePath(projFldr, "rm-config.xml");
 			XmlWriterSettings writerSettings = new XmlWriterSettings();
 			writerSettings.Indent = true;
 			writerSettings.IndentChars = "   ";
@@ -838,21 +839,21 @@ namespace Fmm
 				Global.BuildFilePath(projFldr, "m-scroller.js"), true);
 			File.Copy(Global.BuildFilePath(Global.ModulesFolder, "m-fx.js"), 
 				Global.BuildFilePath(projFldr, "m-fx.js"), true);
-			File.Copy(Global.BuildFilePath(Global.ModulesFolder, "fm-kernel-js.js"), 
-				Global.BuildFilePath(projFldr, "fm-kernel-js.js"), true);
-			File.Copy(Global.BuildFilePath(Global.ModulesFolder, "fm-kernel-xml.js"), 
-				Global.BuildFilePath(projFldr, "fm-kernel-xml.js"), true);
+			File.Copy(Global.BuildFilePath(Global.ModulesFolder, "rm-kernel-js.js"), 
+				Global.BuildFilePath(projFldr, "rm-kernel-js.js"), true);
+			File.Copy(Global.BuildFilePath(Global.ModulesFolder, "rm-kernel-xml.js"), 
+				Global.BuildFilePath(projFldr, "rm-kernel-xml.js"), true);
 			string imagePath = Global.GetPublishImagePath(this);
 			string cssCode = Css.GetText(this, projFldr, imagePath, 0);
-			Global.WriteFile(Global.BuildFilePath(projFldr, "fm-style.css"), cssCode, false);
+			Global.WriteFile(Global.BuildFilePath(projFldr, "rm-style.css"), cssCode, false);
 			string cssCode1 = Css.GetText(this, projFldr, imagePath, 1);
 			Global.WriteFile(Global.BuildFilePath(projFldr, "m-scroller.css"), cssCode1, false);
 			string saveImagePath = ClientUtil.GetInfAttribAsString(clientBrowser, 8);
 			ClientUtil.SetInfAttribAndRefreshMenu(clientBrowser, 8, imagePath);
 			string jsData = ClientUtil.SerializeToJs(clientBrowser, projJsDataName, false);
-			Global.WriteFile(Global.BuildFilePath(projFldr, "fm-data.js"), jsData, true);
+			Global.WriteFile(Global.BuildFilePath(projFldr, "rm-data.js"), jsData, true);
 			jsData = ClientUtil.SerializeToXml(clientBrowser);
-			Global.WriteFile(Global.BuildFilePath(projFldr, "fm-data.xml"), jsData, true);
+			Global.WriteFile(Global.BuildFilePath(projFldr, "rm-data.xml"), jsData, true);
 			ClientUtil.SetInfAttribAndRefreshMenu(clientBrowser, 8, saveImagePath);
 			if(full)
 			{
@@ -1055,7 +1056,7 @@ namespace Fmm
 		void writeRegKernel(string kernelName, string websiteDomainEncoded, string newKernelFlag)
 		{ 
 			string kernelCode;
-			if(kernelName == "fm-kernel-xml.js")
+			if(kernelName == "rm-kernel-xml.js")
 			{
 				kernelCode = Properties.Resources.RUNTIME_KERNEL_XML;
 			}
@@ -1129,8 +1130,8 @@ namespace Fmm
 				//
 				try
 				{
-					writeRegKernel("fm-kernel-xml.js", websiteDomainEncoded, kvx); 
-					writeRegKernel("fm-kernel-js.js", websiteDomainEncoded, kvx);
+					writeRegKernel("rm-kernel-xml.js", websiteDomainEncoded, kvx); 
+					writeRegKernel("rm-kernel-js.js", websiteDomainEncoded, kvx);
 					Global.OkBox(string.Format(Properties.Resources.KGEN_CREATED, 
 						Global.BuildFilePath(Global.ModulesFolder, string.Empty)));
 				}
@@ -1189,6 +1190,25 @@ namespace Fmm
 		{
 			Global.WebsiteOpenRemotePage("/examples/examples.htm");
 		}
+
+		private void ie6PreviewToolStripMenuItem_Click(object sender, EventArgs e)
+		{
+			Body body = GetBody();
+
+			// Don't do anything, just signal the need for a refreshment in 'WPreview'.
+			// Refreshment is required to guarantee physical IE data integrity.
+			if (body is StartBody || body is ProjectBody)
+			{
+				flagUpdateIEPreviewMode = true;
+				return;
+			}
+
+			// restore, if necessary
+			CornerUtil.SaveAndResetRCImages(this);
+
+			ClientUtil.RefreshMenu(browser);
+			ClientUtil.OpenFirstMenu(browser);
+		}
 		#endregion
 
 	#region designer
@@ -1208,6 +1228,7 @@ namespace Fmm
 		private ToolStripMenuItem aboutToolStripMenuItem;
 		private HelpProvider helpProvider;
 		private ToolStripMenuItem optionsToolStripMenuItem;
+		internal ToolStripMenuItem ie6PreviewToolStripMenuItem;
 		private Ruler rulerTop;
 		private StartHead startHeader;
 		private Ruler rulerBot;
@@ -1270,6 +1291,7 @@ namespace Fmm
 			this.pasteAsSubMenuToolStripMenuItem = new ToolStripMenuItem();
 			this.deleteToolStripMenuItem = new ToolStripMenuItem();
 			this.optionsToolStripMenuItem = new ToolStripMenuItem();
+			this.ie6PreviewToolStripMenuItem = new ToolStripMenuItem();
 			this.previewBackgroundToolStripMenuItem = new ToolStripMenuItem();
 			this.convertXmlToJsToolStripMenuItem = new ToolStripMenuItem();
 			this.toolStripSeparator1 = new ToolStripSeparator();
@@ -1419,6 +1441,7 @@ namespace Fmm
 			this.deleteToolStripMenuItem.Click += new EventHandler(this.contentEdit_Click);
 			// optionsToolStripMenuItem
 			this.optionsToolStripMenuItem.DropDownItems.AddRange(new ToolStripItem[] {
+				this.ie6PreviewToolStripMenuItem,
 				this.previewBackgroundToolStripMenuItem,
 				this.convertXmlToJsToolStripMenuItem,
 				this.toolStripSeparator1,
@@ -1426,6 +1449,12 @@ namespace Fmm
 			this.optionsToolStripMenuItem.Name = "optionsToolStripMenuItem";
 			this.optionsToolStripMenuItem.Size = new Size(61, 20);
 			this.optionsToolStripMenuItem.Text = "Options";
+			// ie6PreviewToolStripMenuItem
+			this.ie6PreviewToolStripMenuItem.CheckOnClick = true;
+			this.ie6PreviewToolStripMenuItem.Name = "ie6PreviewToolStripMenuItem";
+			this.ie6PreviewToolStripMenuItem.Size = new Size(309, 22);
+			this.ie6PreviewToolStripMenuItem.Text = "IE 6 Preview Mode";
+			this.ie6PreviewToolStripMenuItem.Click += new EventHandler(this.ie6PreviewToolStripMenuItem_Click);
 			// previewBackgroundToolStripMenuItem
 			this.previewBackgroundToolStripMenuItem.Enabled = false;
 			this.previewBackgroundToolStripMenuItem.Name = "previewBackgroundToolStripMenuItem";

@@ -1,4 +1,4 @@
-namespace Fmm
+namespace Rmm
 {
     partial class ProjectBody
     {

@@ -4,9 +4,9 @@ using System;
 using System.IO;
 using System.Text.RegularExpressions;
 using System.CodeDom.Compiler;
-using Fmm.Properties;
+using Rmm.Properties;
 
-namespace Fmm
+namespace Rmm
 {
     /// <summary>
     /// Main project tab.
@@ -155,9 +155,9 @@ namespace Fmm
                     // User wants to avoid erasing all his work.
                     if( FormMain.ignoreProjOverwrite != "true" )
                     {
-                        // Only an existing fm-data.xml counts as a project to protect. A folder
+                        // Only an existing rm-data.xml counts as a project to protect. A folder
                         // that holds other files is used without a warning.
-                        string dataFileName = Global.BuildFilePath( projFldr, "fm-data.xml" );
+                        string dataFileName = Global.BuildFilePath( projFldr, "rm-data.xml" );
                         if( File.Exists( dataFileName ) &&
                             FormMain.ignoreProjOverwrite != "true"
                         )
@@ -180,27 +180,27 @@ namespace Fmm
                 }
                 else  // startOp = openProj
                 {
-                    string imageDir = Global.BuildFilePath( projFldr, "fm-images" );
+                    string imageDir = Global.BuildFilePath( projFldr, "rm-images" );
               
-                    // An open needs fm-data.xml, fm-style.css and the fm-images folder. The first
+                    // An open needs rm-data.xml, rm-style.css and the rm-images folder. The first
                     // missing item is reported on its own.
-                    if( ! File.Exists( Global.BuildFilePath(projFldr, "fm-data.xml" ) ) )
+                    if( ! File.Exists( Global.BuildFilePath(projFldr, "rm-data.xml" ) ) )
                     {
-                        Global.ErrorBox( String.Format( Resources.PROJ_FOLDER_NO_FILE, "fm-data.xml" ) );
+                        Global.ErrorBox( String.Format( Resources.PROJ_FOLDER_NO_FILE, "rm-data.xml" ) );
                         histCombo.Focus();
                         return false;
                     }
 
-                    if( ! File.Exists( Global.BuildFilePath( projFldr, "fm-style.css" ) ) )
+                    if( ! File.Exists( Global.BuildFilePath( projFldr, "rm-style.css" ) ) )
                     {
-                        Global.ErrorBox( String.Format( Resources.PROJ_FOLDER_NO_FILE, "fm-style.css" ) );
+                        Global.ErrorBox( String.Format( Resources.PROJ_FOLDER_NO_FILE, "rm-style.css" ) );
                         histCombo.Focus();
                         return false;
                     }
 
                     if( ! Directory.Exists( imageDir ) )
                     {
-                        Global.ErrorBox( String.Format( Resources.PROJ_FOLDER_NO_IMAGE_FOLDER, "fm-images" ) );
+                        Global.ErrorBox( String.Format( Resources.PROJ_FOLDER_NO_IMAGE_FOLDER, "rm-images" ) );
                         histCombo.Focus();
                         return false;
                     }
@@ -222,15 +222,15 @@ namespace Fmm
                     // The image folder goes in as a URL and not a file path because the
                     // stylesheets reference images from inside the browser.
                     ClientUtil.SetCss( Browser,
-                        Global.BuildFilePath( projFldr, "fm-style.css" ),
+                        Global.BuildFilePath( projFldr, "rm-style.css" ),
                         Global.BuildFilePath( projFldr, "m-scroller.css" ),
                         imageDirUrl
                     );
                     ClientUtil.SetClassPrefix( Browser, FormMain.classPrefix );
                     // Data is loaded after the class prefix is set, then the image URL is set
                     // again and the menu is refreshed.
-                    ClientUtil.LoadData( Browser, Global.BuildFilePath( projFldr, "fm-data.xml" ) );
-                    ClientUtil.SetInfAttribAndRefreshMenu( Browser, (int)ClientUtil.InfoType.imageFolderUrl, imageDirUrl );
+                    ClientUtil.LoadData( Browser, Global.BuildFilePath( projFldr, "rm-data.xml" ) );
+                    ClientUtil.SetInfAttribAndRefreshMenu( Browser, ClientConsts.IDX_INF_ATR_IMAGE_PATH, imageDirUrl );
                     ClientUtil.SetVerticalMenuContainerStretch( FormMain );
                 }
             }

@@ -4,7 +4,7 @@ using System.ComponentModel;
 using System.Windows.Forms;
 using System.Data;
 
-namespace Fmm
+namespace Rmm
 {
     /// <summary>
     /// this class represents the dialog shown when a property setting cannot be viewed.

@@ -5,7 +5,7 @@ using System.ComponentModel;
 using System.Drawing;
 using System.Drawing.Design;
 
-namespace Fmm
+namespace Rmm
 {
 	class MenuSettingsData : Data
 	{
@@ -79,9 +79,9 @@ namespace Fmm
 
 			set
 			{
-				// Turning on any animation while info attribute 22 is nonzero clears that
+				// Turning on any animation while the animation-delay attribute is nonzero clears that
 				// attribute; the user is warned first unless they chose to skip the warning.
-				bool restore = (value != ANIMATION_TYPE_NONE_STRING && ClientUtil.GetInfAttribAsUint(browser, 22) != 0);
+				bool restore = (value != ANIMATION_TYPE_NONE_STRING && ClientUtil.GetInfAttribAsUint(browser, ClientConsts.IDX_INF_ATR_ANIMATION_DELAY) != 0);
 				//warn if the current animation setting will be modified and warning is not turned off
 				if (formMain.ignoreAnimationSetWarn != "true" && restore)
 				{
@@ -94,7 +94,7 @@ namespace Fmm
 					// again" sticks either way.
 					formMain.ignoreAnimationSetWarn = warning.GetCheckedString();
 
-					// Cancel leaves the animation type and attribute 22 untouched and records
+					// Cancel leaves the animation type and the animation-delay attribute untouched and records
 					// nothing for undo.
 					if (warning.DialogResult == DialogResult.Cancel)
 						return;
@@ -102,7 +102,7 @@ namespace Fmm
 
 				if (restore)
 				{
-					ClientUtil.SetInfAttrib(browser, 22, 0);
+					ClientUtil.SetInfAttrib(browser, ClientConsts.IDX_INF_ATR_ANIMATION_DELAY, 0);
 				}
 
 				// The old value is read before anything changes so undo can restore it; any setter
@@ -263,7 +263,7 @@ namespace Fmm
 			{
 				// The client stores a "disabled" flag, so visibility is its negation on both read
 				// and write.
-				return !ClientUtil.GetInfAttribAsBool(browser, ClientUtil.INF_ATTRIB_ARROW_DISABLED);
+				return !ClientUtil.GetInfAttribAsBool(browser, ClientConsts.IDX_INF_ATR_BASE_ARROW_HIDE);
 			}
 
 			set
@@ -273,7 +273,7 @@ namespace Fmm
 				formMain.undoToolStripMenuItem.Enabled = true;
 				// The negation of value is stored because the attribute records the disabled
 				// state.
-				ClientUtil.SetInfAttribAndRefreshMenu(browser, ClientUtil.INF_ATTRIB_ARROW_DISABLED, !value, true);
+				ClientUtil.SetInfAttribAndRefreshMenu(browser, ClientConsts.IDX_INF_ATR_BASE_ARROW_HIDE, !value, true);
 				body.RefreshPropertyGrid();
 			}
 		}
@@ -287,10 +287,10 @@ namespace Fmm
 			get
 			{
 				ImagesInfo info = new ImagesInfo();
-				info.imageNormal = ClientUtil.GetInfAttribAsString(browser, ClientUtil.INF_ATTRIB_WIDTH_HEIGHT_IMAGE_VERTICAL_ARROW_NORMAL);
-				info.imageOver = ClientUtil.GetInfAttribAsString(browser, ClientUtil.INF_ATTRIB_WIDTH_HEIGHT_IMAGE_VERTICAL_ARROW_OVER);
-				info.width = ClientUtil.GetInfAttribAsUint(browser, ClientUtil.INF_ATTRIB_WIDTH_HEIGHT_IMAGE_VERTICAL_ARROW_WIDTH);
-				info.height = ClientUtil.GetInfAttribAsUint(browser, ClientUtil.INF_ATTRIB_WIDTH_HEIGHT_IMAGE_VERTICAL_ARROW_HEIGHT);
+				info.imageNormal = ClientUtil.GetInfAttribAsString(browser, ClientConsts.IDX_INF_ATR_V_ARROW_IMAGE);
+				info.imageOver = ClientUtil.GetInfAttribAsString(browser, ClientConsts.IDX_INF_ATR_V_ARROW_IMAGE_OVER);
+				info.width = ClientUtil.GetInfAttribAsUint(browser, ClientConsts.IDX_INF_ATR_V_ARROW_IMAGE_WIDTH);
+				info.height = ClientUtil.GetInfAttribAsUint(browser, ClientConsts.IDX_INF_ATR_V_ARROW_IMAGE_HEIGHT);
 				return info;
 			}
 
@@ -315,16 +315,16 @@ namespace Fmm
 						// neither image they are cleared to null so no size outlasts its images.
 						if (value.imageNormal != null || value.imageOver != null)
 						{
-							ClientUtil.SetInfAttribAndRefreshMenu(browser, ClientUtil.INF_ATTRIB_WIDTH_HEIGHT_IMAGE_VERTICAL_ARROW_WIDTH, value.width);
-							ClientUtil.SetInfAttribAndRefreshMenu(browser, ClientUtil.INF_ATTRIB_WIDTH_HEIGHT_IMAGE_VERTICAL_ARROW_HEIGHT, value.height);
+							ClientUtil.SetInfAttribAndRefreshMenu(browser, ClientConsts.IDX_INF_ATR_V_ARROW_IMAGE_WIDTH, value.width);
+							ClientUtil.SetInfAttribAndRefreshMenu(browser, ClientConsts.IDX_INF_ATR_V_ARROW_IMAGE_HEIGHT, value.height);
 						}
 						else
 						{
-							ClientUtil.SetInfAttribAndRefreshMenu(browser, ClientUtil.INF_ATTRIB_WIDTH_HEIGHT_IMAGE_VERTICAL_ARROW_WIDTH, null);
-							ClientUtil.SetInfAttribAndRefreshMenu(browser, ClientUtil.INF_ATTRIB_WIDTH_HEIGHT_IMAGE_VERTICAL_ARROW_HEIGHT, null);
+							ClientUtil.SetInfAttribAndRefreshMenu(browser, ClientConsts.IDX_INF_ATR_V_ARROW_IMAGE_WIDTH, null);
+							ClientUtil.SetInfAttribAndRefreshMenu(browser, ClientConsts.IDX_INF_ATR_V_ARROW_IMAGE_HEIGHT, null);
 						}
-						ClientUtil.SetInfAttribAndRefreshMenu(browser, ClientUtil.INF_ATTRIB_WIDTH_HEIGHT_IMAGE_VERTICAL_ARROW_NORMAL, value.imageNormal);
-						ClientUtil.SetInfAttribAndRefreshMenu(browser, ClientUtil.INF_ATTRIB_WIDTH_HEIGHT_IMAGE_VERTICAL_ARROW_OVER, value.imageOver);
+						ClientUtil.SetInfAttribAndRefreshMenu(browser, ClientConsts.IDX_INF_ATR_V_ARROW_IMAGE, value.imageNormal);
+						ClientUtil.SetInfAttribAndRefreshMenu(browser, ClientConsts.IDX_INF_ATR_V_ARROW_IMAGE_OVER, value.imageOver);
 					}
 					ClientUtil.OpenFirstMenu(browser);
 				}
@@ -336,14 +336,14 @@ namespace Fmm
 		/// </summary>
 		private void ResetImagesAndRefresh()
 		{
-			ClientUtil.SetInfAttribAndRefreshMenu(browser, ClientUtil.INF_ATTRIB_WIDTH_HEIGHT_IMAGE_VERTICAL_ARROW_NORMAL, null);
-			ClientUtil.SetInfAttribAndRefreshMenu(browser, ClientUtil.INF_ATTRIB_WIDTH_HEIGHT_IMAGE_VERTICAL_ARROW_OVER, null);
-			ClientUtil.SetInfAttribAndRefreshMenu(browser, ClientUtil.INF_ATTRIB_WIDTH_HEIGHT_IMAGE_VERTICAL_ARROW_WIDTH, null);
-			ClientUtil.SetInfAttribAndRefreshMenu(browser, ClientUtil.INF_ATTRIB_WIDTH_HEIGHT_IMAGE_VERTICAL_ARROW_HEIGHT, null);
-			ClientUtil.SetInfAttribAndRefreshMenu(browser, ClientUtil.INF_ATTRIB_WIDTH_HEIGHT_IMAGE_HORIZONTAL_ARROW_NORMAL, null);
-			ClientUtil.SetInfAttribAndRefreshMenu(browser, ClientUtil.INF_ATTRIB_WIDTH_HEIGHT_IMAGE_HORIZONTAL_ARROW_OVER, null);
-			ClientUtil.SetInfAttribAndRefreshMenu(browser, ClientUtil.INF_ATTRIB_WIDTH_HEIGHT_IMAGE_HORIZONTAL_ARROW_WIDTH, null);
-			ClientUtil.SetInfAttribAndRefreshMenu(browser, ClientUtil.INF_ATTRIB_WIDTH_HEIGHT_IMAGE_HORIZONTAL_ARROW_HEIGHT, null);
+			ClientUtil.SetInfAttribAndRefreshMenu(browser, ClientConsts.IDX_INF_ATR_V_ARROW_IMAGE, null);
+			ClientUtil.SetInfAttribAndRefreshMenu(browser, ClientConsts.IDX_INF_ATR_V_ARROW_IMAGE_OVER, null);
+			ClientUtil.SetInfAttribAndRefreshMenu(browser, ClientConsts.IDX_INF_ATR_V_ARROW_IMAGE_WIDTH, null);
+			ClientUtil.SetInfAttribAndRefreshMenu(browser, ClientConsts.IDX_INF_ATR_V_ARROW_IMAGE_HEIGHT, null);
+			ClientUtil.SetInfAttribAndRefreshMenu(browser, ClientConsts.IDX_INF_ATR_H_ARROW_IMAGE, null);
+			ClientUtil.SetInfAttribAndRefreshMenu(browser, ClientConsts.IDX_INF_ATR_H_ARROW_IMAGE_OVER, null);
+			ClientUtil.SetInfAttribAndRefreshMenu(browser, ClientConsts.IDX_INF_ATR_H_ARROW_IMAGE_WIDTH, null);
+			ClientUtil.SetInfAttribAndRefreshMenu(browser, ClientConsts.IDX_INF_ATR_H_ARROW_IMAGE_HEIGHT, null);
 			body.RefreshPropertyGrid();
 		}
 		/// <summary>
@@ -353,10 +353,10 @@ namespace Fmm
 		private ImagesInfo GetHorizontalArrowImages()
 		{
 			ImagesInfo info = new ImagesInfo();
-			info.imageNormal = ClientUtil.GetInfAttribAsString(browser, ClientUtil.INF_ATTRIB_WIDTH_HEIGHT_IMAGE_HORIZONTAL_ARROW_NORMAL);
-			info.imageOver = ClientUtil.GetInfAttribAsString(browser, ClientUtil.INF_ATTRIB_WIDTH_HEIGHT_IMAGE_HORIZONTAL_ARROW_OVER);
-			info.width = ClientUtil.GetInfAttribAsUint(browser, ClientUtil.INF_ATTRIB_WIDTH_HEIGHT_IMAGE_HORIZONTAL_ARROW_WIDTH);
-			info.height = ClientUtil.GetInfAttribAsUint(browser, ClientUtil.INF_ATTRIB_WIDTH_HEIGHT_IMAGE_HORIZONTAL_ARROW_HEIGHT);
+			info.imageNormal = ClientUtil.GetInfAttribAsString(browser, ClientConsts.IDX_INF_ATR_H_ARROW_IMAGE);
+			info.imageOver = ClientUtil.GetInfAttribAsString(browser, ClientConsts.IDX_INF_ATR_H_ARROW_IMAGE_OVER);
+			info.width = ClientUtil.GetInfAttribAsUint(browser, ClientConsts.IDX_INF_ATR_H_ARROW_IMAGE_WIDTH);
+			info.height = ClientUtil.GetInfAttribAsUint(browser, ClientConsts.IDX_INF_ATR_H_ARROW_IMAGE_HEIGHT);
 			return info;
 		}
 
@@ -388,16 +388,16 @@ namespace Fmm
 						formMain.undoToolStripMenuItem.Enabled = true;
 						if (value.imageNormal != null || value.imageOver != null)
 						{
-							ClientUtil.SetInfAttribAndRefreshMenu(browser, ClientUtil.INF_ATTRIB_WIDTH_HEIGHT_IMAGE_HORIZONTAL_ARROW_WIDTH, value.width);
-							ClientUtil.SetInfAttribAndRefreshMenu(browser, ClientUtil.INF_ATTRIB_WIDTH_HEIGHT_IMAGE_HORIZONTAL_ARROW_HEIGHT, value.height);
+							ClientUtil.SetInfAttribAndRefreshMenu(browser, ClientConsts.IDX_INF_ATR_H_ARROW_IMAGE_WIDTH, value.width);
+							ClientUtil.SetInfAttribAndRefreshMenu(browser, ClientConsts.IDX_INF_ATR_H_ARROW_IMAGE_HEIGHT, value.height);
 						}
 						else
 						{
-							ClientUtil.SetInfAttribAndRefreshMenu(browser, ClientUtil.INF_ATTRIB_WIDTH_HEIGHT_IMAGE_HORIZONTAL_ARROW_WIDTH, null);
-							ClientUtil.SetInfAttribAndRefreshMenu(browser, ClientUtil.INF_ATTRIB_WIDTH_HEIGHT_IMAGE_HORIZONTAL_ARROW_HEIGHT, null);
+							ClientUtil.SetInfAttribAndRefreshMenu(browser, ClientConsts.IDX_INF_ATR_H_ARROW_IMAGE_WIDTH, null);
+							ClientUtil.SetInfAttribAndRefreshMenu(browser, ClientConsts.IDX_INF_ATR_H_ARROW_IMAGE_HEIGHT, null);
 						}
-						ClientUtil.SetInfAttribAndRefreshMenu(browser, ClientUtil.INF_ATTRIB_WIDTH_HEIGHT_IMAGE_HORIZONTAL_ARROW_NORMAL, value.imageNormal);
-						ClientUtil.SetInfAttribAndRefreshMenu(browser, ClientUtil.INF_ATTRIB_WIDTH_HEIGHT_IMAGE_HORIZONTAL_ARROW_OVER, value.imageOver);
+						ClientUtil.SetInfAttribAndRefreshMenu(browser, ClientConsts.IDX_INF_ATR_H_ARROW_IMAGE, value.imageNormal);
+						ClientUtil.SetInfAttribAndRefreshMenu(browser, ClientConsts.IDX_INF_ATR_H_ARROW_IMAGE_OVER, value.imageOver);
 					}
 					//always open first sub menu upon save, regardless of refresh setting
 					ClientUtil.OpenFirstMenu(browser);
@@ -431,16 +431,16 @@ namespace Fmm
 						formMain.undoToolStripMenuItem.Enabled = true;
 						if (value.imageNormal != null || value.imageOver != null)
 						{
-							ClientUtil.SetInfAttribAndRefreshMenu(browser, ClientUtil.INF_ATTRIB_WIDTH_HEIGHT_IMAGE_HORIZONTAL_ARROW_WIDTH, value.width);
-							ClientUtil.SetInfAttribAndRefreshMenu(browser, ClientUtil.INF_ATTRIB_WIDTH_HEIGHT_IMAGE_HORIZONTAL_ARROW_HEIGHT, value.height);
+							ClientUtil.SetInfAttribAndRefreshMenu(browser, ClientConsts.IDX_INF_ATR_H_ARROW_IMAGE_WIDTH, value.width);
+							ClientUtil.SetInfAttribAndRefreshMenu(browser, ClientConsts.IDX_INF_ATR_H_ARROW_IMAGE_HEIGHT, value.height);
 						}
 						else
 						{
-							ClientUtil.SetInfAttribAndRefreshMenu(browser, ClientUtil.INF_ATTRIB_WIDTH_HEIGHT_IMAGE_HORIZONTAL_ARROW_WIDTH, null);
-							ClientUtil.SetInfAttribAndRefreshMenu(browser, ClientUtil.INF_ATTRIB_WIDTH_HEIGHT_IMAGE_HORIZONTAL_ARROW_HEIGHT, null);
+							ClientUtil.SetInfAttribAndRefreshMenu(browser, ClientConsts.IDX_INF_ATR_H_ARROW_IMAGE_WIDTH, null);
+							ClientUtil.SetInfAttribAndRefreshMenu(browser, ClientConsts.IDX_INF_ATR_H_ARROW_IMAGE_HEIGHT, null);
 						}
-						ClientUtil.SetInfAttribAndRefreshMenu(browser, ClientUtil.INF_ATTRIB_WIDTH_HEIGHT_IMAGE_HORIZONTAL_ARROW_NORMAL, value.imageNormal);
-						ClientUtil.SetInfAttribAndRefreshMenu(browser, ClientUtil.INF_ATTRIB_WIDTH_HEIGHT_IMAGE_HORIZONTAL_ARROW_OVER, value.imageOver);
+						ClientUtil.SetInfAttribAndRefreshMenu(browser, ClientConsts.IDX_INF_ATR_H_ARROW_IMAGE, value.imageNormal);
+						ClientUtil.SetInfAttribAndRefreshMenu(browser, ClientConsts.IDX_INF_ATR_H_ARROW_IMAGE_OVER, value.imageOver);
 					}
 					//always open first sub menu upon save, regardless of refresh setting
 					ClientUtil.OpenFirstMenu(browser);
@@ -459,7 +459,7 @@ namespace Fmm
 		{
 			get
 			{
-				return ClientUtil.GetInfAttribAsUint(browser, ClientUtil.INF_ATTRIB_ICON_WIDTH);
+				return ClientUtil.GetInfAttribAsUint(browser, ClientConsts.IDX_INF_ATR_ICON_IMAGE_WIDTH);
 			}
 
 			set
@@ -467,7 +467,7 @@ namespace Fmm
 				lastVal = this.IconWidth;
 				lastProperty = "IconWidth";
 				formMain.undoToolStripMenuItem.Enabled = true;
-				ClientUtil.SetInfAttribAndRefreshMenu(browser, ClientUtil.INF_ATTRIB_ICON_WIDTH, value, true);
+				ClientUtil.SetInfAttribAndRefreshMenu(browser, ClientConsts.IDX_INF_ATR_ICON_IMAGE_WIDTH, value, true);
 			}
 		}
 
@@ -478,7 +478,7 @@ namespace Fmm
 		{
 			get
 			{
-				return ClientUtil.GetInfAttribAsUint(browser, ClientUtil.INF_ATTRIB_ICON_HEIGHT);
+				return ClientUtil.GetInfAttribAsUint(browser, ClientConsts.IDX_INF_ATR_ICON_IMAGE_HEIGHT);
 			}
 
 			set
@@ -486,7 +486,7 @@ namespace Fmm
 				lastVal = this.IconHeight;
 				lastProperty = "IconHeight";
 				formMain.undoToolStripMenuItem.Enabled = true;
-				ClientUtil.SetInfAttribAndRefreshMenu(browser, ClientUtil.INF_ATTRIB_ICON_HEIGHT, value, true);
+				ClientUtil.SetInfAttribAndRefreshMenu(browser, ClientConsts.IDX_INF_ATR_ICON_IMAGE_HEIGHT, value, true);
 			}
 		}
 
@@ -568,7 +568,7 @@ namespace Fmm
 		{
 			get
 			{
-				string cursor = ClientUtil.GetCurrentStyle(browser, ".fm-cursor-inactive", ATTRIB_CURSOR);
+				string cursor = ClientUtil.GetCurrentStyle(browser, ".rm-cursor-inactive", ATTRIB_CURSOR);
 
 				// An "auto" cursor from the computed style is shown as the default pointer so the
 				// value matches one of the converter's choices.
@@ -583,7 +583,7 @@ namespace Fmm
 				lastVal = this.CursorInactive;
 				lastProperty = "CursorInactive";
 				formMain.undoToolStripMenuItem.Enabled = true;
-				ClientUtil.SetCssAttribValue(browser, ".fm-cursor-inactive", ATTRIB_CURSOR, value);
+				ClientUtil.SetCssAttribValue(browser, ".rm-cursor-inactive", ATTRIB_CURSOR, value);
 			}
 		}
 
@@ -594,7 +594,7 @@ namespace Fmm
 		{
 			get
 			{
-				string cursor = ClientUtil.GetCurrentStyle(browser, ".fm-cursor-clickable", ATTRIB_CURSOR);
+				string cursor = ClientUtil.GetCurrentStyle(browser, ".rm-cursor-clickable", ATTRIB_CURSOR);
 
 				if (cursor == "auto")
 					return DEF_CURSOR;
@@ -607,7 +607,7 @@ namespace Fmm
 				lastVal = this.CursorClickable;
 				lastProperty = "CursorClickable";
 				formMain.undoToolStripMenuItem.Enabled = true;
-				ClientUtil.SetCssAttribValue(browser, ".fm-cursor-clickable", ATTRIB_CURSOR, value);
+				ClientUtil.SetCssAttribValue(browser, ".rm-cursor-clickable", ATTRIB_CURSOR, value);
 			}
 		}
 		#endregion
@@ -619,7 +619,7 @@ namespace Fmm
 		{
 			get
 			{
-				return ClientUtil.GetInfAttribAsBool(browser, ClientUtil.INF_ATTRIB_OVERLAP_HACK);
+				return ClientUtil.GetInfAttribAsBool(browser, ClientConsts.IDX_INF_ATR_OVERLAP_HACK);
 			}
 
 			set
@@ -629,7 +629,7 @@ namespace Fmm
 				formMain.undoToolStripMenuItem.Enabled = true;
 				// This writes the attribute without refreshing the menu, so the preview updates
 				// only at the next refresh.
-				ClientUtil.SetInfAttrib(browser, ClientUtil.INF_ATTRIB_OVERLAP_HACK, value);
+				ClientUtil.SetInfAttrib(browser, ClientConsts.IDX_INF_ATR_OVERLAP_HACK, value);
 			}
 		}
 
@@ -639,7 +639,7 @@ namespace Fmm
 		{
 			get
 			{
-				return ClientUtil.GetInfAttribAsBool(browser, ClientUtil.INF_ATTRIB_LEFT_ALIGN_SUB);
+				return ClientUtil.GetInfAttribAsBool(browser, ClientConsts.IDX_INF_ATR_LEFT_ALIGN_SUB);
 			}
 
 			set
@@ -647,7 +647,7 @@ namespace Fmm
 				lastVal = this.LeftAlignSub;
 				lastProperty = "LeftAlignSub";
 				formMain.undoToolStripMenuItem.Enabled = true;
-				ClientUtil.SetInfAttribAndRefreshMenu(browser, ClientUtil.INF_ATTRIB_LEFT_ALIGN_SUB, value);
+				ClientUtil.SetInfAttribAndRefreshMenu(browser, ClientConsts.IDX_INF_ATR_LEFT_ALIGN_SUB, value);
 			}
 		}
 		#endregion
@@ -660,7 +660,7 @@ namespace Fmm
 		{
 			get
 			{
-				return ClientUtil.GetInfAttribAsUint(browser, ClientUtil.INF_ATTRIB_MENU_DELAY_SUB_MENU_CLOSE);
+				return ClientUtil.GetInfAttribAsUint(browser, ClientConsts.IDX_INF_ATR_DELAY_SUB_CLOSE);
 			}
 
 			set
@@ -668,7 +668,7 @@ namespace Fmm
 				lastVal = this.MenuDelaySubClose;
 				lastProperty = "MenuDelaySubClose";
 				formMain.undoToolStripMenuItem.Enabled = true;
-				ClientUtil.SetInfAttribAndRefreshMenu(browser, ClientUtil.INF_ATTRIB_MENU_DELAY_SUB_MENU_CLOSE, value);
+				ClientUtil.SetInfAttribAndRefreshMenu(browser, ClientConsts.IDX_INF_ATR_DELAY_SUB_CLOSE, value);
 			}
 		}
 
@@ -679,7 +679,7 @@ namespace Fmm
 		{
 			get
 			{
-				return ClientUtil.GetInfAttribAsUint(browser, ClientUtil.INF_ATTRIB_MENU_DELAY_BASE_MENU_CLOSE);
+				return ClientUtil.GetInfAttribAsUint(browser, ClientConsts.IDX_INF_ATR_DELAY_BASE_CLOSE);
 			}
 
 			set
@@ -687,7 +687,7 @@ namespace Fmm
 				lastVal = this.MenuDelayBaseClose;
 				lastProperty = "MenuDelayBaseClose";
 				formMain.undoToolStripMenuItem.Enabled = true;
-				ClientUtil.SetInfAttribAndRefreshMenu(browser, ClientUtil.INF_ATTRIB_MENU_DELAY_BASE_MENU_CLOSE, value);
+				ClientUtil.SetInfAttribAndRefreshMenu(browser, ClientConsts.IDX_INF_ATR_DELAY_BASE_CLOSE, value);
 			}
 		}
 
@@ -698,7 +698,7 @@ namespace Fmm
 		{
 			get
 			{
-				return ClientUtil.GetInfAttribAsUint(browser, ClientUtil.INF_ATTRIB_MENU_DELAY_BASE_MENU_OPEN);
+				return ClientUtil.GetInfAttribAsUint(browser, ClientConsts.IDX_INF_ATR_DELAY_BASE_OPEN);
 			}
 
 			set
@@ -706,7 +706,7 @@ namespace Fmm
 				lastVal = this.MenuDelayBaseOpen;
 				lastProperty = "MenuDelayBaseOpen";
 				formMain.undoToolStripMenuItem.Enabled = true;
-				ClientUtil.SetInfAttribAndRefreshMenu(browser, ClientUtil.INF_ATTRIB_MENU_DELAY_BASE_MENU_OPEN, value);
+				ClientUtil.SetInfAttribAndRefreshMenu(browser, ClientConsts.IDX_INF_ATR_DELAY_BASE_OPEN, value);
 			}
 		}
 
@@ -774,7 +774,7 @@ namespace Fmm
 		{
 			get
 			{
-				return ClientUtil.GetInfAttribAsInt(browser, ClientUtil.INF_ATTRIB_OFF_BASE_X);
+				return ClientUtil.GetInfAttribAsInt(browser, ClientConsts.IDX_INF_ATR_BASE_OFFSET_X);
 			}
 
 			set
@@ -782,7 +782,7 @@ namespace Fmm
 				lastVal = this.BaseOffX;
 				lastProperty = "BaseOffX";
 				formMain.undoToolStripMenuItem.Enabled = true;
-				ClientUtil.SetInfAttribAndRefreshMenu(browser, ClientUtil.INF_ATTRIB_OFF_BASE_X, value, true);
+				ClientUtil.SetInfAttribAndRefreshMenu(browser, ClientConsts.IDX_INF_ATR_BASE_OFFSET_X, value, true);
 			}
 		}
 
@@ -793,7 +793,7 @@ namespace Fmm
 		{
 			get
 			{
-				return ClientUtil.GetInfAttribAsInt(browser, ClientUtil.INF_ATTRIB_OFF_BASE_Y);
+				return ClientUtil.GetInfAttribAsInt(browser, ClientConsts.IDX_INF_ATR_BASE_OFFSET_Y);
 			}
 
 			set
@@ -803,7 +803,7 @@ namespace Fmm
 				formMain.undoToolStripMenuItem.Enabled = true;
 				// The menu is refreshed without opening it because the body offset must be
 				// adjusted before the first menu is opened.
-				ClientUtil.SetInfAttribAndRefreshMenu(browser, ClientUtil.INF_ATTRIB_OFF_BASE_Y, value, false);
+				ClientUtil.SetInfAttribAndRefreshMenu(browser, ClientConsts.IDX_INF_ATR_BASE_OFFSET_Y, value, false);
 				ClientUtil.MaybeOffsetBrowserBody(browser);
 				ClientUtil.OpenFirstMenu(browser);
 			}
@@ -816,7 +816,7 @@ namespace Fmm
 		{
 			get
 			{
-				return ClientUtil.GetInfAttribAsInt(browser, ClientUtil.INF_ATTRIB_OFF_SUB_X);
+				return ClientUtil.GetInfAttribAsInt(browser, ClientConsts.IDX_INF_ATR_SUB_OFFSET_X);
 			}
 
 			set
@@ -824,7 +824,7 @@ namespace Fmm
 				lastVal = this.SubOffX;
 				lastProperty = "SubOffX";
 				formMain.undoToolStripMenuItem.Enabled = true;
-				ClientUtil.SetInfAttribAndRefreshMenu(browser, ClientUtil.INF_ATTRIB_OFF_SUB_X, value, true);
+				ClientUtil.SetInfAttribAndRefreshMenu(browser, ClientConsts.IDX_INF_ATR_SUB_OFFSET_X, value, true);
 			}
 		}
 
@@ -835,7 +835,7 @@ namespace Fmm
 		{
 			get
 			{
-				return ClientUtil.GetInfAttribAsInt(browser, ClientUtil.INF_ATTRIB_OFF_SUB_Y);
+				return ClientUtil.GetInfAttribAsInt(browser, ClientConsts.IDX_INF_ATR_SUB_OFFSET_Y);
 			}
 
 			set
@@ -843,7 +843,7 @@ namespace Fmm
 				lastVal = this.SubOffY;
 				lastProperty = "SubOffY";
 				formMain.undoToolStripMenuItem.Enabled = true;
-				ClientUtil.SetInfAttribAndRefreshMenu(browser, ClientUtil.INF_ATTRIB_OFF_SUB_Y, value, true);
+				ClientUtil.SetInfAttribAndRefreshMenu(browser, ClientConsts.IDX_INF_ATR_SUB_OFFSET_Y, value, true);
 			}
 		}
 		#endregion
@@ -915,12 +915,12 @@ namespace Fmm
 		{
 			protected override string GetNormalImageAttribValue(Data data)
 			{
-				return ClientUtil.GetInfAttribAsString(data.browser, ClientUtil.INF_ATTRIB_WIDTH_HEIGHT_IMAGE_VERTICAL_ARROW_NORMAL);
+				return ClientUtil.GetInfAttribAsString(data.browser, ClientConsts.IDX_INF_ATR_V_ARROW_IMAGE);
 			}
 
 			protected override string GetOverImageAttribValue(Data data)
 			{
-				return ClientUtil.GetInfAttribAsString(data.browser, ClientUtil.INF_ATTRIB_WIDTH_HEIGHT_IMAGE_VERTICAL_ARROW_OVER);
+				return ClientUtil.GetInfAttribAsString(data.browser, ClientConsts.IDX_INF_ATR_V_ARROW_IMAGE_OVER);
 			}
 
 			protected override ImageType GetImageType()
@@ -937,12 +937,12 @@ namespace Fmm
 		{
 			protected override string GetNormalImageAttribValue(Data data)
 			{
-				return ClientUtil.GetInfAttribAsString(data.browser, ClientUtil.INF_ATTRIB_WIDTH_HEIGHT_IMAGE_HORIZONTAL_ARROW_NORMAL);
+				return ClientUtil.GetInfAttribAsString(data.browser, ClientConsts.IDX_INF_ATR_H_ARROW_IMAGE);
 			}
 
 			protected override string GetOverImageAttribValue(Data data)
 			{
-				return ClientUtil.GetInfAttribAsString(data.browser, ClientUtil.INF_ATTRIB_WIDTH_HEIGHT_IMAGE_HORIZONTAL_ARROW_OVER);
+				return ClientUtil.GetInfAttribAsString(data.browser, ClientConsts.IDX_INF_ATR_H_ARROW_IMAGE_OVER);
 			}
 
 			protected override ImageType GetImageType()

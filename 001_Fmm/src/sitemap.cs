@@ -1,7 +1,7 @@
 using System;
 using System.Windows.Forms;
 
-namespace Fmm
+namespace Rmm
 {
 	class Sitemap
 	{

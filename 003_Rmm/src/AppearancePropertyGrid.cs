@@ -43,18 +43,6 @@ namespace Rmm {
 	}
 
 	/// <summary>
-	/// Over-state tab: the same tab-style split as the fixed tab, limited to rollover properties.
-	/// </summary>
-	internal class AppearancePropTabBaseOver : AppearancePropTabAbstract {
-		protected override void AddDescriptors() {
-			if( this.IsHorizonatalMenu() && ( ( ClientUtil.GetTabStyle( this.formMain.browser ) == ClientConsts.TAB_STYLE_NORMAL_UINT ) || ( ClientUtil.GetTabStyle( this.formMain.browser ) == ClientConsts.TAB_STYLE_ROLLOVER_UINT ) ) )
-				this.AddTabOverDescriptors();
-			else
-				this.AddStandardElemDescriptorsOver();
-		}
-	}
-
-	/// <summary>
 	/// Disabled-state tab follows the same tab-style rule so each state shows matching property
 	/// sets.
 	/// </summary>
