@@ -96,5 +96,6 @@ namespace Rmm {
 		internal const int IDX_INF_ATR_TAB_STYLE_ID = 47;
 		internal const int IDX_INF_ATR_LEFT_ALIGN_SUB = 48;
 		internal const int IDX_INF_ATR_ANIMATION_DELAY = 49;
+		internal const int IDX_INF_ATR_OVERLAP_HACK = 50;
 	}
 }
