@@ -3,7 +3,7 @@ using System.Collections.Generic;
 
 using System.Windows.Forms;
 
-namespace Fmm
+namespace Rmm
 {
     partial class AppearanceBody : BodySplit
     {
