@@ -79,7 +79,7 @@ namespace Rmm
 		/// standard not-over elem code shared between some menus
 		/// that doesn't depend on style
 		/// </summary>
-		protected void AddStandardElemDescriptorFixed(bool isBase)
+		protected void AddStandardElemDescriptorsFixed(bool isBase)
 		{
 			MaybeAddArrowDescriptors(true);
 			// The icon bar settings apply only to office menus, and never to the base of a
@@ -384,6 +384,67 @@ namespace Rmm
 		#endregion " Title-related methods "
 
 
+
+		#region " Rows of the tabs shared with Rounded Menu Maker "
+
+		protected bool IsHorizonatalMenu()
+		{
+			return isHorizontalMenu;
+		}
+
+		/// <summary>
+		/// tab not-over element appearance; shape, radius and rectangular rows are editable only
+		/// for the Button tab style
+		/// </summary>
+		protected void AddTabDescriptorsFixed()
+		{
+			uint menuStyleId = ClientUtil.GetInfAttribAsUint(formMain.browser, ClientConsts.IDX_INF_ATR_TAB_STYLE_ID);
+			bool eval = (menuStyleId == (uint)TabStyleId.Squares || menuStyleId == (uint)TabStyleId.Tabs);
+
+			AddPropertyDescriptor(pdcSrc, pdcDst, "TabStyleRendered");
+			AddPropertyDescriptor(pdcSrc, pdcDst, "TabShape", !eval, dataType);
+			AddPropertyDescriptor(pdcSrc, pdcDst, "TabRadius", !eval, dataType);
+			AddPropertyDescriptor(pdcSrc, pdcDst, "TabRectangular", !eval, dataType);
+			AddPropertyDescriptor(pdcSrc, pdcDst, "TabSep");
+			AddPropertyDescriptor(pdcSrc, pdcDst, "TabPaddingWidth");
+			AddPropertyDescriptor(pdcSrc, pdcDst, "TabPaddingTop");
+			AddPropertyDescriptor(pdcSrc, pdcDst, "TabPaddingBottom");
+			MaybeAddArrowDescriptors(true);
+			AddPropertyDescriptor(pdcSrc, pdcDst, "MenuElemIconPaddingLeft");
+			AddPropertyDescriptor(pdcSrc, pdcDst, "MenuElemIconPaddingRight");
+			AddPropertyDescriptor(pdcSrc, pdcDst, "MenuElemFontFamily");
+			AddPropertyDescriptor(pdcSrc, pdcDst, "MenuElemFontSize");
+			AddPropertyDescriptor(pdcSrc, pdcDst, "MenuElemBold");
+			AddPropertyDescriptor(pdcSrc, pdcDst, "MenuElemItalic");
+			AddPropertyDescriptor(pdcSrc, pdcDst, "MenuElemCaps");
+		}
+
+		/// <summary>
+		/// tab normal element appearance; the tab colours are editable only for the Button tab style
+		/// </summary>
+		protected void AddTabDescriptorsNormal()
+		{
+			uint menuStyleId = ClientUtil.GetInfAttribAsUint(formMain.browser, ClientConsts.IDX_INF_ATR_TAB_STYLE_ID);
+			bool eval = (menuStyleId == (uint)TabStyleId.Button);
+
+			AddPropertyDescriptor(pdcSrc, pdcDst, "TabBackgroundColor", eval, dataType);
+			AddPropertyDescriptor(pdcSrc, pdcDst, "TabBorderColor", eval, dataType);
+			AddElemImageDescriptorsNormal();
+			AddPropertyDescriptor(pdcSrc, pdcDst, "MenuElemTextColor");
+			AddPropertyDescriptor(pdcSrc, pdcDst, "MenuElemUnderline");
+		}
+
+		protected void AddTabDisabledDescriptors()
+		{
+			AddPropertyDescriptor(pdcSrc, pdcDst, "MenuElemDisabledTextColor");
+			AddPropertyDescriptor(pdcSrc, pdcDst, "MenuElemDisabledBackgroundColor");
+		}
+
+		protected void AddStandardElemDisabledDescriptors()
+		{
+			AddPropertyDescriptor(pdcSrc, pdcDst, "MenuElemDisabledTextColor");
+		}
+		#endregion
 
 		/// <summary>
 		/// The default adds nothing, so a tab that doesn't override this shows an empty grid.

@@ -51,7 +51,7 @@ namespace Rmm
             // The false argument is passed to each helper; the order of the calls sets the order
             // of the property groups.
             AddMenuDescriptors( false );
-            AddStandardElemDescriptorFixed( false );
+            AddStandardElemDescriptorsFixed( false );
             AddSeparatorDescriptors( false );
             AddTitleDescriptors( false );
         }
