@@ -452,11 +452,19 @@ function rmParseXml(text) {
 	return doc;
 }
 
-// Reads a text file synchronously (IE: the ActiveX request, which also reads file: URLs).
+// Reads a text file synchronously; where the native request refuses (file: URLs in IE), the
+// ActiveX request reads it.
 function rmReadText(url) {
-	var req = window.ActiveXObject ? new ActiveXObject("Microsoft.XMLHTTP") : new XMLHttpRequest();
-	req.open("GET", url, false);
-	req.send(null);
+	var req;
+	try {
+		req = new XMLHttpRequest();
+		req.open("GET", url, false);
+		req.send(null);
+	} catch (e) {
+		req = new ActiveXObject("Microsoft.XMLHTTP");
+		req.open("GET", url, false);
+		req.send(null);
+	}
 	return req.responseText;
 }
 
