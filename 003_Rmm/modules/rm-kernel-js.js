@@ -5,7 +5,7 @@
  */
 // licence marker: kvx= + flag (1 = evaluation) + version
 var rm_kvx = "kvx=11.0";
-var rm_lic = "http://www.vendor-site.example/order/dmVuZG9yLXNpdGUuZXhhbXBsZQ/";
+var rm_lic = "http://www.vendor-site.example/order/";
 
 // Class vocabulary. Every class name the menu carries is built here: prefix + level + name,
 // e.g. "rm-base-elem" or "rm-sub-elem-over". Templates and the appearance settings use the same names.
@@ -40,10 +40,10 @@ var RM_INF_ATTRIBS = [
 	["opacity", "i", 0], ["disabledBgColor", "s", "#E0E0E0"], ["baseRadius", "i", 0], ["baseBgColor", "s", "#FFFFFF"],
 	["baseBorderColor", "s", "#808080"], ["subRadius", "i", 0], ["subBgColor", "s", "#FFFFFF"], ["subBorderColor", "s", "#808080"],
 	["shadowOffset", "i", 0], ["shadowBgColor", "s", "#C0C0C0"], ["shadowBorderColor", "s", "#A0A0A0"], ["tabStyle", "i", 3],
-	["tabShape", "i", 0], ["tabSep", "b", false], ["tabRadius", "i", 0], ["tabBgColor", "s", "#FFFFFF"],
+	["tabShape", "i", 0], ["tabSep", "i", 0], ["tabRadius", "i", 0], ["tabBgColor", "s", "#FFFFFF"],
 	["tabBgColorOver", "s", "#E0E0E0"], ["tabBorderColor", "s", "#808080"], ["tabBorderColorOver", "s", "#606060"], ["colDivHide", "b", false],
 	["noSubAlign", "b", false], ["baseInherit", "b", false], ["noArrowImages", "b", false], ["tabStyleId", "i", 0],
-	["leftAlignSub", "b", false], ["animationDelay", "i", 0]
+	["leftAlignSub", "b", false], ["animationDelay", "i", 0], ["overlapHack", "b", false]
 ];
 
 // Converts a value to the slot type; null stays null. "|0" keeps numbers integral.
