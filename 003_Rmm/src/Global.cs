@@ -113,9 +113,7 @@ namespace Rmm
         {
             get
             {
-                string path = Regex.Replace(Environment.CommandLine, @"[\\][^\\]+$", String.Empty);
-                // strip the leading quote of the command line
-                path = path.Remove(0, 1);
+                string path = Path.GetDirectoryName(Assembly.GetExecutingAssembly().Location);
                 return path;
             }
         }
