@@ -1,4 +1,5 @@
 using System.Reflection;
+using System.Runtime.CompilerServices;
 
 // AboutDialog shows the company, Global.MajorVersion and MinorVersion read the version, and the
 // settings file is kept under the company and product names.
@@ -8,3 +9,6 @@ using System.Reflection;
 [assembly: AssemblyCopyright("Copyright © Menu Maker Team")]
 [assembly: AssemblyVersion("1.0.0.0")]
 [assembly: AssemblyFileVersion("1.0.0.0")]
+
+// The tests drive the program's own (internal) classes.
+[assembly: InternalsVisibleTo("Tests")]

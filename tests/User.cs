@@ -1,0 +1,48 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+
+namespace Tests
+{
+    /// <summary>
+    /// Plays the user in front of the program: while an action runs, every modal dialog that the
+    /// program opens is read and closed, so a test can see what the program showed.
+    /// </summary>
+    static class User
+    {
+        internal static List<string> Dismissing(Action action)
+        {
+            List<string> shown = new List<string>();
+            Timer timer = new Timer();
+            timer.Interval = 50;
+            timer.Tick += delegate
+            {
+                foreach (Form f in Application.OpenForms.Cast<Form>().ToList())
+                {
+                    if (!f.Modal) continue;
+                    // A message box draws its text itself, so it is read from the form's fields.
+                    IEnumerable<object> texts = f.GetType().GetFields(BindingFlags.Instance | BindingFlags.NonPublic)
+                        .Where(fi => fi.FieldType == typeof(string)).Select(fi => fi.GetValue(f));
+                    shown.Add(f.GetType().Name + ": " + f.Text + " " + string.Join(" ",
+                        AllControls(f).Select(c => (object)c.Text).Concat(texts)));
+                    f.Close();
+                }
+            };
+            timer.Start();
+            try { action(); }
+            finally { timer.Stop(); timer.Dispose(); }
+            return shown;
+        }
+
+        internal static IEnumerable<Control> AllControls(Control parent)
+        {
+            foreach (Control c in parent.Controls)
+            {
+                yield return c;
+                foreach (Control d in AllControls(c)) yield return d;
+            }
+        }
+    }
+}
