@@ -607,7 +607,7 @@ namespace Rmm
 				writer.WriteEndElement();
 			}
 
-			if(menuDataPathRelative != DEF_ABSOLUTE_DATA_PATH)
+			if(menuDataPathRelative != DEF_RELATIVE_DATA_PATH)
 			{
 				writer.WriteStartElement(CONFIG_TAG_RELATIVE_DATA_PATH);
 				writer.WriteString(menuDataPathRelative);

@@ -1,0 +1,119 @@
+extern alias fmm;
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using System.Xml;
+using Xunit;
+using FormMain = fmm::Rmm.FormMain;
+using ProjectBody = fmm::Rmm.ProjectBody;
+using HistoryComboBox = fmm::Rmm.HistoryComboBox;
+using Resources = fmm::Rmm.Properties.Resources;
+
+namespace Tests
+{
+    /// <summary>Fast Menu Maker's own classes, as Fmm.exe joins them with Rounded Menu Maker's.</summary>
+    public class FmmTests
+    {
+        static FormMain StartMainForm()
+        {
+            FormMain form = null;
+            User.Dismissing(() => form = new FormMain());
+            return form;
+        }
+
+        static string NewFolder()
+        {
+            string dir = Path.Combine(Path.GetTempPath(), "fmm-" + Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(dir);
+            return dir;
+        }
+
+        [Fact]
+        public void ProjectSettingsComeBackAndDefaultsAreLeftOut()
+        {
+            using (FormMain form = StartMainForm())
+            {
+                string dir = NewFolder();
+                form.LoadConfigFileValues(dir);
+                form.projFldr = dir;
+                form.classPrefix = "my-";
+                form.animationType = 2;
+                form.menuPosType = "fixed";
+                form.SaveConfigFile();
+
+                XmlDocument doc = new XmlDocument();
+                doc.Load(Path.Combine(dir, "rm-config.xml"));
+                foreach (string unchanged in new[] { "relativeDataPath", "absoluteDataPath", "jsDataName", "dtd", "scroller" })
+                    Assert.Null(doc.SelectSingleNode("/menuConfig/" + unchanged));
+
+                form.LoadConfigFileValues(Path.GetTempPath());
+                form.LoadConfigFileValues(dir);
+                Assert.Equal("my-", form.classPrefix);
+                Assert.Equal("my-rm-base-", form.basePrefix);
+                Assert.Equal(2u, form.animationType);
+                Assert.Equal("fixed", form.menuPosType);
+                Assert.Equal(Resources.DEF_JS_DATA_NAME, form.projJsDataName);
+                Directory.Delete(dir, true);
+            }
+        }
+
+        [Fact]
+        public void OpeningNeedsTheProjectFilesUnderTheirRmNames()
+        {
+            using (FormMain form = StartMainForm())
+            {
+                form.startOp = "openProj";
+                ProjectBody body = new ProjectBody();
+                form.Controls.Add(body);
+                ComboBox folder = User.AllControls(body).OfType<HistoryComboBox>().Single();
+                string dir = NewFolder();
+                folder.Text = dir;
+
+                foreach (string missing in new[] { "rm-data.xml", "rm-style.css", "rm-images" })
+                {
+                    bool next = true;
+                    List<string> shown = User.Dismissing(() => next = body.CanGoNext());
+                    Assert.False(next);
+                    Assert.Contains(shown, s => s.Contains(missing));
+                    if (missing.EndsWith("images")) Directory.CreateDirectory(Path.Combine(dir, missing));
+                    else File.WriteAllText(Path.Combine(dir, missing), "");
+                }
+                // With all three there the project is loaded into the preview page, which needs a
+                // browser engine.
+                Directory.Delete(dir, true);
+            }
+        }
+
+        [Fact]
+        public void StyleSheetIsMergedConsolidatedAndItsImagesPointAtThePublishPath()
+        {
+            // Css.GetText reads the sheet from the preview page; its steps after that read run here
+            // in the same order on the rules that the page would give.
+            Type css = typeof(FormMain).Assembly.GetType("Rmm.Css");
+            Type selector = css.GetNestedType("Selector", BindingFlags.NonPublic);
+            BindingFlags statics = BindingFlags.Static | BindingFlags.NonPublic;
+            Func<string, string, object> rule = (name, body) => Activator.CreateInstance(selector,
+                BindingFlags.Instance | BindingFlags.NonPublic, null,
+                new[] { name, css.GetMethod("GetSelectorAttribs", statics).Invoke(null, new object[] { "x{" + body + "}" }) }, null);
+            Array sels = Array.CreateInstance(selector, 4);
+            sels.SetValue(rule(".rm-base-elem", "padding-top: 1px; padding-right: 2px; padding-bottom: 1px; padding-left: 2px; color: red"), 0);
+            sels.SetValue(rule(".rm-sub-elem", "padding-top: 1px; padding-right: 2px; padding-bottom: 1px; padding-left: 2px; color: red"), 1);
+            sels.SetValue(rule(".rm-base-menu", "color: blue"), 2);
+            sels.SetValue(rule(".rm-base-menu", "background-image: url(file:///C:/p/rm-images/bg.gif); color: green"), 3);
+
+            css.GetMethod("DeleteDuplicateAttribs", statics).Invoke(null, new object[] { sels });
+            sels = (Array)css.GetMethod("MergeAnalogSelectors", statics).Invoke(null, new object[] { sels });
+            css.GetMethod("ReMapUrlAttribs", statics).Invoke(null, new object[] { sels, "/rmenu/rm-images" });
+            css.GetMethod("ConsolidateAttribs", statics).Invoke(null, new object[] { sels });
+            string text = (string)css.GetMethod("GenerateCssFromSelectors", statics).Invoke(null, new object[] { sels });
+
+            Assert.StartsWith(Resources.GENERATOR_BRAND, text);
+            Assert.Contains(".rm-base-elem,\r\n.rm-sub-elem{\r\n padding: 1px 2px 1px 2px;\r\n color: red\r\n}", text);
+            Assert.Contains(".rm-base-menu{\r\n background-image: url(/rmenu/rm-images/bg.gif);\r\n color: green\r\n}", text);
+            Assert.DoesNotContain("blue", text);
+        }
+    }
+}
