@@ -24,19 +24,13 @@ namespace Tests
             return form;
         }
 
-        static string NewFolder()
-        {
-            string dir = Path.Combine(Path.GetTempPath(), "fmm-" + Guid.NewGuid().ToString("N"));
-            Directory.CreateDirectory(dir);
-            return dir;
-        }
 
         [Fact]
         public void ProjectSettingsComeBackAndDefaultsAreLeftOut()
         {
             using (FormMain form = StartMainForm())
             {
-                string dir = NewFolder();
+                string dir = User.NewFolder();
                 form.LoadConfigFileValues(dir);
                 form.projFldr = dir;
                 form.classPrefix = "my-";
@@ -69,7 +63,7 @@ namespace Tests
                 ProjectBody body = new ProjectBody();
                 form.Controls.Add(body);
                 ComboBox folder = User.AllControls(body).OfType<HistoryComboBox>().Single();
-                string dir = NewFolder();
+                string dir = User.NewFolder();
                 folder.Text = dir;
 
                 foreach (string missing in new[] { "rm-data.xml", "rm-style.css", "rm-images" })

@@ -28,12 +28,6 @@ namespace Tests
             return StartMainForm(out shown);
         }
 
-        static string NewFolder()
-        {
-            string dir = Path.Combine(Path.GetTempPath(), "rmm-" + Guid.NewGuid().ToString("N"));
-            Directory.CreateDirectory(dir);
-            return dir;
-        }
 
         [Fact]
         public void StartShowsEvaluationNoticeOfTheKernel()
@@ -54,7 +48,7 @@ namespace Tests
         {
             using (FormMain form = StartMainForm())
             {
-                string dir = NewFolder();
+                string dir = User.NewFolder();
                 form.LoadConfigFileValues(dir);
                 form.projFldr = dir;
                 form.classPrefix = "my-";
@@ -142,7 +136,7 @@ namespace Tests
                 ProjectBody body = new ProjectBody();
                 form.Controls.Add(body);
                 ComboBox folder = User.AllControls(body).OfType<HistoryComboBox>().Single();
-                string dir = Path.Combine(NewFolder(), "menu");
+                string dir = Path.Combine(User.NewFolder(), "menu");
                 var cases = new[] {
                     new { Text = "", Message = Resources.PROJ_FOLDER_FIELD_EMPTY },
                     new { Text = "menus/mine", Message = Resources.RELATIVE_FOLDER_NOT_ALLOWED },

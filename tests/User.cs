@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.IO;
 using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
@@ -34,6 +35,13 @@ namespace Tests
             try { action(); }
             finally { timer.Stop(); timer.Dispose(); }
             return shown;
+        }
+
+        internal static string NewFolder()
+        {
+            string dir = Path.Combine(Path.GetTempPath(), "menu-" + Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(dir);
+            return dir;
         }
 
         internal static IEnumerable<Control> AllControls(Control parent)
