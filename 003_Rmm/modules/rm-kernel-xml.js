@@ -12,7 +12,7 @@ var rm_lic = "http://www.vendor-site.example/order/";
 var RM_CLASS = {
 	base: "rm-base-", sub: "rm-sub-",
 	menu: "menu", elem: "elem", elemOver: "elem-over", elemDisabled: "elem-disabled",
-	label: "label", icon: "icon", arrow: "arrow", sep: "sep", sepInner: "sep-inner",
+	label: "label", icon: "icon", arrow: "arrow", arrowOver: "arrow-over", sep: "sep", sepInner: "sep-inner",
 	title: "title", col: "col", tab: "tab", tabOver: "tab-over",
 	clickable: "rm-cursor-clickable", inactive: "rm-cursor-inactive"
 };
@@ -29,14 +29,15 @@ var RM_NODE_ATTRIBS = [
 	["newWindow", "b"], ["width", "i"], ["disabled", "b"]
 ];
 
-// Menu-wide ("inf") slots: [XML attribute name, type, default]. Slot 20 is unused.
+// Menu-wide ("inf") slots: [XML attribute name, type, default]; a slot without a default is unset
+// (undefined). Slot 20 is unused.
 var RM_INF_ATTRIBS = [
 	["type", "i", 0], ["stretch", "b", false], ["iconWidth", "i", 0], ["iconHeight", "i", 0],
 	["baseOffsetX", "i", 0], ["baseOffsetY", "i", 0], ["subOffsetX", "i", 0], ["subOffsetY", "i", 0],
 	["imagePath", "s", "rm-images"], ["delaySubClose", "i", 200], ["delayBaseClose", "i", 500], ["delayBaseOpen", "i", 0],
-	["hArrow", "s", null], ["hArrowOver", "s", null], ["hArrowWidth", "i", 0], ["hArrowHeight", "i", 0],
-	["vArrow", "s", null], ["vArrowOver", "s", null], ["vArrowWidth", "i", 0], ["vArrowHeight", "i", 0],
-	[null, "s", null], ["baseMenuHide", "b", false], ["baseArrowHide", "b", false], ["align", "i", 0],
+	["hArrow", "s"], ["hArrowOver", "s"], ["hArrowWidth", "i", 0], ["hArrowHeight", "i", 0],
+	["vArrow", "s"], ["vArrowOver", "s"], ["vArrowWidth", "i", 0], ["vArrowHeight", "i", 0],
+	[null, "s"], ["baseMenuHide", "b", false], ["baseArrowHide", "b", false], ["align", "i", 0],
 	["opacity", "i", 0], ["disabledBgColor", "s", "#E0E0E0"], ["baseRadius", "i", 0], ["baseBgColor", "s", "#FFFFFF"],
 	["baseBorderColor", "s", "#808080"], ["subRadius", "i", 0], ["subBgColor", "s", "#FFFFFF"], ["subBorderColor", "s", "#808080"],
 	["shadowOffset", "i", 0], ["shadowBgColor", "s", "#C0C0C0"], ["shadowBorderColor", "s", "#A0A0A0"], ["tabStyle", "i", 3],
@@ -46,9 +47,10 @@ var RM_INF_ATTRIBS = [
 	["leftAlignSub", "b", false], ["animationDelay", "i", 0], ["overlapHack", "b", false]
 ];
 
-// Converts a value to the slot type; null stays null. "|0" keeps numbers integral.
+// Converts a value to the slot type; no value (null, undefined, "" for a number or flag) leaves
+// the slot unset (undefined). "|0" keeps numbers integral.
 function rmValue(type, v) {
-	if (v === null || typeof v == "undefined" || (type != "s" && v === "")) return null;
+	if (v === null || typeof v == "undefined" || (type != "s" && v === "")) return undefined;
 	if (type == "b") return v === true || v == "true" || v === 1;
 	if (type == "i") return parseInt(v, 10) | 0;
 	return String(v);
@@ -60,10 +62,9 @@ function rmDefaultInf() {
 	return inf;
 }
 
+// A node whose attribute slots are all unset.
 function rmNewNode(tag) {
-	var n = [tag, 0, 0];
-	for (var i = 3; i < RM_NODE_ATTRIBS.length; i++) n[i] = null;
-	return n;
+	return [tag, 0, 0];
 }
 
 function rmEl(tag, cls) {
