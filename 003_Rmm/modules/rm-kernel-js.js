@@ -164,7 +164,11 @@ function rmMenuBox(m, idx, level) {
 			col = rmCell(row, horz ? null : P + RM_CLASS.col);
 			col.style.verticalAlign = "top";
 		}
-		col.appendChild(rmElem(m, i, level, P, horz));
+		var e = rmElem(m, i, level, P, horz);
+		// tab separation: the space between the base menu's elements
+		if (level == 0 && inf[37] > 0 && (horz ? col.previousSibling : col.firstChild))
+			e.style[horz ? "marginLeft" : "marginTop"] = inf[37] + "px";
+		col.appendChild(e);
 	}
 	if (n[18]) menu.style.width = n[18] + "px";
 	if (level == 0 && inf[1]) {
@@ -173,7 +177,7 @@ function rmMenuBox(m, idx, level) {
 	}
 	var r = level ? inf[29] : inf[26];
 	var box = menu;
-	if (r > 0 && !(level == 0 && inf[21]))
+	if (r > 0)
 		box = rmRoundBox(m, menu, r, level ? inf[26] : 0, 0, level ? inf[30] : inf[27], level ? inf[31] : inf[28], false);
 	if (level == 0 && inf[1]) box.style.width = "100%";
 	return box;
@@ -212,20 +216,22 @@ function rmElem(m, idx, level, P, horz) {
 	if (n[3] && n[13]) c.appendChild(e.rmImage = rmImg(m, n[13], n[15], n[16]));
 	else c.appendChild(document.createTextNode(n[8] || ""));
 	if (rmHasSub(n) && !inf[46] && !(level == 0 && inf[22])) {
-		c = rmCell(row, P + RM_CLASS.arrow);
+		c = e.rmArrowCell = rmCell(row, P + RM_CLASS.arrow);
 		var down = horz, a = down ? inf[16] : inf[12];
 		if (a) c.appendChild(e.rmArrow = rmImg(m, a, down ? inf[18] : inf[14], down ? inf[19] : inf[15]));
 		else c.appendChild(document.createTextNode(down ? "\u25BC" : "\u25BA"));
 	}
 	e.appendChild(t);
 	var box = e;
-	// base menu tabs: normal (0) and rollover (1) styles are framed in the tab colours
+	// base menu tabs: normal (0) and rollover (1) styles are framed in the tab colours; the tab
+	// style id 0 draws square tabs, 1 tabs with a square bottom, 2 the tab shape (inf 36): 0 rounded
+	// all round, 1 with a square bottom
 	if (level == 0 && horz && (inf[35] == 0 || inf[35] == 1)) {
 		e.rmClass += " " + P + RM_CLASS.tab;
 		e.className = e.rmClass;
 		var r = inf[47] == 0 ? 0 : inf[38];
 		if (r > 0) {
-			box = rmRoundBox(m, e, r, inf[26] + inf[29] * 2, 0, "transparent", "transparent", inf[47] == 1);
+			box = rmRoundBox(m, e, r, inf[26] + inf[29] * 2, 0, "transparent", "transparent", inf[47] == 1 || inf[36] == 1);
 			e.rmTab = box;
 		} else {
 			e.rmTab = null;
@@ -262,6 +268,7 @@ function rmSetOver(m, idx, over) {
 	if (typeof e.rmTab != "undefined") rmTabState(m, e, over, n[19]);
 	if (e.rmImage && n[14]) e.rmImage.src = rmImageUrl(m, over ? n[14] : n[13]);
 	if (e.rmIcon && n[11]) e.rmIcon.src = rmImageUrl(m, over ? n[11] : n[10]);
+	if (e.rmArrowCell) e.rmArrowCell.className = P + RM_CLASS.arrow + (over ? " " + P + RM_CLASS.arrowOver : "");
 	if (e.rmArrow) {
 		var down = e.rmLevel == 0 && m.inf[0] == 0, a = down ? m.inf[17] : m.inf[13];
 		if (a) e.rmArrow.src = rmImageUrl(m, over ? a : (down ? m.inf[16] : m.inf[12]));
@@ -377,8 +384,16 @@ function rmBuild(cont, data, prefix, rc) {
 		open: [], elems: [], hover: null, closeTimer: null, openTimer: null};
 	if (!m.rc) m.rc = m.inf[8] + "/rc/cp.png";
 	while (cont.firstChild) cont.removeChild(cont.firstChild);
-	if (m.nodes.length) cont.appendChild(m.base = rmMenuBox(m, 0, 0));
+	if (m.nodes.length) cont.appendChild(m.base = m.inf[21] ? rmSubMenus(m) : rmMenuBox(m, 0, 0));
 	return m;
+}
+
+// Hide Base Menu (inf 21): the submenus of the base menu's items stand in its place, one after
+// another, and open their own submenus as usual.
+function rmSubMenus(m) {
+	var d = rmEl("div"), root = m.nodes[0];
+	for (var i = root[1]; i < root[2]; i++) if (rmHasSub(m.nodes[i])) d.appendChild(rmMenuBox(m, i, 1));
+	return d;
 }
 
 // Removes the menu built by rmBuild, with its open submenus.

@@ -638,47 +638,46 @@ namespace Rmm
 		}
 
 		/// <summary>
-		/// The kernel adds the -over class to the element under the mouse, so the arrow cell of that
-		/// element is reached through it.
+		/// The kernel adds the arrow-over class to the arrow cell of the element under the mouse.
 		/// </summary>
 		[Category(CAT_ICON_ARROW), DisplayName("Arrow Rollover Background Color"), Description("The background color of the arrow cell of an element under the mouse.")]
 		[Editor(typeof(MyColorEditor), typeof(UITypeEditor)), TypeConverter(typeof(MyColorConverter))]
 		public Color MenuElemArrowOverBackgroundColor
 		{
-			get { return GetColor(SEL_ELEM_OVER + " " + Sel("arrow"), "background-color"); }
-			set { Record("MenuElemArrowOverBackgroundColor", MenuElemArrowOverBackgroundColor); SetColor(SEL_ELEM_OVER + " " + Sel("arrow"), "background-color", value); }
+			get { return GetColor(Sel("arrow-over"), "background-color"); }
+			set { Record("MenuElemArrowOverBackgroundColor", MenuElemArrowOverBackgroundColor); SetColor(Sel("arrow-over"), "background-color", value); }
 		}
 
 		[Category(CAT_ICON_ARROW), DisplayName("Arrow Rollover Background Image"), Description("The background image of the arrow cell of an element under the mouse.")]
 		[Editor(typeof(BackgroundImageEditor), typeof(UITypeEditor)), TypeConverter(typeof(ImagesInfoConverter))]
 		public ImagesInfo MenuElemArrowOverBackgroundUrl
 		{
-			get { return GetImage(SEL_ELEM_OVER + " " + Sel("arrow")); }
-			set { if (value == null) return; Record("MenuElemArrowOverBackgroundUrl", MenuElemArrowOverBackgroundUrl); SetImage(SEL_ELEM_OVER + " " + Sel("arrow"), value); }
+			get { return GetImage(Sel("arrow-over")); }
+			set { if (value == null) return; Record("MenuElemArrowOverBackgroundUrl", MenuElemArrowOverBackgroundUrl); SetImage(Sel("arrow-over"), value); }
 		}
 
 		[Category(CAT_ICON_ARROW), DisplayName("Arrow Rollover Image Repeat"), Description("How the background image of the arrow cell of an element under the mouse is repeated.")]
 		[TypeConverter(typeof(RepeatConverter))]
 		public string MenuElemArrowOverImageRepeat
 		{
-			get { return GetCss(SEL_ELEM_OVER + " " + Sel("arrow"), "background-repeat"); }
-			set { Record("MenuElemArrowOverImageRepeat", MenuElemArrowOverImageRepeat); SetCss(SEL_ELEM_OVER + " " + Sel("arrow"), "background-repeat", value); }
+			get { return GetCss(Sel("arrow-over"), "background-repeat"); }
+			set { Record("MenuElemArrowOverImageRepeat", MenuElemArrowOverImageRepeat); SetCss(Sel("arrow-over"), "background-repeat", value); }
 		}
 
 		[Category(CAT_ICON_ARROW), DisplayName("Arrow Rollover Image Position X"), Description("The horizontal position of the background image of the arrow cell of an element under the mouse.")]
 		[TypeConverter(typeof(PositionXConverter))]
 		public string MenuElemArrowOverImagePositionX
 		{
-			get { return GetCss(SEL_ELEM_OVER + " " + Sel("arrow"), "background-position-x"); }
-			set { Record("MenuElemArrowOverImagePositionX", MenuElemArrowOverImagePositionX); SetCss(SEL_ELEM_OVER + " " + Sel("arrow"), "background-position-x", value); }
+			get { return GetCss(Sel("arrow-over"), "background-position-x"); }
+			set { Record("MenuElemArrowOverImagePositionX", MenuElemArrowOverImagePositionX); SetCss(Sel("arrow-over"), "background-position-x", value); }
 		}
 
 		[Category(CAT_ICON_ARROW), DisplayName("Arrow Rollover Image Position Y"), Description("The vertical position of the background image of the arrow cell of an element under the mouse.")]
 		[TypeConverter(typeof(PositionYConverter))]
 		public string MenuElemArrowOverImagePositionY
 		{
-			get { return GetCss(SEL_ELEM_OVER + " " + Sel("arrow"), "background-position-y"); }
-			set { Record("MenuElemArrowOverImagePositionY", MenuElemArrowOverImagePositionY); SetCss(SEL_ELEM_OVER + " " + Sel("arrow"), "background-position-y", value); }
+			get { return GetCss(Sel("arrow-over"), "background-position-y"); }
+			set { Record("MenuElemArrowOverImagePositionY", MenuElemArrowOverImagePositionY); SetCss(Sel("arrow-over"), "background-position-y", value); }
 		}
 
 		#endregion
@@ -999,7 +998,7 @@ namespace Rmm
 			set { Record("TabStyleClear", TabStyleClear); SetTabStyleRendered(!value); }
 		}
 
-		[Category(CAT_TAB), DisplayName("Shape"), Description("The shape of the tabs.")]
+		[Category(CAT_TAB), DisplayName("Shape"), Description("The shape of the tabs: 0 rounded on all corners, 1 rounded on the top corners only.")]
 		[TypeConverter(typeof(MyUIntConverter))]
 		public uint TabShape
 		{
