@@ -55,6 +55,13 @@ namespace Tests
         }
 
         [Fact]
+        public void ContentEditKeysDoNothingOnTheStartStep()
+        {
+            using (FormMain form = StartMainForm())
+                User.PressKeys(form, Keys.Control | Keys.Up);
+        }
+
+        [Fact]
         public void OpeningNeedsTheProjectFilesUnderTheirRmNames()
         {
             using (FormMain form = StartMainForm())

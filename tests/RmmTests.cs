@@ -128,6 +128,13 @@ namespace Tests
         }
 
         [Fact]
+        public void ContentEditKeysDoNothingOnTheStartStep()
+        {
+            using (FormMain form = StartMainForm())
+                User.PressKeys(form, Keys.Control | Keys.Up);
+        }
+
+        [Fact]
         public void NewProjectFolderIsRefusedWhenEmptyOrRelativeAndMadeOtherwise()
         {
             using (FormMain form = StartMainForm())

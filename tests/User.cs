@@ -37,6 +37,15 @@ namespace Tests
             return shown;
         }
 
+        // A key press goes where Windows Forms sends it: the form's command keys, whose menu
+        // shortcuts click their item.
+        internal static void PressKeys(Form form, Keys keys)
+        {
+            Message press = Message.Create(form.Handle, 0x100 /* WM_KEYDOWN */, (IntPtr)(keys & Keys.KeyCode), IntPtr.Zero);
+            typeof(Form).GetMethod("ProcessCmdKey", BindingFlags.Instance | BindingFlags.NonPublic)
+                .Invoke(form, new object[] { press, keys });
+        }
+
         internal static string NewFolder()
         {
             string dir = Path.Combine(Path.GetTempPath(), "menu-" + Guid.NewGuid().ToString("N"));

@@ -879,7 +879,8 @@ namespace Rmm
 
 		private void contentEdit_Click(object sender, EventArgs e)
 		{
-			((ContentBody)this.GetBody()).edit_Click(sender, e);
+			if(this.GetBody() is ContentBody)
+				((ContentBody)this.GetBody()).edit_Click(sender, e);
 		}
 
 		private void logo_Click(object sender, EventArgs e)

@@ -1546,8 +1546,10 @@ namespace Rmm
 
         private void contentEdit_Click(object sender, EventArgs e)
         {
-            // The cast assumes the edit menu items are used only while the current body is a
-            // ContentBody; otherwise it throws InvalidCastException.
+            // The items' shortcut keys work on every page (Move Up and Move Down always keep theirs,
+            // Start Over keeps them all), so the keys edit only on the content page.
+            if (!(GetBody() is ContentBody))
+                return;
             ContentBody body = (ContentBody)GetBody();
             body.edit_Click(sender, e);
 
