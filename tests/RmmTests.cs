@@ -60,6 +60,7 @@ namespace Tests
                 form.menuPosLeft = 12;
                 form.deployOp = Global.VAL_DEPLOY_MANUAL;
                 form.rectangularSubMenu = true;
+                form.animationTopLevelOnly = true;
                 form.SaveConfigFile();
 
                 XmlDocument doc = new XmlDocument();
@@ -70,6 +71,7 @@ namespace Tests
 
                 form.LoadConfigFileValues(Path.GetTempPath());
                 Assert.Equal("", form.classPrefix);
+                Assert.False(form.animationTopLevelOnly);
                 form.LoadConfigFileValues(dir);
                 Assert.Equal("my-", form.classPrefix);
                 Assert.Equal("my-rm-base-", form.basePrefix);
@@ -81,6 +83,7 @@ namespace Tests
                 Assert.Equal(12u, form.menuPosLeft);
                 Assert.Equal(Global.VAL_DEPLOY_MANUAL, form.deployOp);
                 Assert.True(form.rectangularSubMenu);
+                Assert.True(form.animationTopLevelOnly);
                 Assert.False(form.rectangularTab);
                 Assert.Equal(Resources.DEF_JS_DATA_NAME, form.projJsDataName);
                 Directory.Delete(dir, true);

@@ -1004,6 +1004,7 @@ namespace Rmm
             animationType = 0;
             animationDelay = 20;
             animationInc = 20;
+            animationTopLevelOnly = false;
             animationOutlineColorName = "#C7C7C7";
 
             // With no config file, the project simply uses the defaults set above.
