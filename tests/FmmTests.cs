@@ -11,6 +11,7 @@ using FormMain = fmm::Rmm.FormMain;
 using ProjectBody = fmm::Rmm.ProjectBody;
 using HistoryComboBox = fmm::Rmm.HistoryComboBox;
 using Resources = fmm::Rmm.Properties.Resources;
+using Settings = fmm::Rmm.Properties.Settings;
 
 namespace Tests
 {
@@ -59,6 +60,22 @@ namespace Tests
         {
             using (FormMain form = StartMainForm())
                 User.PressKeys(form, Keys.Control | Keys.Up);
+        }
+
+        [Fact]
+        public void LicenceAgreementOpensTheMainWindowOnlyWhenAcceptedAndIsKept()
+        {
+            MethodInfo main = typeof(FormMain).Assembly.EntryPoint;
+            Settings.Default.userAgreesToLicense = false;   // the first start
+            List<string> shown = User.Dismissing(() => main.Invoke(null, null), "I &Decline");
+            Assert.Contains(shown, s => s.StartsWith("LicenseAcceptDialog"));
+            Assert.DoesNotContain(shown, s => s.StartsWith("FormMain"));
+
+            Assert.Contains(User.Dismissing(() => main.Invoke(null, null), "I &Accept"), s => s.StartsWith("FormMain"));
+            Settings.Default.Reload();                       // the next start reads what was saved
+            shown = User.Dismissing(() => main.Invoke(null, null));
+            Assert.DoesNotContain(shown, s => s.StartsWith("LicenseAcceptDialog"));
+            Assert.Contains(shown, s => s.StartsWith("FormMain"));
         }
 
         [Fact]

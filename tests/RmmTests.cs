@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
+using System.Reflection;
 using System.Text.RegularExpressions;
 using System.Windows.Forms;
 using System.Xml;
@@ -135,6 +136,22 @@ namespace Tests
         {
             using (FormMain form = StartMainForm())
                 User.PressKeys(form, Keys.Control | Keys.Up);
+        }
+
+        [Fact]
+        public void LicenceAgreementOpensTheMainWindowOnlyWhenAcceptedAndIsKept()
+        {
+            MethodInfo main = typeof(FormMain).Assembly.EntryPoint;
+            Settings.Default.userAgreesToLicense = false;   // the first start
+            List<string> shown = User.Dismissing(() => main.Invoke(null, null), "I &Decline");
+            Assert.Contains(shown, s => s.StartsWith("LicenseAcceptDialog"));
+            Assert.DoesNotContain(shown, s => s.StartsWith("FormMain"));
+
+            Assert.Contains(User.Dismissing(() => main.Invoke(null, null), "I &Accept"), s => s.StartsWith("FormMain"));
+            Settings.Default.Reload();                       // the next start reads what was saved
+            shown = User.Dismissing(() => main.Invoke(null, null));
+            Assert.DoesNotContain(shown, s => s.StartsWith("LicenseAcceptDialog"));
+            Assert.Contains(shown, s => s.StartsWith("FormMain"));
         }
 
         [Fact]

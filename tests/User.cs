@@ -8,12 +8,13 @@ using System.Windows.Forms;
 namespace Tests
 {
     /// <summary>
-    /// Plays the user in front of the program: while an action runs, every modal dialog that the
-    /// program opens is read and closed, so a test can see what the program showed.
+    /// Plays the user in front of the program: while an action runs, every modal dialog and every
+    /// window that the program shows is read and closed, so a test can see what the program
+    /// showed. Given an answer, the user presses the button of that text.
     /// </summary>
     static class User
     {
-        internal static List<string> Dismissing(Action action)
+        internal static List<string> Dismissing(Action action, string answer = null)
         {
             List<string> shown = new List<string>();
             Timer timer = new Timer();
@@ -22,13 +23,15 @@ namespace Tests
             {
                 foreach (Form f in Application.OpenForms.Cast<Form>().ToList())
                 {
-                    if (!f.Modal) continue;
+                    if (!f.Modal && !f.Visible) continue;
                     // A message box draws its text itself, so it is read from the form's fields.
                     IEnumerable<object> texts = f.GetType().GetFields(BindingFlags.Instance | BindingFlags.NonPublic)
                         .Where(fi => fi.FieldType == typeof(string)).Select(fi => fi.GetValue(f));
                     shown.Add(f.GetType().Name + ": " + f.Text + " " + string.Join(" ",
                         AllControls(f).Select(c => (object)c.Text).Concat(texts)));
-                    f.Close();
+                    Button button = AllControls(f).OfType<Button>().FirstOrDefault(b => b.Text == answer);
+                    if (button != null) button.PerformClick();
+                    else f.Close();
                 }
             };
             timer.Start();
