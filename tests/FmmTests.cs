@@ -12,6 +12,7 @@ using ProjectBody = fmm::Rmm.ProjectBody;
 using HistoryComboBox = fmm::Rmm.HistoryComboBox;
 using Resources = fmm::Rmm.Properties.Resources;
 using Settings = fmm::Rmm.Properties.Settings;
+using Global = fmm::Rmm.Global;
 
 namespace Tests
 {
@@ -76,6 +77,19 @@ namespace Tests
             shown = User.Dismissing(() => main.Invoke(null, null));
             Assert.DoesNotContain(shown, s => s.StartsWith("LicenseAcceptDialog"));
             Assert.Contains(shown, s => s.StartsWith("FormMain"));
+        }
+
+        [Fact]
+        public void RegisterRefusesAFileThatIsNoLicenceAndLeavesTheKernels()
+        {
+            using (FormMain form = StartMainForm())
+            {
+                string file = Path.Combine(User.NewFolder(), "license.lic");
+                File.WriteAllText(file, "no licence");
+                string[] kernels = Directory.GetFiles(Global.ModulesFolder).Select(File.ReadAllText).ToArray();
+                Assert.Contains(User.Dismissing(() => User.Choose(form, "Register"), file), s => s.Contains(Resources.KGEN_MISSING));
+                Assert.Equal(kernels, Directory.GetFiles(Global.ModulesFolder).Select(File.ReadAllText));
+            }
         }
 
         [Fact]

@@ -155,6 +155,19 @@ namespace Tests
         }
 
         [Fact]
+        public void RegisterRefusesAFileThatIsNoLicenceAndLeavesTheKernels()
+        {
+            using (FormMain form = StartMainForm())
+            {
+                string file = Path.Combine(User.NewFolder(), "license.lic");
+                File.WriteAllText(file, "no licence");
+                string[] kernels = Directory.GetFiles(Global.ModulesFolder).Select(File.ReadAllText).ToArray();
+                Assert.Contains(User.Dismissing(() => User.Choose(form, "Register"), file), s => s.Contains(Resources.KGEN_MISSING));
+                Assert.Equal(kernels, Directory.GetFiles(Global.ModulesFolder).Select(File.ReadAllText));
+            }
+        }
+
+        [Fact]
         public void NewProjectFolderIsRefusedWhenEmptyOrRelativeAndMadeOtherwise()
         {
             using (FormMain form = StartMainForm())

@@ -10,7 +10,8 @@ namespace Tests
     /// <summary>
     /// Plays the user in front of the program: while an action runs, every modal dialog and every
     /// window that the program shows is read and closed, so a test can see what the program
-    /// showed. Given an answer, the user presses the button of that text.
+    /// showed. Given an answer, the user presses the button of that text or types it as the file
+    /// name of a file dialog and opens it.
     /// </summary>
     static class User
     {
@@ -30,7 +31,14 @@ namespace Tests
                     shown.Add(f.GetType().Name + ": " + f.Text + " " + string.Join(" ",
                         AllControls(f).Select(c => (object)c.Text).Concat(texts)));
                     Button button = AllControls(f).OfType<Button>().FirstOrDefault(b => b.Text == answer);
+                    ComboBox fileName = AllControls(f).OfType<ComboBox>().FirstOrDefault(c =>
+                        c.GetType() == typeof(ComboBox) && c.DropDownStyle == ComboBoxStyle.DropDown);
                     if (button != null) button.PerformClick();
+                    else if (answer != null && fileName != null)
+                    {
+                        fileName.Text = answer;
+                        ((Button)f.AcceptButton).PerformClick();
+                    }
                     else f.Close();
                 }
             };
@@ -38,6 +46,13 @@ namespace Tests
             try { action(); }
             finally { timer.Stop(); timer.Dispose(); }
             return shown;
+        }
+
+        // The user picks the item from the main window's menus.
+        internal static void Choose(Form form, string item)
+        {
+            form.MainMenuStrip.Items.Cast<ToolStripMenuItem>().SelectMany(m => m.DropDownItems.OfType<ToolStripMenuItem>())
+                .Single(i => i.Text.StartsWith(item)).PerformClick();
         }
 
         // A key press goes where Windows Forms sends it: the form's command keys, whose menu
