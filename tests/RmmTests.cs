@@ -155,6 +155,17 @@ namespace Tests
         }
 
         [Fact]
+        public void CheckForNewVersionAnnouncesOnlyANewerVersion()
+        {
+            Version v = typeof(FormMain).Assembly.GetName().Version;
+            using (FormMain form = StartMainForm())
+            {
+                Assert.Contains(User.CheckingVersion(form, v.Major, v.Minor + 1), s => s.Contains(Resources.CHECK_VER_NEW));
+                Assert.Contains(User.CheckingVersion(form, v.Major, v.Minor), s => s.Contains(Resources.CHECK_VER_CURRENT));
+            }
+        }
+
+        [Fact]
         public void RegisterRefusesAFileThatIsNoLicenceAndLeavesTheKernels()
         {
             using (FormMain form = StartMainForm())

@@ -1,7 +1,10 @@
 using System;
 using System.Collections.Generic;
+using System.Diagnostics;
 using System.IO;
 using System.Linq;
+using System.Net;
+using System.Net.Sockets;
 using System.Reflection;
 using System.Windows.Forms;
 
@@ -53,6 +56,40 @@ namespace Tests
         {
             form.MainMenuStrip.Items.Cast<ToolStripMenuItem>().SelectMany(m => m.DropDownItems.OfType<ToolStripMenuItem>())
                 .Single(i => i.Text.StartsWith(item)).PerformClick();
+        }
+
+        static int proxyPort;
+
+        // Help > Check for New Version against the version-server stand-in, started as the README
+        // starts it: on a free port of 127.0.0.1 that http_proxy names, set before the program's
+        // first request reads it. The stand-in answers with the version.xml beside it.
+        internal static List<string> CheckingVersion(Form form, int major, int minor)
+        {
+            string dir = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "version-server");
+            File.WriteAllText(Path.Combine(dir, "version.xml"),
+                "<version><major>" + major + "</major><minor>" + minor + "</minor></version>");
+            if (proxyPort == 0)
+            {
+                TcpListener free = new TcpListener(IPAddress.Loopback, 0);
+                free.Start();
+                proxyPort = ((IPEndPoint)free.LocalEndpoint).Port;
+                free.Stop();
+                Environment.SetEnvironmentVariable("http_proxy", "http://127.0.0.1:" + proxyPort);
+            }
+            Process server = Process.Start(new ProcessStartInfo("python3", "server.py " + proxyPort)
+                { WorkingDirectory = dir, UseShellExecute = false });
+            try
+            {
+                while (!Listening(proxyPort) && !server.HasExited) System.Threading.Thread.Sleep(50);
+                return Dismissing(() => Choose(form, "Check for New Version"));
+            }
+            finally { server.Kill(); server.WaitForExit(); }
+        }
+
+        static bool Listening(int port)
+        {
+            try { new TcpClient("127.0.0.1", port).Close(); return true; }
+            catch (SocketException) { return false; }
         }
 
         // A key press goes where Windows Forms sends it: the form's command keys, whose menu
