@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
-using System.Reflection;
 using System.Text.RegularExpressions;
 using System.Windows.Forms;
 using System.Xml;
@@ -141,41 +140,19 @@ namespace Tests
         [Fact]
         public void LicenceAgreementOpensTheMainWindowOnlyWhenAcceptedAndIsKept()
         {
-            MethodInfo main = typeof(FormMain).Assembly.EntryPoint;
-            Settings.Default.userAgreesToLicense = false;   // the first start
-            List<string> shown = User.Dismissing(() => main.Invoke(null, null), "I &Decline");
-            Assert.Contains(shown, s => s.StartsWith("LicenseAcceptDialog"));
-            Assert.DoesNotContain(shown, s => s.StartsWith("FormMain"));
-
-            Assert.Contains(User.Dismissing(() => main.Invoke(null, null), "I &Accept"), s => s.StartsWith("FormMain"));
-            Settings.Default.Reload();                       // the next start reads what was saved
-            shown = User.Dismissing(() => main.Invoke(null, null));
-            Assert.DoesNotContain(shown, s => s.StartsWith("LicenseAcceptDialog"));
-            Assert.Contains(shown, s => s.StartsWith("FormMain"));
+            Jobs.LicenceAgreementOpensTheMainWindowOnlyWhenAccepted(typeof(FormMain).Assembly, Settings.Default);
         }
 
         [Fact]
         public void CheckForNewVersionAnnouncesOnlyANewerVersion()
         {
-            Version v = typeof(FormMain).Assembly.GetName().Version;
-            using (FormMain form = StartMainForm())
-            {
-                Assert.Contains(User.CheckingVersion(form, v.Major, v.Minor + 1), s => s.Contains(Resources.CHECK_VER_NEW));
-                Assert.Contains(User.CheckingVersion(form, v.Major, v.Minor), s => s.Contains(Resources.CHECK_VER_CURRENT));
-            }
+            Jobs.CheckForNewVersionAnnouncesOnlyANewerVersion(StartMainForm(), Resources.CHECK_VER_NEW, Resources.CHECK_VER_CURRENT);
         }
 
         [Fact]
         public void RegisterRefusesAFileThatIsNoLicenceAndLeavesTheKernels()
         {
-            using (FormMain form = StartMainForm())
-            {
-                string file = Path.Combine(User.NewFolder(), "license.lic");
-                File.WriteAllText(file, "no licence");
-                string[] kernels = Directory.GetFiles(Global.ModulesFolder).Select(File.ReadAllText).ToArray();
-                Assert.Contains(User.Dismissing(() => User.Choose(form, "Register"), file), s => s.Contains(Resources.KGEN_MISSING));
-                Assert.Equal(kernels, Directory.GetFiles(Global.ModulesFolder).Select(File.ReadAllText));
-            }
+            Jobs.RegisterRefusesAFileThatIsNoLicence(StartMainForm(), Global.ModulesFolder, Resources.KGEN_MISSING);
         }
 
         [Fact]
