@@ -408,6 +408,8 @@ namespace Rmm
 				{
 					bodySrc = o;
 					bodyTarg = new StartBody();
+					if (o is ContentBody)
+						SetContentMenuItems(false);	// hide right-click menu
 					break;
 				}
 			}//foreach
