@@ -21,21 +21,25 @@ namespace Rmm{
 		}
 
 		//-----------------------------------------------------------------------------
-		private void ResetImagesAndRefresh(){
-			// Setting each image attribute to null clears both the icon and label images and the
-			// label size in one pass.
-			ClientUtil.SetNodeAttrib(browser, body.DomNode,
-				ClientConsts.IDX_ATR_ICON_IMAGE, null);
-			ClientUtil.SetNodeAttrib(browser, body.DomNode,
-				ClientConsts.IDX_ATR_ICON_IMAGE_OVER, null);
-			ClientUtil.SetNodeAttrib(browser, body.DomNode,
-				ClientConsts.IDX_ATR_LABEL_IMAGE, null);
-			ClientUtil.SetNodeAttrib(browser, body.DomNode,
-				ClientConsts.IDX_ATR_LABEL_IMAGE_OVER, null);
-			ClientUtil.SetNodeAttrib(browser, body.DomNode,
-				ClientConsts.IDX_ATR_LABEL_IMAGE_WIDTH, null);
-			ClientUtil.SetNodeAttrib(browser, body.DomNode,
-				ClientConsts.IDX_ATR_LABEL_IMAGE_HEIGHT, null);
+		private void ResetImagesAndRefresh(bool labelImages){
+			// Setting each image attribute to null clears either the icon images, or the label
+			// images and the label size; the other images are kept.
+			if (!labelImages){
+				ClientUtil.SetNodeAttrib(browser, body.DomNode,
+					ClientConsts.IDX_ATR_ICON_IMAGE, null);
+				ClientUtil.SetNodeAttrib(browser, body.DomNode,
+					ClientConsts.IDX_ATR_ICON_IMAGE_OVER, null);
+			}
+			else{
+				ClientUtil.SetNodeAttrib(browser, body.DomNode,
+					ClientConsts.IDX_ATR_LABEL_IMAGE, null);
+				ClientUtil.SetNodeAttrib(browser, body.DomNode,
+					ClientConsts.IDX_ATR_LABEL_IMAGE_OVER, null);
+				ClientUtil.SetNodeAttrib(browser, body.DomNode,
+					ClientConsts.IDX_ATR_LABEL_IMAGE_WIDTH, null);
+				ClientUtil.SetNodeAttrib(browser, body.DomNode,
+					ClientConsts.IDX_ATR_LABEL_IMAGE_HEIGHT, null);
+			}
 			body.RefreshPropertyGrid();
 		}
 
@@ -95,9 +99,13 @@ namespace Rmm{
 					ClientUtil.RefreshMenu(browser);
 				}
 
-				// An item left without text after a type switch receives default text, which goes
-				// through the LabelText setter and so also records undo state.
-				if (LabelText == null) LabelText = "My Item";
+				// An item left without text after a type switch receives default text, set
+				// directly so that undo still restores the label type.
+				if (LabelText == null){
+					ClientUtil.SetNodeAttrib(browser, body.DomNode,
+						ClientConsts.IDX_ATR_LABEL_TEXT, "My Item");
+					ClientUtil.RefreshMenu(browser);
+				}
 
 				body.RefreshTreeNodeText();
 				body.RefreshPropertyGrid();
@@ -170,7 +178,7 @@ namespace Rmm{
 				if (value != null){
 					//--------------------------------- REFRESH PROPERTIES ---------------
 					if (value.refreshProperties){
-						ResetImagesAndRefresh();
+						ResetImagesAndRefresh(true);
 						ClientUtil.RefreshMenu(browser);
 						OpenMenu(true);
 					}
@@ -412,7 +420,7 @@ namespace Rmm{
 				if (value != null){
 					//--------------------------------- REFRESH PROPERTIES ---------------
 					if (value.refreshProperties){
-						ResetImagesAndRefresh();
+						ResetImagesAndRefresh(false);
 						ClientUtil.RefreshMenu(browser);
 						OpenMenu(true);
 						// The reset path returns before any undo state is recorded.
@@ -461,20 +469,22 @@ namespace Rmm{
 				IWindowsFormsEditorService service = (IWindowsFormsEditorService)
 					provider.GetService(typeof(IWindowsFormsEditorService));
 
-				TextBox tb = new TextBox();
-				tb.ScrollBars = ScrollBars.Vertical;
-				tb.Text = (string)(value);
-				tb.Multiline = true;
-				tb.Size = new Size(250, 200);
-        // If the font family is not installed, the framework substitutes a default font.
-        tb.Font = new Font("Monospace", 10, FontStyle.Regular, GraphicsUnit.Point,
-          0);
+				// If the font family is not installed, the framework substitutes a default font.
+				using (TextBox tb = new TextBox())
+				using (Font font = new Font("Monospace", 10, FontStyle.Regular, GraphicsUnit.Point,
+					0)){
+					tb.ScrollBars = ScrollBars.Vertical;
+					tb.Text = (string)(value);
+					tb.Multiline = true;
+					tb.Size = new Size(250, 200);
+					tb.Font = font;
 
-				//-----------------------------------  EDIT ------------------------------
-				service.DropDownControl(tb);
+					//-----------------------------------  EDIT ------------------------------
+					service.DropDownControl(tb);
 
-				//---------------------------------  RETURN -----------------------------
-				return tb.Text;
+					//---------------------------------  RETURN -----------------------------
+					return tb.Text;
+				}
 			}
 		}//--------------------------------- END OF NESTED CLASS ----------------------
 		//-----------------------------------------------------------------------------
@@ -530,11 +540,12 @@ namespace Rmm{
 
 				// Find duplicates.
 				uint nodeCount = ClientUtil.GetNodeCount(browser);
-				// Starts at index 1, so node 0 is never compared; an unchanged id equal to this
-				// element's own id is also reported as a duplicate.
+				// Starts at index 1, after the menu's root node, and skips this element, so its
+				// own unchanged id is no duplicate.
 				for (int i = 1; i < nodeCount; i++){
 					object node = ClientUtil.GetNodeByIndex(browser, i);
-					if (id_ == ClientUtil.GetNodeAttribAsString(browser, node,
+					if (node != contentData.body.DomNode &&
+						id_ == ClientUtil.GetNodeAttribAsString(browser, node,
 						ClientConsts.IDX_ATR_ID)){
 						throw new ArgumentException(Resources.DUP_ID);
 					}

@@ -508,7 +508,7 @@ namespace Rmm
 			{
 				lastVal = this.Scroller;
 				lastProperty = "Scroller";
-				// This setter does not enable the undo menu item, unlike the other setters.
+				formMain.undoToolStripMenuItem.Enabled = true;
 				formMain.scroller = value;
 				ClientUtil.ToggleScroller(browser, formMain.scroller);
 				ClientUtil.RefreshMenu(browser);

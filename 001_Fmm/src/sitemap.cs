@@ -15,7 +15,8 @@ namespace Rmm
 				// means a site without a trailing slash also matches longer host names.
 				if (link.StartsWith(formMain.sitemapSite))
 				{
-					content += ((string) Properties.Resources.SITEMAP_ELEM).Replace("@LOC", link);
+					content += ((string) Properties.Resources.SITEMAP_ELEM).Replace("@LOC",
+						System.Security.SecurityElement.Escape(link));
 				}
 			}
 

@@ -364,7 +364,7 @@ namespace Rmm {
 			cmiPasteAsSubMenu.Enabled = false;
 			cmiPasteAsSubMenu.Image = Properties.Resources.add_sub;
 			cmiPasteAsSubMenu.Name = "cmiPasteAsSubMenu";
-			cmiPasteAsSubMenu.ShortcutKeys = Keys.Control | Keys.S;
+			cmiPasteAsSubMenu.ShortcutKeys = Keys.Control | Keys.Shift | Keys.V;
 			cmiPasteAsSubMenu.Size = new Size(220, 22);
 			cmiPasteAsSubMenu.Tag = MI_TAG_PASTE_AS_SUB_MENU;
 			cmiPasteAsSubMenu.Text = "Paste As Sub Menu";
@@ -516,7 +516,7 @@ namespace Rmm {
 			tsiPasteAsSubMenu.Enabled = false;
 			tsiPasteAsSubMenu.Image = Properties.Resources.add_sub;
 			tsiPasteAsSubMenu.Name = "tsiPasteAsSubMenu";
-			tsiPasteAsSubMenu.ShortcutKeys = Keys.Control | Keys.S;
+			tsiPasteAsSubMenu.ShortcutKeys = Keys.Control | Keys.Shift | Keys.V;
 			tsiPasteAsSubMenu.Size = new Size(220, 22);
 			tsiPasteAsSubMenu.Tag = MI_TAG_PASTE_AS_SUB_MENU;
 			tsiPasteAsSubMenu.Text = "Paste As Sub Menu";
@@ -822,8 +822,8 @@ namespace Rmm {
 					Properties.Settings.Default.previewFormSize = browserPreview.Size;
 					Properties.Settings.Default.previewFormLocation = browserPreview.Location;
 					Properties.Settings.Default.useDefaultPreviewFormPlacement = false;
+					FormMain.browserPreviewLocation = browserPreview.Location;
 				}
-				FormMain.browserPreviewLocation = browserPreview.Location;
 				btnShowSepWin.Visible = true;
 				FormMain.statusStrip.SizingGrip = false;
 				mainSplit.Panel2Collapsed = false;
@@ -964,8 +964,9 @@ namespace Rmm {
 		// Although we have separated the Edit menus in the ContentBody object, in this instance they use common functionality
 		// so they use a common event handler
 		internal void edit_Click(object sender, EventArgs e) {
-			FormMain.changesMade = true;
 			ToolStripMenuItem tsiEditMenuItem = (ToolStripMenuItem)sender;
+			// The Edit parent item has no tag and changes nothing.
+			if(tsiEditMenuItem.Tag != null) FormMain.changesMade = true;
 			TreeNode selectedNode_Prev_Or_Next;
 			TreeNode selectedNode_Prev = treeView.SelectedNode;
 			string tag = (string)tsiEditMenuItem.Tag;
@@ -1003,9 +1004,9 @@ namespace Rmm {
 					DeleteTreeNode(selectedNode_Prev, TreeUndoType.Remove);
 					treeView.SelectedNode = selectedNode_Prev_Or_Next;
 					ClientUtil.OpenMenu(Browser, selectedNode_Prev_Or_Next, true);
-					// A cut always fills the clipboard, so both paste actions are enabled without
-					// checking the node type.
-					FormMain.pasteToolStripMenuItem.Enabled = FormMain.pasteAsSubMenuToolStripMenuItem.Enabled = cmiPaste.Enabled = cmiPasteAsSubMenu.Enabled = tsiPaste.Enabled = tsiPasteAsSubMenu.Enabled = true;
+					// A cut fills the clipboard; the paste actions follow the rules for the node
+					// now selected.
+					EnableMenuItemsExceptUndo(treeView.SelectedNode);
 					EnableAllUndo(UndoSource.Tree);
 					break;
 				// This follows the same selection fallback as Cut but leaves the clipboard
@@ -1048,6 +1049,7 @@ namespace Rmm {
 			treeUndoInfo.type = TreeUndoType.Down;
 
 			TreeNode tn = treeView.SelectedNode;
+			treeUndoInfo.targetNode = tn;
 			TreeNodeCollection tnc = GetParentTreeNodeCollection();
 			int index = tn.Index;
 			TreeNode nextTn = tn.NextNode;
@@ -1069,6 +1071,7 @@ namespace Rmm {
 			treeUndoInfo.type = TreeUndoType.Up;
 
 			TreeNode tn = treeView.SelectedNode;
+			treeUndoInfo.targetNode = tn;
 			TreeNodeCollection tnc = GetParentTreeNodeCollection();
 			int index = tn.Index;
 			TreeNode prevTn = tn.PrevNode;
@@ -1086,15 +1089,17 @@ namespace Rmm {
 
 		#region undo
 		/// <summary>
-		/// Up and Down are undone by the opposite move. That move replaces treeUndoInfo, and Undo
-		/// then turns undo off, so an undo cannot itself be undone.
+		/// Up and Down are undone by the opposite move of the moved node, selected again. That move
+		/// replaces treeUndoInfo, and Undo then turns undo off, so an undo cannot itself be undone.
 		/// </summary>
 		private void UndoTree() {
 			if(treeUndoInfo.type == TreeUndoType.Up) {
+				treeView.SelectedNode = treeUndoInfo.targetNode;
 				MoveDown();
 				return;
 			}
 			if(treeUndoInfo.type == TreeUndoType.Down) {
+				treeView.SelectedNode = treeUndoInfo.targetNode;
 				MoveUp();
 				return;
 			}
@@ -1341,6 +1346,9 @@ namespace Rmm {
 				} else if(tagIdCB == ID_TSM_NODE_SEPARATOR_TYPE) { // separator element
 					tsiPasteEnabled = true;
 					tsiPasteAsSubMenuEnabled = isSubMenuOrLastItem;
+				} else if(tagIdCB == ID_TSM_NODE_COLUMN_TYPE) { // column element, as for inserting one
+					tsiPasteEnabled = !isRootNodeSelected;
+					tsiPasteAsSubMenuEnabled = isSubMenuOrLastItem;
 				} else { // title element
 					// A title cannot be placed at the top level of a horizontal menu. This matches
 					// the rule for inserting a title.
@@ -1441,12 +1449,14 @@ namespace Rmm {
 			string imgFilePath = Global.BuildFilePath(imgFldr, DEFAULT_ELEM_IMAGE);
 			// An existing file is kept as it is. The placemark resource is written only when the
 			// file is missing.
-			if(!System.IO.File.Exists(imgFilePath)) {
-				Properties.Resources.placemark.Save(imgFilePath);
+			using(Bitmap placemark = Properties.Resources.placemark) {
+				if(!System.IO.File.Exists(imgFilePath)) {
+					placemark.Save(imgFilePath);
+				}
+				ClientUtil.SetNodeAttrib(formMain.browser, node, ATT_IMG_POST, DEFAULT_ELEM_IMAGE);
+				ClientUtil.SetNodeAttrib(formMain.browser, node, ATT_IMG_POST_W, placemark.Width);
+				ClientUtil.SetNodeAttrib(formMain.browser, node, ATT_IMG_POST_H, placemark.Height);
 			}
-			ClientUtil.SetNodeAttrib(formMain.browser, node, ATT_IMG_POST, DEFAULT_ELEM_IMAGE);
-			ClientUtil.SetNodeAttrib(formMain.browser, node, ATT_IMG_POST_W, Properties.Resources.placemark.Width);
-			ClientUtil.SetNodeAttrib(formMain.browser, node, ATT_IMG_POST_H, Properties.Resources.placemark.Height);
 			ClientUtil.SetNodeAttrib(formMain.browser, node, ATT_IMG_LABEL, true);
 			ClientUtil.RefreshMenu(formMain.browser);
 		}

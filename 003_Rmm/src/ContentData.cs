@@ -32,17 +32,21 @@ internal ContentData (FormMain formMain, ContentBody body)
 
 
 /// <summary>
-/// Clears both label and icon image attributes, including the label image size. It does not redraw
-/// the menu, so callers call RefreshMenu afterwards.
+/// Clears the label image attributes, including the label image size, or the icon image
+/// attributes. It does not redraw the menu, so callers call RefreshMenu afterwards.
 /// </summary>
-void ResetImagesAndRefresh () {
-     // remove existing non-conforming image properties 
-     ClientUtil.SetNodeAttrib (browser, body.DomNode, ClientConsts.IDX_ATR_ICON_IMAGE, null); 
-     ClientUtil.SetNodeAttrib (browser, body.DomNode, ClientConsts.IDX_ATR_ICON_IMAGE_OVER, null); 
-     ClientUtil.SetNodeAttrib (browser, body.DomNode, ClientConsts.IDX_ATR_LABEL_IMAGE, null); 
-     ClientUtil.SetNodeAttrib (browser, body.DomNode, ClientConsts.IDX_ATR_LABEL_IMAGE_OVER, null); 
-     ClientUtil.SetNodeAttrib (browser, body.DomNode, ClientConsts.IDX_ATR_LABEL_IMAGE_WIDTH, null); 
-     ClientUtil.SetNodeAttrib (browser, body.DomNode, ClientConsts.IDX_ATR_LABEL_IMAGE_HEIGHT, null); 
+void ResetImagesAndRefresh (bool labelImages) {
+     // remove existing non-conforming image properties: the icon images or the label images
+     if (!labelImages) {
+          ClientUtil.SetNodeAttrib (browser, body.DomNode, ClientConsts.IDX_ATR_ICON_IMAGE, null); 
+          ClientUtil.SetNodeAttrib (browser, body.DomNode, ClientConsts.IDX_ATR_ICON_IMAGE_OVER, null); 
+     }
+     else {
+          ClientUtil.SetNodeAttrib (browser, body.DomNode, ClientConsts.IDX_ATR_LABEL_IMAGE, null); 
+          ClientUtil.SetNodeAttrib (browser, body.DomNode, ClientConsts.IDX_ATR_LABEL_IMAGE_OVER, null); 
+          ClientUtil.SetNodeAttrib (browser, body.DomNode, ClientConsts.IDX_ATR_LABEL_IMAGE_WIDTH, null); 
+          ClientUtil.SetNodeAttrib (browser, body.DomNode, ClientConsts.IDX_ATR_LABEL_IMAGE_HEIGHT, null); 
+     }
 
      // rewind the properties
      body.RefreshPropertyGrid ();
@@ -120,10 +124,11 @@ set {
                   }
               }
 
-              // Text is filled in even when switching to an image label. Assigning it goes through
-              // the LabelText setter, so lastVal and lastProperty end up holding the text change.
+              // Text is filled in even when switching to an image label. It is set directly, so
+              // lastVal and lastProperty keep the label type change.
               if (LabelText == null) {
-                   LabelText = "My Item";
+                   ClientUtil.SetNodeAttrib (browser, body.DomNode, ClientConsts.IDX_ATR_LABEL_TEXT, "My Item");
+                   ClientUtil.RefreshMenu   (browser);
               }
               
               body.RefreshTreeNodeText ();
@@ -145,15 +150,17 @@ public override object EditValue (ITypeDescriptorContext context,
        // whether or not it was edited.
        IWindowsFormsEditorService edSvc =
              (IWindowsFormsEditorService)provider.GetService(typeof(IWindowsFormsEditorService));
-       TextBox txtbx = new TextBox ();
-       txtbx.ScrollBars = ScrollBars.Vertical; 
-       txtbx.Text       = (string)value;     
-       txtbx.Multiline  = true;
-       txtbx.Size       = new Size (250, 200);
-       txtbx.Font       = new Font ("Monospace", 10, FontStyle.Regular, GraphicsUnit.Point, 0);
+       using (TextBox txtbx = new TextBox ())
+       using (Font font = new Font ("Monospace", 10, FontStyle.Regular, GraphicsUnit.Point, 0)) {
+              txtbx.ScrollBars = ScrollBars.Vertical; 
+              txtbx.Text       = (string)value;     
+              txtbx.Multiline  = true;
+              txtbx.Size       = new Size (250, 200);
+              txtbx.Font       = font;
 
-       edSvc.DropDownControl (txtbx);
-       return txtbx.Text;
+              edSvc.DropDownControl (txtbx);
+              return txtbx.Text;
+       }
 }}
 
 
@@ -220,10 +227,10 @@ set {
              // A null value is ignored and no undo state is recorded.
              if (value == null) return;
              
-             // A refresh request clears every label and icon image without recording undo. The
-             // tree node text is still refreshed below.
+             // A refresh request clears the label images without recording undo. The tree node
+             // text is still refreshed below.
              if (value.refreshProperties) {
-                     ResetImagesAndRefresh ();
+                     ResetImagesAndRefresh (true);
                      ClientUtil.RefreshMenu (browser);
                      OpenMenu (true);             
              }
@@ -413,9 +420,10 @@ set {
 class IdConverter : StringConverter {
 
 public override object  ConvertFrom (ITypeDescriptorContext context,  System.Globalization.CultureInfo culture, object value) {
-             // context.Instance must be a ContentData. The duplicate scan starts at index 1, so
-             // node 0 is never compared. The comparison is exact and case-sensitive, and it runs
-             // before the format check.
+             // context.Instance must be a ContentData. The duplicate scan starts at index 1, after
+             // the menu's root node, and skips this element, so its own unchanged id is no
+             // duplicate. The comparison is exact and case-sensitive, and it runs before the
+             // format check.
              ContentData data = (ContentData) context.Instance;
              WebBrowser wb    = data.body.Browser;
              string     id    = (string) value;
@@ -423,7 +431,7 @@ public override object  ConvertFrom (ITypeDescriptorContext context,  System.Glo
              uint  count = ClientUtil.GetNodeCount (wb);
              for (int i = 1; i < count; ++i) {
                    object domNode = ClientUtil.GetNodeByIndex (wb, i);
-                   if (id == ClientUtil.GetNodeAttribAsString (wb, domNode, ClientConsts.IDX_ATR_ID))
+                   if (domNode != data.body.DomNode && id == ClientUtil.GetNodeAttribAsString (wb, domNode, ClientConsts.IDX_ATR_ID))
                        throw new ArgumentException (Properties.Resources.DUP_ID);
              }
 
@@ -533,7 +541,7 @@ set {
              // Unlike LabelImages, this returns early, so the tree node text is not refreshed
              // after a reset.
              if (value.refreshProperties) {
-                     ResetImagesAndRefresh ();
+                     ResetImagesAndRefresh (false);
                      ClientUtil.RefreshMenu (browser);
                      OpenMenu (true);
                      return;

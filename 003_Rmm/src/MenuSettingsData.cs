@@ -654,6 +654,7 @@ namespace Rmm
 			{
 				lastVal = Scroller;
 				lastProperty = "Scroller";
+				formMain.undoToolStripMenuItem.Enabled = true;
 				formMain.scroller = value;
 				// The form field is updated before the toggle so that the preview and the field
 				// agree.
@@ -1039,7 +1040,6 @@ namespace Rmm
 					70,
 					80,
 					90,
-					100,
 					100,
 					150,
 					200,

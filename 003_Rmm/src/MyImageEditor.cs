@@ -15,17 +15,19 @@ namespace Rmm {
     internal abstract class MyImageEditor : UITypeEditor {
         /// <summary>
         /// Any failure to open or decode the source yields the error icon instead of throwing, so a
-        /// bad address still paints something. The stream is closed on every path.
+        /// bad address still paints something. The stream and the client are closed on every path.
         /// </summary>
         private static Image GetImage(string url) {
             Stream stream = null;
+            WebClient client = new WebClient();
             try {
-                stream = new WebClient().OpenRead(url);
+                stream = client.OpenRead(url);
                 return Image.FromStream(stream);
             } catch {
                 return Resources.icon_error;
             } finally {
                 if (stream != null) stream.Close();
+                client.Dispose();
             }
         }
 
@@ -57,6 +59,9 @@ namespace Rmm {
             string imageSrc = GetNormalImageAttribValue(data);
             string imageOverSrc = GetOverImageAttribValue(data);
             if (imageSrc == null && imageOverSrc == null) return false;
+            // The images of the last paint are released before they are loaded again.
+            if (imgNormal != null) imgNormal.Dispose();
+            if (imgOver != null) imgOver.Dispose();
             // The base path is read once per editor instance. Relative sources are joined to it
             // with "/".
             if (imagePath == null) imagePath = ClientUtil.GetInfAttribAsString(data.browser, 8);

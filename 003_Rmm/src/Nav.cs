@@ -233,6 +233,7 @@ namespace Rmm
 			// The outgoing body's values are saved before it leaves the form.
 			GetSettings((Body)bodySrc, NavType.Next);
 			ReplaceControls((UserControl)headSrc, (UserControl)headTarg, (UserControl)bodySrc, (UserControl)bodyTarg);
+			headSrc.Dispose();
 		}
 
         /// <summary>
@@ -352,7 +353,7 @@ namespace Rmm
 				FormMain.cutToolStripMenuItem.ShortcutKeys = Keys.Control | Keys.X;
 				FormMain.copyToolStripMenuItem.ShortcutKeys = Keys.Control | Keys.C;
 				FormMain.pasteToolStripMenuItem.ShortcutKeys = Keys.Control | Keys.V;
-				FormMain.pasteAsSubMenuToolStripMenuItem.ShortcutKeys = Keys.Control | Keys.S;
+				FormMain.pasteAsSubMenuToolStripMenuItem.ShortcutKeys = Keys.Control | Keys.Shift | Keys.V;
 				FormMain.deleteToolStripMenuItem.ShortcutKeys = Keys.Control | Keys.Delete;
 			}
 			else
@@ -418,6 +419,7 @@ namespace Rmm
 			GetSettings((Body)bodySrc, NavType.Cancel);
 
 			ReplaceControls((UserControl)headSrc, (UserControl)headTarg, (UserControl)bodySrc, (UserControl)bodyTarg);
+			headSrc.Dispose();
 		}
 
         /// <summary>

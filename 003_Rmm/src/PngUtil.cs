@@ -23,9 +23,8 @@ namespace Rmm {
             data = RemovePngGamma(data);
             data = RemoveSrgb(data);
 
-            FileStream fs = new FileStream(fileName, FileMode.Create);
-            fs.Write(data, 0, data.Length);
-            fs.Close();
+            using (FileStream fs = new FileStream(fileName, FileMode.Create))
+                fs.Write(data, 0, data.Length);
         }
 
         internal static byte[] RemoveSrgb(byte[] input)

@@ -31,11 +31,12 @@ namespace Rmm
 
         /// <summary>
         /// Returns false on any exception and records a message naming the file in ftpError. Each
-        /// call reports one progress step.
+        /// call reports one progress step. After Cancel it sends nothing and returns false.
         /// </summary>
         private bool FtpUpload(BackgroundWorker instance, string srcFile, string dstFtpUrl,
          NetworkCredential credential, bool useBinary)
         {
+            if (instance.CancellationPending) return false;
             instance.ReportProgress(0, new StatusInfo(Properties.Resources.STATUS_UPLOADING, srcFile));
             Stream ftpStream = null;
             FileStream fs = null;
@@ -99,7 +100,8 @@ namespace Rmm
             }
             catch (Exception ex)
             {
-                ftpError = string.Format(Properties.Resources.STATUS_CREATE_DIR_FAIL, "rm-images", ex.Message);
+                ftpError = string.Format(Properties.Resources.STATUS_CREATE_DIR_FAIL,
+                 ftpUrl.Substring(ftpUrl.LastIndexOf('/') + 1), ex.Message);
                 success = false;
             }
             finally
@@ -406,6 +408,12 @@ namespace Rmm
                 e.Cancel = true;
                 return;
             }
+            // After Cancel, which the local files above finish before, the upload does not start.
+            if (bw.CancellationPending)
+            {
+                e.Cancel = true;
+                return;
+            }
 
             // Record this destination folder in history list.
             Global.AddToHistoryList(formMain.projFldr, formMain.projFldrHistList);
@@ -416,8 +424,10 @@ namespace Rmm
                 // keeps it as Cancel.
                 if (!UploadFiles(bw, workerData))
                 {
-                    bw.ReportProgress(0, new StatusInfo(Properties.Resources.STATUS_COMPLETED,
-                     null, true, true, null));
+                    // A cancelled upload ends without the FTP error.
+                    if (!bw.CancellationPending)
+                        bw.ReportProgress(0, new StatusInfo(Properties.Resources.STATUS_COMPLETED,
+                         null, true, true, null));
                     Thread.Sleep(STD_SLEEP);
                     DialogResult = DialogResult.Cancel;
                     backgroundWorker1.CancelAsync();

@@ -14,7 +14,7 @@ namespace Rmm
             {
                 if (l.StartsWith(formMain.sitemapSite))
                 {
-                    items += Properties.Resources.SITEMAP_ELEM.Replace("@LOC", l);
+                    items += Properties.Resources.SITEMAP_ELEM.Replace("@LOC", System.Security.SecurityElement.Escape(l));
                 }
             }
 

@@ -72,10 +72,10 @@ internal class TORSATRA_PngByteArray
 		TORSATRA_Cvt4Bytes cvString = new TORSATRA_Cvt4Bytes();
 
 		pngIn.read( pngResult.length,
-		             0,
+		             pngIn.position,
 		             4 );
 		pngIn.read( pngResult.type,
-		             0,
+		             pngIn.position,
 		             4 );
 		dataLengthInt = cvString.bytesToInt( pngResult.length );
 		// Rejects lengths that would run past the remaining bytes, so a corrupt chunk ends parsing
@@ -88,11 +88,11 @@ internal class TORSATRA_PngByteArray
 		if( dataLengthInt != 0 ) {
 			pngResult.data = new byte[ dataLengthInt ];
 			pngIn.read( pngResult.data,
-			            0,
+			            pngIn.position,
 			            dataLengthInt );
 		}
 		pngIn.read( pngResult.crc,
-		             0,
+		             pngIn.position,
 		             4 );
 		// An all-zero type is treated as the end marker.
 		if( ( pngResult.type[ 0 ] == 0 ) &&
@@ -113,18 +113,18 @@ internal class TORSATRA_PngByteArray
 		// Length is re-read from the chunk's own header bytes, so data must match it exactly.
 		dataLengthInt = cvString.bytesToInt( aChunk.length );
 		pngOut.write( aChunk.length,
-		              0,
+		              pngOut.position,
 		              4 );
 		pngOut.write( aChunk.type,
-		              0,
+		              pngOut.position,
 		              4 );
 		if( dataLengthInt != 0 ) {
 			pngOut.write( aChunk.data,
-			              0,
+			              pngOut.position,
 			              dataLengthInt );
 		}
 		pngOut.write( aChunk.crc,
-		              0,
+		              pngOut.position,
 		              4 );
 	}
 }

@@ -26,6 +26,11 @@ internal TORSATRA_GenericChunk getChunkFromByteArray(TORSATRA_PngByteArray pngIn
 	count = pngIn.read(aChunk.length,pngIn.position,4);
 	count += pngIn.read(aChunk.type,pngIn.position,4);
 	length = cvt4.bytesToInt(aChunk.length);
+	// A length that is negative or runs past the remaining bytes marks a corrupt chunk, which ends
+	// the input like the end marker below.
+	if((length < 0) || (length > (long)pngIn.aByteArray.Length - pngIn.position)) {
+		return null;
+	}
 	// A zero-length chunk has no data array, so data stays unset and is skipped on write.
 	if(length != 0) {
 		aChunk.data = new byte[length];

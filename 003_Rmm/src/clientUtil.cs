@@ -75,8 +75,8 @@ namespace Rmm
 
         internal static void SetMenuContainerAlignment(FormMain f, string alignValue)
         {
-            MyDebug.Assert(alignValue != "left" ||
-                alignValue != "right");
+            MyDebug.Assert(alignValue == "left" ||
+                alignValue == "right");
 
             f.menuAlign = alignValue;
 

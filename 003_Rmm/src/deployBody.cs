@@ -147,9 +147,9 @@ namespace Rmm
             // Call window.external so caller can launch test page
             string testUrl = Global.ConvertFileNameToUrl(Global.BuildFilePath(FormMain.projFldr, "rounded-menu-test.htm"));
             // The file URL of the test page is embedded in a single-quoted JavaScript string
-            // inside a double-quoted href.
-            string clickHtml = @"javascript:window.external.OpenTestLink('" + testUrl + @"')";
-            string testLink = @"<a href=" + '"' + clickHtml + '"' + @">rounded-menu-test.htm</a>";
+            // inside a double-quoted href, each escaped for its quotes.
+            string clickHtml = @"javascript:window.external.OpenTestLink('" + testUrl.Replace(@"\", @"\\").Replace("'", @"\'") + @"')";
+            string testLink = @"<a href=" + '"' + System.Net.WebUtility.HtmlEncode(clickHtml) + '"' + @">rounded-menu-test.htm</a>";
 
             InsertTestPageLink(deployBrowser, testLink);
         }
