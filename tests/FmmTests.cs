@@ -111,30 +111,41 @@ namespace Tests
         [Fact]
         public void StyleSheetIsMergedConsolidatedAndItsImagesPointAtThePublishPath()
         {
-            // Css.GetText reads the sheet from the preview page; its steps after that read run here
-            // in the same order on the rules that the page would give.
-            Type css = typeof(FormMain).Assembly.GetType("Rmm.Css");
-            Type selector = css.GetNestedType("Selector", BindingFlags.NonPublic);
-            BindingFlags statics = BindingFlags.Static | BindingFlags.NonPublic;
-            Func<string, string, object> rule = (name, body) => Activator.CreateInstance(selector,
-                BindingFlags.Instance | BindingFlags.NonPublic, null,
-                new[] { name, css.GetMethod("GetSelectorAttribs", statics).Invoke(null, new object[] { "x{" + body + "}" }) }, null);
-            Array sels = Array.CreateInstance(selector, 4);
-            sels.SetValue(rule(".rm-base-elem", "padding-top: 1px; padding-right: 2px; padding-bottom: 1px; padding-left: 2px; color: red"), 0);
-            sels.SetValue(rule(".rm-sub-elem", "padding-top: 1px; padding-right: 2px; padding-bottom: 1px; padding-left: 2px; color: red"), 1);
-            sels.SetValue(rule(".rm-base-menu", "color: blue"), 2);
-            sels.SetValue(rule(".rm-base-menu", "background-image: url(file:///C:/p/rm-images/bg.gif); color: green"), 3);
+            Jobs.StyleSheetIsMergedConsolidatedAndItsImagesPointAtThePublishPath(typeof(FormMain).Assembly, Resources.GENERATOR_BRAND);
+        }
 
-            css.GetMethod("DeleteDuplicateAttribs", statics).Invoke(null, new object[] { sels });
-            sels = (Array)css.GetMethod("MergeAnalogSelectors", statics).Invoke(null, new object[] { sels });
-            css.GetMethod("ReMapUrlAttribs", statics).Invoke(null, new object[] { sels, "/rmenu/rm-images" });
-            css.GetMethod("ConsolidateAttribs", statics).Invoke(null, new object[] { sels });
-            string text = (string)css.GetMethod("GenerateCssFromSelectors", statics).Invoke(null, new object[] { sels });
+        [Fact]
+        public void NewProjectFolderIsRefusedWhenEmptyRelativeOrUnmakeableAndMadeOtherwise()
+        {
+            using (FormMain form = StartMainForm())
+            {
+                form.startOp = "newProj";
+                ProjectBody body = new ProjectBody();
+                form.Controls.Add(body);
+                Jobs.NewProjectFolderIsRefusedWhenEmptyRelativeOrUnmakeableAndMadeOtherwise(
+                    User.AllControls(body).OfType<HistoryComboBox>().Single(), body.CanGoNext,
+                    Resources.PROJ_FOLDER_FIELD_EMPTY, Resources.RELATIVE_FOLDER_NOT_ALLOWED, Resources.BAD_FOLDER);
+            }
+        }
 
-            Assert.StartsWith(Resources.GENERATOR_BRAND, text);
-            Assert.Contains(".rm-base-elem,\r\n.rm-sub-elem{\r\n padding: 1px 2px 1px 2px;\r\n color: red\r\n}", text);
-            Assert.Contains(".rm-base-menu{\r\n background-image: url(/rmenu/rm-images/bg.gif);\r\n color: green\r\n}", text);
-            Assert.DoesNotContain("blue", text);
+        [Fact]
+        public void CancelledCloseKeepsTheTemporaryImages()
+        {
+            FormMain form = StartMainForm();
+            form.changesMade = true;
+            Jobs.CancelledCloseKeepsTheTemporaryImages(form, Global.GetInstanceTempPath(), Resources.SAVE_PROJECT_CHANGES);
+            form.changesMade = false;
+        }
+
+        [Fact]
+        public void FailedSaveKeepsTheChangesToSave()
+        {
+            using (FormMain form = StartMainForm())
+            {
+                form.changesMade = true;
+                Jobs.FailedSaveKeepsTheChangesToSave(dir => { form.projFldr = dir; form.SaveProject(false); }, () => form.changesMade);
+                form.changesMade = false;
+            }
         }
     }
 }

@@ -40,6 +40,86 @@ namespace Tests
             }
         }
 
+        // The user closes the main window with unsaved changes and cancels in the save prompt:
+        // the program goes on, with its temporary images.
+        internal static void CancelledCloseKeepsTheTemporaryImages(Form form, string tempPath, string question)
+        {
+            using (form)
+            {
+                Directory.CreateDirectory(tempPath);
+                string image = Path.Combine(tempPath, "0cp.png");
+                File.WriteAllText(image, "");
+                form.Show();
+                Assert.Contains(User.Dismissing(form.Close, "Cancel"), s => s.Contains(question));
+                Assert.False(form.IsDisposed);
+                Assert.True(File.Exists(image));
+                Directory.Delete(tempPath, true);
+            }
+        }
+
+        // A save that fails partway, here at copying the first module into a folder that is gone,
+        // leaves the changes to be saved.
+        internal static void FailedSaveKeepsTheChangesToSave(Action<string> saveInto, Func<bool> changesMade)
+        {
+            Assert.ThrowsAny<IOException>(() => saveInto(Path.Combine(Path.GetTempPath(), "menu-" + Guid.NewGuid().ToString("N"))));
+            Assert.True(changesMade());
+        }
+
+        internal static void NewProjectFolderIsRefusedWhenEmptyRelativeOrUnmakeableAndMadeOtherwise(
+            ComboBox folder, Func<bool> canGoNext, string emptyMessage, string relativeMessage, string badMessage)
+        {
+            string file = Path.Combine(User.NewFolder(), "file");
+            File.WriteAllText(file, "");
+            string dir = Path.Combine(User.NewFolder(), "menu");
+            var cases = new[] {
+                new { Text = "", Message = emptyMessage },
+                new { Text = "menus/mine", Message = relativeMessage },
+                new { Text = Path.Combine(file, "menu"), Message = badMessage },
+            };
+            foreach (var c in cases)
+            {
+                folder.Text = c.Text;
+                bool next = true;
+                List<string> shown = User.Dismissing(() => next = canGoNext());
+                Assert.False(next);
+                Assert.Contains(shown, s => s.Contains(c.Message));
+            }
+
+            folder.Text = dir;
+            bool ok = false;
+            Assert.Empty(User.Dismissing(() => ok = canGoNext()));
+            Assert.True(ok);
+            Assert.True(Directory.Exists(dir));
+        }
+
+        // Css.GetText reads the sheet from the preview page; its steps after that read run here
+        // in the same order on the rules that the page would give.
+        internal static void StyleSheetIsMergedConsolidatedAndItsImagesPointAtThePublishPath(Assembly program, string brand)
+        {
+            Type css = program.GetType("Rmm.Css");
+            Type selector = css.GetNestedType("Selector", BindingFlags.NonPublic);
+            BindingFlags statics = BindingFlags.Static | BindingFlags.NonPublic;
+            Func<string, string, object> rule = (name, body) => Activator.CreateInstance(selector,
+                BindingFlags.Instance | BindingFlags.NonPublic, null,
+                new[] { name, css.GetMethod("GetSelectorAttribs", statics).Invoke(null, new object[] { "x{" + body + "}" }) }, null);
+            Array sels = Array.CreateInstance(selector, 4);
+            sels.SetValue(rule(".rm-base-elem", "padding-top: 1px; padding-right: 2px; padding-bottom: 1px; padding-left: 2px; color: red"), 0);
+            sels.SetValue(rule(".rm-sub-elem", "padding-top: 1px; padding-right: 2px; padding-bottom: 1px; padding-left: 2px; color: red"), 1);
+            sels.SetValue(rule(".rm-base-menu", "color: blue; "), 2);
+            sels.SetValue(rule(".rm-base-menu", "background-image: url(file:///C:/p/rm-images/bg.gif); color: green"), 3);
+
+            css.GetMethod("DeleteDuplicateAttribs", statics).Invoke(null, new object[] { sels });
+            sels = (Array)css.GetMethod("MergeAnalogSelectors", statics).Invoke(null, new object[] { sels });
+            css.GetMethod("ReMapUrlAttribs", statics).Invoke(null, new object[] { sels, "/rmenu/rm-images" });
+            css.GetMethod("ConsolidateAttribs", statics).Invoke(null, new object[] { sels });
+            string text = (string)css.GetMethod("GenerateCssFromSelectors", statics).Invoke(null, new object[] { sels });
+
+            Assert.StartsWith(brand, text);
+            Assert.Contains(".rm-base-elem,\r\n.rm-sub-elem{\r\n padding: 1px 2px 1px 2px;\r\n color: red\r\n}", text);
+            Assert.Contains(".rm-base-menu{\r\n background-image: url(/rmenu/rm-images/bg.gif);\r\n color: green\r\n}", text);
+            Assert.DoesNotContain("blue", text);
+        }
+
         internal static void RegisterRefusesAFileThatIsNoLicence(Form form, string modulesFolder, string missingMessage)
         {
             using (form)

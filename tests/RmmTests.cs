@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
+using System.Reflection;
 using System.Text.RegularExpressions;
 using System.Windows.Forms;
 using System.Xml;
@@ -156,34 +157,63 @@ namespace Tests
         }
 
         [Fact]
-        public void NewProjectFolderIsRefusedWhenEmptyOrRelativeAndMadeOtherwise()
+        public void NewProjectFolderIsRefusedWhenEmptyRelativeOrUnmakeableAndMadeOtherwise()
         {
             using (FormMain form = StartMainForm())
             {
                 form.startOp = "newProj";
                 ProjectBody body = new ProjectBody();
                 form.Controls.Add(body);
-                ComboBox folder = User.AllControls(body).OfType<HistoryComboBox>().Single();
-                string dir = Path.Combine(User.NewFolder(), "menu");
-                var cases = new[] {
-                    new { Text = "", Message = Resources.PROJ_FOLDER_FIELD_EMPTY },
-                    new { Text = "menus/mine", Message = Resources.RELATIVE_FOLDER_NOT_ALLOWED },
-                };
-                foreach (var c in cases)
-                {
-                    folder.Text = c.Text;
-                    bool next = true;
-                    List<string> shown = User.Dismissing(() => next = body.CanGoNext());
-                    Assert.False(next);
-                    Assert.Contains(shown, s => s.Contains(c.Message));
-                }
-
-                folder.Text = dir;
-                bool ok = false;
-                Assert.Empty(User.Dismissing(() => ok = body.CanGoNext()));
-                Assert.True(ok);
-                Assert.True(Directory.Exists(dir));
+                Jobs.NewProjectFolderIsRefusedWhenEmptyRelativeOrUnmakeableAndMadeOtherwise(
+                    User.AllControls(body).OfType<HistoryComboBox>().Single(), body.CanGoNext,
+                    Resources.PROJ_FOLDER_FIELD_EMPTY, Resources.RELATIVE_FOLDER_NOT_ALLOWED, Resources.BAD_FOLDER);
             }
+        }
+
+        [Fact]
+        public void StyleSheetIsMergedConsolidatedAndItsImagesPointAtThePublishPath()
+        {
+            Jobs.StyleSheetIsMergedConsolidatedAndItsImagesPointAtThePublishPath(typeof(FormMain).Assembly, Resources.GENERATOR_BRAND);
+        }
+
+        [Fact]
+        public void CancelledCloseKeepsTheTemporaryImages()
+        {
+            FormMain form = StartMainForm();
+            form.changesMade = true;
+            Jobs.CancelledCloseKeepsTheTemporaryImages(form, Global.GetInstanceTempPath(), Resources.SAVE_PROJECT_CHANGES);
+            form.changesMade = false;
+        }
+
+        [Fact]
+        public void FailedSaveKeepsTheChangesToSave()
+        {
+            using (FormMain form = StartMainForm())
+            {
+                form.changesMade = true;
+                Jobs.FailedSaveKeepsTheChangesToSave(dir => { form.projFldr = dir; form.SaveProject(false); }, () => form.changesMade);
+                form.changesMade = false;
+            }
+        }
+
+        // The Template step fills its list from templates/index.xml once the preview page has
+        // loaded; an index whose items have end tags gives one entry per template.
+        [Fact]
+        public void TemplateListHasOneEntryPerItemOfTheIndex()
+        {
+            string dir = User.NewFolder();
+            File.WriteAllText(Path.Combine(dir, "index.xml"), "<index><item name=\"Blue\" folder=\"blue\"></item>" +
+                "<item name=\"Green\" folder=\"green\" orient=\"horz\"></item></index>");
+            using (TemplateBody body = new TemplateBody())
+            using (ListBox list = new ListBox())
+            {
+                System.Collections.ArrayList items = new System.Collections.ArrayList();
+                typeof(TemplateBody).GetMethod("LoadTemplateListBox", BindingFlags.Instance | BindingFlags.NonPublic)
+                    .Invoke(body, new object[] { items, list, dir });
+                Assert.Equal(new object[] { "Blue", "Green" }, list.Items.Cast<object>());
+                Assert.Equal(2, items.Count);
+            }
+            Directory.Delete(dir, true);
         }
     }
 }

@@ -30,9 +30,9 @@ namespace Rmm{
 			if (cssIndex == 0){
 				// Rewrites any class prefix in front of "rm-base-", e.g. ".abcrm-base-x" becomes
 				// ".<prefix>rm-base-x"; only the first style sheet gets this.
-				css = Regex.Replace(css, @"[.][^.]*rm-base-",
+				css = Regex.Replace(css, @"[.][\w-]*rm-base-",
 					"." + formMain.classPrefix + "rm-base-");
-				css = Regex.Replace(css, @"[.][^.]*rm-sub-",
+				css = Regex.Replace(css, @"[.][\w-]*rm-sub-",
 					"." + formMain.classPrefix + "rm-sub-");
 			}
 
@@ -83,9 +83,9 @@ namespace Rmm{
 			foreach (Match m in matches){
 				// Get identifier and selector.
 				string sel = Regex.Match(m.Value, @"[^{]+").Value;
-				// Keeps only the first run of dots, word characters and hyphens, so "a.x:hover"
-				// yields "a.x" and combined selectors are cut down to their first part.
-				sel = Regex.Match(sel, @"[.\w-]+").Value;
+				// Keeps only the first run of hashes, dots, colons, word characters and hyphens, so
+				// "#x" and "a.x:hover" stay whole and combined selectors are cut down to their first part.
+				sel = Regex.Match(sel, @"[#.:\w-]+").Value;
 
 				// Create the selectors and put them into collection.
 				sels[pos] = new Selector(sel, GetSelectorAttribs(m.Value));
@@ -101,13 +101,12 @@ namespace Rmm{
 			s = Regex.Replace(s, "[^{]+{", "");
 
 			// Build the attributes.
-			MatchCollection matches = Regex.Matches(s, "[^;}]+");
+			// Only declarations holding a colon are taken, so the blank after a last semicolon is not.
+			MatchCollection matches = Regex.Matches(s, "[^;}]+:[^;}]*");
 			Attrib[] attribs = new Attrib[matches.Count];
 			int pos = 0;
 			foreach (Match m in matches){
 				string value = m.Value;
-				// Each declaration is assumed to hold a colon; without one IndexOf returns -1 and
-				// Substring throws.
 				int colonPos = value.IndexOf(":");
 				attribs[pos] = new Attrib(value.Substring(0, colonPos).TrimStart(),
 					value.Substring(colonPos + 1).TrimStart());

@@ -298,11 +298,15 @@ namespace Rmm
 		void SetBrowserBackgroundToolStripMenuItemIcon()
 		{
 			Color c = GetBrowserBackgroundColor();
-			Bitmap bm = new Bitmap(16, 16, CreateGraphics());
-			Graphics g = Graphics.FromImage(bm);
-			Brush br = new SolidBrush(c);
-			g.FillRectangle(br, 0, 0, bm.Width, bm.Height);
-			g.DrawRectangle(Pens.Black, 0, 0, bm.Width - 1, bm.Height -1);
+			Bitmap bm;
+			using(Graphics formGraphics = CreateGraphics())
+				bm = new Bitmap(16, 16, formGraphics);
+			using(Graphics g = Graphics.FromImage(bm))
+			using(Brush br = new SolidBrush(c))
+			{
+				g.FillRectangle(br, 0, 0, bm.Width, bm.Height);
+				g.DrawRectangle(Pens.Black, 0, 0, bm.Width - 1, bm.Height -1);
+			}
 			previewBackgroundToolStripMenuItem.Image = bm;
 		}
 		internal void SetBrowserBackgroundColor(Color c)
@@ -832,7 +836,6 @@ namespace Rmm
 
 		internal void SaveProject(bool full)
 		{
-			this.changesMade = false;
 			WebBrowser clientBrowser = GetBody().Browser;
 			if(full) SaveConfigFile();
 			File.Copy(Global.BuildFilePath(Global.ModulesFolder, "m-scroller.js"), 
@@ -865,6 +868,7 @@ namespace Rmm
 				Global.AddToHistoryList(projFldr, this.projFldrHistList);
 			Global.OkBox(string.Format(Properties.Resources.SAVE, projFldr));
 			}
+			this.changesMade = false;
 		}
 
 		private void exitToolStripMenuItem_Click(object sender, EventArgs e)
@@ -971,9 +975,9 @@ namespace Rmm
 		}
 		bool IsNewVerAvail(int remoteMajor, int remoteMinor)
 		{
-			double remoteVer = International.StringToDouble(remoteMajor+"."+remoteMinor);
-			double currentVer = International.StringToDouble(Global.MajorVersion+
-				"."+Global.MinorVersion);
+			Version remoteVer = new Version(remoteMajor, remoteMinor);
+			Version currentVer = new Version(Global.MajorVersion,
+				Global.MinorVersion);
 			return remoteVer > currentVer;
 		}
 		#endregion
@@ -1005,6 +1009,8 @@ namespace Rmm
 				this.ignoreTopPosPropSet = string.Empty;
 				this.ignoreCenterPropSet = string.Empty;
 				this.ignoreAnimationSetWarn = string.Empty;
+				this.ignoreOpacitySetWarn = string.Empty;
+				this.ignoreShadowSetWarn = string.Empty;
 				this.ftpHost = string.Empty;
 				this.ftpHostDirectory = string.Empty;
 				this.ftpUserName = string.Empty;
@@ -1040,6 +1046,7 @@ namespace Rmm
 				else if(res == DialogResult.Cancel)
 				{
 					e.Cancel = true;
+					return;
 				}
 			}
 			string tempInstPath = Global.GetInstanceTempPath();

@@ -162,18 +162,20 @@ namespace Rmm
                             FormMain.ignoreProjOverwrite != "true"
                         )
                         {
-                            IgnoreOkayCanDialog warnDlg = new IgnoreOkayCanDialog();
-                            warnDlg.Text = Resources.WARN_TITLE_OVERWRITE;
-                            warnDlg.SetMessage( Resources.WARN_OVERWRITE );
-                            warnDlg.SetCheckboxText( Resources.WARN_CHECKBOX_OVERWRITE  );
-                            warnDlg.ShowDialog();
-                            // Saves the checkbox state even when the user cancels, so ticking it
-                            // turns the warning off for the rest of the session.
-                            FormMain.ignoreProjOverwrite = warnDlg.GetCheckedString();
-                            if( warnDlg.DialogResult == DialogResult.Cancel )
+                            using( IgnoreOkayCanDialog warnDlg = new IgnoreOkayCanDialog() )
                             {
-                                histCombo.Focus();
-                                return false;
+                                warnDlg.Text = Resources.WARN_TITLE_OVERWRITE;
+                                warnDlg.SetMessage( Resources.WARN_OVERWRITE );
+                                warnDlg.SetCheckboxText( Resources.WARN_CHECKBOX_OVERWRITE  );
+                                warnDlg.ShowDialog();
+                                // Saves the checkbox state even when the user cancels, so ticking it
+                                // turns the warning off for the rest of the session.
+                                FormMain.ignoreProjOverwrite = warnDlg.GetCheckedString();
+                                if( warnDlg.DialogResult == DialogResult.Cancel )
+                                {
+                                    histCombo.Focus();
+                                    return false;
+                                }
                             }
                         }
                     }
@@ -238,10 +240,16 @@ namespace Rmm
             {
                 if( FormMain.startOp == "newProj" )
                 {
-                    // A new project folder is created here, before the step is left. Creating it
-                    // can throw, and that exception is not caught here.
-                    DirectoryInfo x = Directory.CreateDirectory( projFldr );
-                    if( ! x.Exists )
+                    // A new project folder is created here, before the step is left. A folder
+                    // that cannot be created is reported as a bad folder.
+                    DirectoryInfo x = null;
+                    try
+                    {
+                        x = Directory.CreateDirectory( projFldr );
+                    }
+                    catch( IOException ) {}
+                    catch( UnauthorizedAccessException ) {}
+                    if( x == null || ! x.Exists )
                     {
                         Global.ErrorBox( Resources.BAD_FOLDER );
                         histCombo.Focus();

@@ -34,8 +34,8 @@ namespace Rmm {
             // rm-base- or rm-sub- in a class is replaced, e.g. ".oldrm-base-x" becomes
             // ".{prefix}rm-base-x".
             if (cssIndex == 0) {
-                text = Regex.Replace(text, @"[.][^.]*rm-base-", "." + formMain.classPrefix + "rm-base-");
-                text = Regex.Replace(text, @"[.][^.]*rm-sub-", "." + formMain.classPrefix + "rm-sub-");
+                text = Regex.Replace(text, @"[.][\w-]*rm-base-", "." + formMain.classPrefix + "rm-base-");
+                text = Regex.Replace(text, @"[.][\w-]*rm-sub-", "." + formMain.classPrefix + "rm-sub-");
             }
             return text;
         }
@@ -88,9 +88,9 @@ namespace Rmm {
             int k = 0;
             foreach (Match m in mc) {
                 string name = Regex.Match(m.Value, @"[^{]+").Value;
-                // Keeps only the first run of dots, word characters and hyphens, so for a group
-                // like "a, b" only "a" is kept.
-                name = Regex.Match(name, @"[.\w-]+").Value;
+                // Keeps only the first run of hashes, dots, colons, word characters and hyphens, so
+                // "#x" and "a:hover" stay whole and for a group like "a, b" only "a" is kept.
+                name = Regex.Match(name, @"[#.:\w-]+").Value;
                 sels[k] = new Selector(name, GetSelectorAttribs(m.Value));
                 k++;
             }
@@ -105,7 +105,9 @@ namespace Rmm {
             /////////////////////////////
             // separate into attributes
             /////////////////////////////
-            MatchCollection mc = Regex.Matches(s, "[^;}]+");
+            // Only declarations holding a colon are taken, so the blank after a last semicolon
+            // is not.
+            MatchCollection mc = Regex.Matches(s, "[^;}]+:[^;}]*");
             Attrib[] attribs = new Attrib[mc.Count];
             int i = 0;
             foreach (Match m in mc) {

@@ -939,13 +939,17 @@ namespace Rmm
             Color color = GetBrowserBackgroundColor();
 
             // A 16 by 16 swatch of the preview color used as the menu item's image.
-            Bitmap bmp = new Bitmap(16, 16, CreateGraphics());
-            Graphics g = Graphics.FromImage(bmp);
-            Brush brush = new SolidBrush(color);
-            g.FillRectangle(brush, 0, 0, bmp.Width, bmp.Height);
-            // Width and height minus 1 keep the one-pixel border inside the bitmap, since
-            // DrawRectangle covers width plus one pixels.
-            g.DrawRectangle(Pens.Black, 0, 0, bmp.Width - 1, bmp.Height - 1);
+            Bitmap bmp;
+            using (Graphics formGraphics = CreateGraphics())
+                bmp = new Bitmap(16, 16, formGraphics);
+            using (Graphics g = Graphics.FromImage(bmp))
+            using (Brush brush = new SolidBrush(color))
+            {
+                g.FillRectangle(brush, 0, 0, bmp.Width, bmp.Height);
+                // Width and height minus 1 keep the one-pixel border inside the bitmap, since
+                // DrawRectangle covers width plus one pixels.
+                g.DrawRectangle(Pens.Black, 0, 0, bmp.Width - 1, bmp.Height - 1);
+            }
             previewBackgroundToolStripMenuItem.Image = bmp;
         }
 
@@ -1451,9 +1455,6 @@ namespace Rmm
         /// </summary>
         internal void SaveProject(bool full)
         {
-            // Cleared at the start, so the flag is already false if a later step throws.
-            changesMade = false;
-
             // browser is used in this method to save the menu data
             WebBrowser browser = GetBody().Browser;
 
@@ -1530,6 +1531,9 @@ namespace Rmm
                 // success
                 Global.OkBox(string.Format(Rmm.Properties.Resources.SAVE, projFldr));
             }
+
+            // Cleared at the end, so the flag stays set if a step throws.
+            changesMade = false;
 
         } // [fine SaveProject]
 
@@ -1657,10 +1661,10 @@ namespace Rmm
 
         private bool IsNewVerAvail(int remoteMajor, int remoteMinor)
         {
-            // Major and minor are joined into a decimal and compared numerically. For example,
-            // remote 2.0 against current 1.9 reports a new version.
-            double remote = International.StringToDouble(remoteMajor + "." + remoteMinor);
-            double current = International.StringToDouble(Global.MajorVersion + "." + Global.MinorVersion);
+            // Major, then minor are compared as whole numbers. For example, remote 2.0 against
+            // current 1.9, or remote 1.10 against current 1.9, reports a new version.
+            Version remote = new Version(remoteMajor, remoteMinor);
+            Version current = new Version(Global.MajorVersion, Global.MinorVersion);
 
             return remote > current;
 
@@ -1704,6 +1708,8 @@ namespace Rmm
                 ignoreTopPosPropSet =
                 ignoreCenterPropSet =
                 ignoreAnimationSetWarn =
+                ignoreOpacitySetWarn =
+                ignoreShadowSetWarn =
 
                 // ftp
                 ftpHost =
@@ -1745,9 +1751,12 @@ namespace Rmm
                 if (r == DialogResult.Yes)
                     SaveProject(true);
 
-                // cancel
+                // cancel: the program keeps running with its temporary images
                 else if (r == DialogResult.Cancel)
+                {
                     e.Cancel = true;
+                    return;
+                }
             }
 
             // delete the session's temporary images

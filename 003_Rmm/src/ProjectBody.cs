@@ -111,17 +111,18 @@ namespace  Rmm {
                     if (FormMain.ignoreProjOverwrite != "true") {
                         string fName = Global.BuildFilePath(folderName, "rm-data.xml");
                         if (File.Exists(fName) && FormMain.ignoreProjOverwrite != "true") {
-                            IgnoreOkayCanDialog dialog = new IgnoreOkayCanDialog();
-                            dialog.Text = Properties.Resources.WARN_TITLE_OVERWRITE;
-                            dialog.SetMessage(Properties.Resources.WARN_OVERWRITE);
-                            dialog.SetCheckboxText(Properties.Resources.WARN_CHECKBOX_OVERWRITE);
-                            dialog.ShowDialog();
-                            // The checkbox choice is stored even when the user cancels, so a
-                            // ticked box still suppresses later warnings.
-                            FormMain.ignoreProjOverwrite = dialog.GetCheckedString();
-                            if (dialog.DialogResult == DialogResult.Cancel) {
-                                histCombo.Focus();
-                                return false;
+                            using (IgnoreOkayCanDialog dialog = new IgnoreOkayCanDialog()) {
+                                dialog.Text = Properties.Resources.WARN_TITLE_OVERWRITE;
+                                dialog.SetMessage(Properties.Resources.WARN_OVERWRITE);
+                                dialog.SetCheckboxText(Properties.Resources.WARN_CHECKBOX_OVERWRITE);
+                                dialog.ShowDialog();
+                                // The checkbox choice is stored even when the user cancels, so a
+                                // ticked box still suppresses later warnings.
+                                FormMain.ignoreProjOverwrite = dialog.GetCheckedString();
+                                if (dialog.DialogResult == DialogResult.Cancel) {
+                                    histCombo.Focus();
+                                    return false;
+                                }
                             }
                         }
                     }
@@ -176,8 +177,14 @@ namespace  Rmm {
                 if (FormMain.startOp == "newProj") {
                     // A new project folder is created on Next, so validation has the side effect
                     // of creating the directory.
-                    DirectoryInfo newFolder = Directory.CreateDirectory(folderName);
-                    if (!newFolder.Exists) {
+                    // A folder that cannot be created is reported as a bad folder.
+                    DirectoryInfo newFolder = null;
+                    try {
+                        newFolder = Directory.CreateDirectory(folderName);
+                    }
+                    catch (IOException) { }
+                    catch (UnauthorizedAccessException) { }
+                    if (newFolder == null || !newFolder.Exists) {
                         Global.ErrorBox(Properties.Resources.BAD_FOLDER);
                         histCombo.Focus();
                         return false;

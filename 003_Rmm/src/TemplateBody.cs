@@ -270,7 +270,8 @@ namespace Rmm
 
             while (reader.Read())
             {
-                if (reader.Name == "item")
+                // Only start tags count, so an <item></item> pair gives one item.
+                if (reader.NodeType == XmlNodeType.Element && reader.Name == "item")
                 {
                     string v;
                     Item it;
@@ -459,7 +460,9 @@ namespace Rmm
         }
         void radio_Click(object sender, System.EventArgs e)
         {
-            resetBrowser();
+            // Before the template list has loaded there is no template to show.
+            if (templateListBoxStandard.SelectedIndex != -1)
+                resetBrowser();
         }
         /// <summary>
         /// Requires a valid selection; SelectedIndex -1 makes the indexer throw. A null result
