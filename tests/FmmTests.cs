@@ -131,21 +131,13 @@ namespace Tests
         [Fact]
         public void CancelledCloseKeepsTheTemporaryImages()
         {
-            FormMain form = StartMainForm();
-            form.changesMade = true;
-            Jobs.CancelledCloseKeepsTheTemporaryImages(form, Global.GetInstanceTempPath(), Resources.SAVE_PROJECT_CHANGES);
-            form.changesMade = false;
+            Jobs.CancelledCloseKeepsTheTemporaryImages(StartMainForm(), Global.GetInstanceTempPath(), Resources.SAVE_PROJECT_CHANGES);
         }
 
         [Fact]
         public void FailedSaveKeepsTheChangesToSave()
         {
-            using (FormMain form = StartMainForm())
-            {
-                form.changesMade = true;
-                Jobs.FailedSaveKeepsTheChangesToSave(dir => { form.projFldr = dir; form.SaveProject(false); }, () => form.changesMade);
-                form.changesMade = false;
-            }
+            Jobs.FailedSaveKeepsTheChangesToSave(StartMainForm());
         }
     }
 }

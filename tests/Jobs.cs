@@ -50,19 +50,35 @@ namespace Tests
                 string image = Path.Combine(tempPath, "0cp.png");
                 File.WriteAllText(image, "");
                 form.Show();
+                ChangesMade(form).SetValue(form, true);
                 Assert.Contains(User.Dismissing(form.Close, "Cancel"), s => s.Contains(question));
                 Assert.False(form.IsDisposed);
                 Assert.True(File.Exists(image));
+                ChangesMade(form).SetValue(form, false);
                 Directory.Delete(tempPath, true);
             }
         }
 
         // A save that fails partway, here at copying the first module into a folder that is gone,
         // leaves the changes to be saved.
-        internal static void FailedSaveKeepsTheChangesToSave(Action<string> saveInto, Func<bool> changesMade)
+        internal static void FailedSaveKeepsTheChangesToSave(Form form)
         {
-            Assert.ThrowsAny<IOException>(() => saveInto(Path.Combine(Path.GetTempPath(), "menu-" + Guid.NewGuid().ToString("N"))));
-            Assert.True(changesMade());
+            using (form)
+            {
+                ChangesMade(form).SetValue(form, true);
+                form.GetType().GetField("projFldr", BindingFlags.Instance | BindingFlags.NonPublic)
+                    .SetValue(form, Path.Combine(Path.GetTempPath(), "menu-" + Guid.NewGuid().ToString("N")));
+                Exception failure = Assert.ThrowsAny<TargetInvocationException>(() => form.GetType()
+                    .GetMethod("SaveProject", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(form, new object[] { false }));
+                Assert.IsAssignableFrom<IOException>(failure.InnerException);
+                Assert.True((bool)ChangesMade(form).GetValue(form));
+                ChangesMade(form).SetValue(form, false);
+            }
+        }
+
+        static FieldInfo ChangesMade(Form form)
+        {
+            return form.GetType().GetField("changesMade", BindingFlags.Instance | BindingFlags.NonPublic);
         }
 
         internal static void NewProjectFolderIsRefusedWhenEmptyRelativeOrUnmakeableAndMadeOtherwise(
