@@ -67,7 +67,7 @@ namespace Tests
             {
                 ChangesMade(form).SetValue(form, true);
                 form.GetType().GetField("projFldr", BindingFlags.Instance | BindingFlags.NonPublic)
-                    .SetValue(form, Path.Combine(Path.GetTempPath(), "menu-" + Guid.NewGuid().ToString("N")));
+                    .SetValue(form, Path.Combine(User.NewFolder(), "gone"));
                 Exception failure = Assert.ThrowsAny<TargetInvocationException>(() => form.GetType()
                     .GetMethod("SaveProject", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(form, new object[] { false }));
                 Assert.IsAssignableFrom<IOException>(failure.InnerException);
