@@ -61,27 +61,27 @@ namespace TemplateListBuilder
             XmlWriterSettings settings=new XmlWriterSettings();
             settings.Indent=true;
             settings.IndentChars = "   ";
-            XmlWriter out1 = XmlWriter.Create(BuildPath(folderName, OUTPUT_FILE_NAME), settings);
+            XmlWriter writer = XmlWriter.Create(BuildPath(folderName, OUTPUT_FILE_NAME), settings);
 
-            out1.WriteStartDocument();
-            out1.WriteStartElement("index");
+            writer.WriteStartDocument();
+            writer.WriteStartElement("index");
 
             foreach (Item item in list)
             {
-                out1.WriteStartElement("item");
-                out1.WriteAttributeString("name", item.name);
-                out1.WriteAttributeString("folder", item.folder);
+                writer.WriteStartElement("item");
+                writer.WriteAttributeString("name", item.name);
+                writer.WriteAttributeString("folder", item.folder);
                 // Orient is left out when the value is null, which happens when the config file or
                 // its orient tag is missing.
-                if (item.orient != null) out1.WriteAttributeString("orient", item.orient);
-                out1.WriteEndElement();
+                if (item.orient != null) writer.WriteAttributeString("orient", item.orient);
+                writer.WriteEndElement();
 
             }
 
-            out1.WriteEndElement();
+            writer.WriteEndElement();
 
             // Closing the writer flushes it. Without this, index.xml can be left incomplete.
-            out1.Close();
+            writer.Close();
    
    
         }
@@ -89,8 +89,7 @@ namespace TemplateListBuilder
         static private string BuildPath(string root, string leaf)
         {
              // For example, root "C:\t" and leaf "index.xml" give "C:\t\index.xml".
-             String resultString = root + System.IO.Path.DirectorySeparatorChar + leaf;
-             return resultString;
+             return root + Path.DirectorySeparatorChar + leaf;
         }
 
         static private string GetConfigFileValue(String configFileSourcePath, String tagName)
