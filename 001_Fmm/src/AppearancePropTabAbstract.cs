@@ -248,8 +248,8 @@ namespace Rmm
 		/// </summary>
 		protected void MaybeAddArrowDescriptors(bool isAll)
 		{
-			bool hasJsDomAPI = ClientUtil.GetInfAttribAsBool(data.browser, ClientConsts.IDX_INF_ATR_NO_ARROW_IMAGES);
-			if (!hasJsDomAPI)
+			bool noArrowImages = ClientUtil.GetInfAttribAsBool(data.browser, ClientConsts.IDX_INF_ATR_NO_ARROW_IMAGES);
+			if (!noArrowImages)
 			{
 				if (isAll)
 				{
@@ -269,8 +269,8 @@ namespace Rmm
 
 		protected void MaybeAddArrowDescriptorsOver()
 		{
-			bool hasJsDomAPI = ClientUtil.GetInfAttribAsBool(data.browser, ClientConsts.IDX_INF_ATR_NO_ARROW_IMAGES);
-			if (!hasJsDomAPI &&
+			bool noArrowImages = ClientUtil.GetInfAttribAsBool(data.browser, ClientConsts.IDX_INF_ATR_NO_ARROW_IMAGES);
+			if (!noArrowImages &&
 				ClientUtil.GetCurrentStyle(formMain.browser, data.SEL_ELEM, "padding-right") == "0px")
 			{
 				AddPropertyDescriptor(pdcSrc, pdcDst, "MenuElemArrowOverBackgroundColor");

@@ -122,7 +122,7 @@ namespace Rmm
             Type contentType = content.GetType();
             // Needs a selected tree node that has a parent, or this line throws. The parent value
             // is not used later in this method.
-            TreeNode parrentNode = content.body.treeView.SelectedNode.Parent;
+            TreeNode parentNode = content.body.treeView.SelectedNode.Parent;
 
             int tagId = content.body.GetTagId();
             WebBrowser browser = content.browser;

@@ -29,7 +29,7 @@ namespace Rmm{
 			uint animType = ClientUtil.GetAnimationType(formMain.browser);
 			MyPropertyTab.AddPropertyDescriptor(properties, newProperties,
 				"AnimationType");
-			// The extra boolean appears to enable the entry only when its condition holds, for
+			// The extra boolean enables the entry only when its condition holds, for
 			// example animation options only when an animation is set.
 			MyPropertyTab.AddPropertyDescriptor(properties, newProperties,
 				"AnimationTopLevelOnly",
@@ -82,7 +82,7 @@ namespace Rmm{
 				"CursorInactive");
 			MyPropertyTab.AddPropertyDescriptor(properties, newProperties,
 				"CursorClickable");
-			// OverlapHack is a property of 001's MenuSettingsData only; Rmm's has none.
+			// OverlapHack is a property of Fast Menu Maker's MenuSettingsData only; Rounded Menu Maker's has none.
 			if (properties["OverlapHack"] != null){
 				MyPropertyTab.AddPropertyDescriptor(properties, newProperties,
 					"OverlapHack");
