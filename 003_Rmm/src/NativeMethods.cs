@@ -1,4 +1,0 @@
-using System.Security;
-
-namespace Rmm {
-}
