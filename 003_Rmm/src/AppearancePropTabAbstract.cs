@@ -204,15 +204,15 @@ namespace Rmm
         {
 
             string style = ClientUtil.GetCurrentStyle(formMain.browser, data.SEL_SEP_INNER, "border-top-style");
-            bool separatorsDisabled = (style != "none");
-            AddPropertyDescriptor(pdcSrc, pdcDst, "SeparatorBorderColorTop", separatorsDisabled, dataType);
-            AddPropertyDescriptor(pdcSrc, pdcDst, "SeparatorBorderWidthTop", separatorsDisabled, dataType);
+            bool borderEnabled = (style != "none");
+            AddPropertyDescriptor(pdcSrc, pdcDst, "SeparatorBorderColorTop", borderEnabled, dataType);
+            AddPropertyDescriptor(pdcSrc, pdcDst, "SeparatorBorderWidthTop", borderEnabled, dataType);
             AddPropertyDescriptor(pdcSrc, pdcDst, "SeparatorBorderStyleTop");
 
             style = ClientUtil.GetCurrentStyle(formMain.browser, data.SEL_SEP_INNER, "border-bottom-style");
-            separatorsDisabled = (style != "none");
-            AddPropertyDescriptor(pdcSrc, pdcDst, "SeparatorBorderColorBottom", separatorsDisabled, dataType);
-            AddPropertyDescriptor(pdcSrc, pdcDst, "SeparatorBorderWidthBottom", separatorsDisabled, dataType);
+            borderEnabled = (style != "none");
+            AddPropertyDescriptor(pdcSrc, pdcDst, "SeparatorBorderColorBottom", borderEnabled, dataType);
+            AddPropertyDescriptor(pdcSrc, pdcDst, "SeparatorBorderWidthBottom", borderEnabled, dataType);
             AddPropertyDescriptor(pdcSrc, pdcDst, "SeparatorBorderStyleBottom");
 
             AddPropertyDescriptor(pdcSrc, pdcDst, "SeparatorPaddingTop");

@@ -15,9 +15,8 @@ namespace Rmm
 		public CheckVerDialog(Boolean newVerAvail)
         {
             InitializeComponent();
-			Button btnTmp = btnOkay;
 			// Enter and Esc both close the dialog through the one OK button.
-			AcceptButton = CancelButton = btnTmp;	// set ESC key too
+			AcceptButton = CancelButton = btnOkay;	// set ESC key too
 
 			if (newVerAvail)
 			{

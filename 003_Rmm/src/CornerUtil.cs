@@ -108,11 +108,11 @@ namespace Rmm
             RestrictedWebBrowser browser = formMain.browser;
             // The submenu's first corner set is antialiased only when attribute 24 is 0 and the
             // animation type is not 1.
-            bool drawBorder = (ClientUtil.GetInfAttribAsUint(browser, 24) == 0) &&
-                 (ClientUtil.GetAnimationType(browser) != 1);
-            int baseMenuRadius = ClientUtil.GetInfAttribAsInt(browser, 26);
-            int subMenuRadius = ClientUtil.GetInfAttribAsInt(browser, 29);
-            int tabRadius = ClientUtil.GetInfAttribAsInt(browser, 38);
+            bool drawAntiAliased = (ClientUtil.GetInfAttribAsUint(browser, ClientConsts.IDX_INF_ATR_OPACITY) == 0) &&
+                 (ClientUtil.GetAnimationType(browser) != MenuSettingsData.ANIMATION_TYPE_FADE_UINT);
+            int baseMenuRadius = ClientUtil.GetInfAttribAsInt(browser, ClientConsts.IDX_INF_ATR_BASE_MENU_RADIUS);
+            int subMenuRadius = ClientUtil.GetInfAttribAsInt(browser, ClientConsts.IDX_INF_ATR_SUB_MENU_RADIUS);
+            int tabRadius = ClientUtil.GetInfAttribAsInt(browser, ClientConsts.IDX_INF_ATR_BASE_ELEM_RADIUS);
 
             Bitmap compositeBitmap = CreateCompositeBitmap(tabRadius, baseMenuRadius, subMenuRadius);
             Graphics compositeBitmapGraphics = Graphics.FromImage(compositeBitmap);
@@ -120,15 +120,15 @@ namespace Rmm
             Bitmap circleBitmap = new Bitmap(CornerUtil.FULL_SHAPE_BITMAP_DIM + 1, CornerUtil.FULL_SHAPE_BITMAP_DIM + 1);
             Graphics circleBitmapGraphics = Graphics.FromImage(circleBitmap);
             int yOffset = 0;
-            Color color = Global.ConvertCssPropertyToColor(ClientUtil.GetInfAttribAsString(browser, 28));
-            Color color2 = Global.ConvertCssPropertyToColor(ClientUtil.GetInfAttribAsString(browser, 27));
+            Color color = Global.ConvertCssPropertyToColor(ClientUtil.GetInfAttribAsString(browser, ClientConsts.IDX_INF_ATR_BASE_MENU_BORDER_COLOR));
+            Color color2 = Global.ConvertCssPropertyToColor(ClientUtil.GetInfAttribAsString(browser, ClientConsts.IDX_INF_ATR_BASE_MENU_BACKGROUND_COLOR));
             // The circle canvas is cleared after every copy so shapes do not stack on one another.
             CornerUtil.DrawShape(circleBitmapGraphics, color, color2, baseMenuRadius, formMain.rectangularBaseMenu ? true : renderRectangular, true); DrawCorners(compositeBitmapGraphics, circleBitmap, baseMenuRadius, 0, yOffset); circleBitmapGraphics.Clear(Color.Transparent);
 
             yOffset += baseMenuRadius;
-            color = Global.ConvertCssPropertyToColor(ClientUtil.GetInfAttribAsString(browser, 31));
-            color2 = Global.ConvertCssPropertyToColor(ClientUtil.GetInfAttribAsString(browser, 30));
-            CornerUtil.DrawShape(circleBitmapGraphics, color, color2, subMenuRadius, formMain.rectangularSubMenu ? true : renderRectangular, drawBorder); DrawCorners(compositeBitmapGraphics, circleBitmap, subMenuRadius, 0, yOffset); circleBitmapGraphics.Clear(Color.Transparent);
+            color = Global.ConvertCssPropertyToColor(ClientUtil.GetInfAttribAsString(browser, ClientConsts.IDX_INF_ATR_SUB_MENU_BORDER_COLOR));
+            color2 = Global.ConvertCssPropertyToColor(ClientUtil.GetInfAttribAsString(browser, ClientConsts.IDX_INF_ATR_SUB_MENU_BACKGROUND_COLOR));
+            CornerUtil.DrawShape(circleBitmapGraphics, color, color2, subMenuRadius, formMain.rectangularSubMenu ? true : renderRectangular, drawAntiAliased); DrawCorners(compositeBitmapGraphics, circleBitmap, subMenuRadius, 0, yOffset); circleBitmapGraphics.Clear(Color.Transparent);
 
             // The outer square is filled with the border colour and an inset square one pixel
             // smaller with the background, giving a square corner piece with a one-pixel border on
@@ -140,8 +140,8 @@ namespace Rmm
             compositeBitmapGraphics.FillRectangle(myBrush, new Rectangle(subMenuRadius * 4 + 1, yOffset + 1, subMenuRadius - 1, subMenuRadius - 1));
             myBrush.Dispose();
 
-            color = Global.ConvertCssPropertyToColor(ClientUtil.GetInfAttribAsString(browser, 31));
-            color2 = Global.ConvertCssPropertyToColor(ClientUtil.GetInfAttribAsString(browser, 30));
+            color = Global.ConvertCssPropertyToColor(ClientUtil.GetInfAttribAsString(browser, ClientConsts.IDX_INF_ATR_SUB_MENU_BORDER_COLOR));
+            color2 = Global.ConvertCssPropertyToColor(ClientUtil.GetInfAttribAsString(browser, ClientConsts.IDX_INF_ATR_SUB_MENU_BACKGROUND_COLOR));
             CornerUtil.DrawShape(circleBitmapGraphics, color, color2, subMenuRadius, formMain.rectangularSubMenu ? true : renderRectangular, true); DrawCorners(compositeBitmapGraphics, circleBitmap, subMenuRadius, subMenuRadius * 5, yOffset); circleBitmapGraphics.Clear(Color.Transparent);
 
             myBrush = new SolidBrush(color);
@@ -152,8 +152,8 @@ namespace Rmm
             myBrush.Dispose();
 
             yOffset += subMenuRadius;
-            color = Global.ConvertCssPropertyToColor(ClientUtil.GetInfAttribAsString(browser, 34));
-            color2 = Global.ConvertCssPropertyToColor(ClientUtil.GetInfAttribAsString(browser, 33));
+            color = Global.ConvertCssPropertyToColor(ClientUtil.GetInfAttribAsString(browser, ClientConsts.IDX_INF_ATR_SHADOW_BORDER_COLOR));
+            color2 = Global.ConvertCssPropertyToColor(ClientUtil.GetInfAttribAsString(browser, ClientConsts.IDX_INF_ATR_SHADOW_BACKGROUND_COLOR));
             CornerUtil.DrawShape(circleBitmapGraphics, color, color2, subMenuRadius, formMain.rectangularSubMenu ? true : renderRectangular, true); DrawCorners(compositeBitmapGraphics, circleBitmap, subMenuRadius, 0, yOffset); circleBitmapGraphics.Clear(Color.Transparent);
 
             myBrush = new SolidBrush(color);
@@ -168,19 +168,19 @@ namespace Rmm
             // CreateCompositeBitmap.
             if (tabRadius != 0)
             {
-                color = Global.ConvertCssPropertyToColor(ClientUtil.GetInfAttribAsString(browser, 41));
-                color2 = Global.ConvertCssPropertyToColor(ClientUtil.GetInfAttribAsString(browser, 39));
+                color = Global.ConvertCssPropertyToColor(ClientUtil.GetInfAttribAsString(browser, ClientConsts.IDX_INF_ATR_BASE_ELEM_BORDER_COLOR));
+                color2 = Global.ConvertCssPropertyToColor(ClientUtil.GetInfAttribAsString(browser, ClientConsts.IDX_INF_ATR_BASE_ELEM_BACKGROUND_COLOR));
                 CornerUtil.DrawShape(circleBitmapGraphics, color, color2, tabRadius, formMain.rectangularTab ? true : renderRectangular, true); DrawCorners(compositeBitmapGraphics, circleBitmap, tabRadius, 0, yOffset); circleBitmapGraphics.Clear(Color.Transparent);
-                color = Global.ConvertCssPropertyToColor(ClientUtil.GetInfAttribAsString(browser, 42));
-                color2 = Global.ConvertCssPropertyToColor(ClientUtil.GetInfAttribAsString(browser, 40));
+                color = Global.ConvertCssPropertyToColor(ClientUtil.GetInfAttribAsString(browser, ClientConsts.IDX_INF_ATR_BASE_ELEM_BORDER_COLOR_OVER));
+                color2 = Global.ConvertCssPropertyToColor(ClientUtil.GetInfAttribAsString(browser, ClientConsts.IDX_INF_ATR_BASE_ELEM_BACKGROUND_COLOR_OVER));
                 CornerUtil.DrawShape(circleBitmapGraphics, color, color2, tabRadius, formMain.rectangularTab ? true : renderRectangular, true); DrawCorners(compositeBitmapGraphics, circleBitmap, tabRadius, tabRadius * 4, yOffset); circleBitmapGraphics.Clear(Color.Transparent);
                 // The third tab set uses one colour for both border and fill.
-                color2 = color = Global.ConvertCssPropertyToColor(ClientUtil.GetInfAttribAsString(browser, 25));
+                color2 = color = Global.ConvertCssPropertyToColor(ClientUtil.GetInfAttribAsString(browser, ClientConsts.IDX_INF_ATR_DISABLED_BACKGROUND_COLOR));
                 CornerUtil.DrawShape(circleBitmapGraphics, color, color2, tabRadius, formMain.rectangularTab ? true : renderRectangular, true); DrawCorners(compositeBitmapGraphics, circleBitmap, tabRadius, tabRadius * 8, yOffset); circleBitmapGraphics.Clear(Color.Transparent);
 
                 if (renderRectangular)
                 {
-                    color = Global.ConvertCssPropertyToColor(ClientUtil.GetInfAttribAsString(browser, 42));
+                    color = Global.ConvertCssPropertyToColor(ClientUtil.GetInfAttribAsString(browser, ClientConsts.IDX_INF_ATR_BASE_ELEM_BORDER_COLOR_OVER));
                     // br6.png is a single pixel in the colour of attribute 42.
                     Bitmap tempCircleBitmap = new Bitmap(1, 1);
                     Graphics tempCircleBitmapGraphics = Graphics.FromImage(tempCircleBitmap);

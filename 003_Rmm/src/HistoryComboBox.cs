@@ -34,20 +34,20 @@ namespace Rmm
         /// holds no case-insensitive duplicates. Every item must be a string, or the cast throws.
         /// </summary>
         internal void NewItemHandlr( string newItemTxt) {
-            int count = -1;
+            int index = -1;
             for( int i=0; i<Items.Count; i++) {
                 string item = (string) Items[i];
                 if( newItemTxt.Equals( item, StringComparison.OrdinalIgnoreCase)) {
-                    count = i;
+                    index = i;
                     break;
                 }
             }
-            if( count == -1) {
+            if( index == -1) {
                 this.Items.Insert( 0, newItemTxt);
                 this.SelectedIndex = 0;
             }
             else
-                this.SelectedIndex = count;
+                this.SelectedIndex = index;
         }
         
 

@@ -55,7 +55,7 @@ namespace Rmm
 			this.imageType = imageType;
 			imageFolder = Global.BuildFilePath(data.formMain.projFldr, Global.FOLDER_NAME_IMAGE);
 			// relative sources are read from the image path the preview uses, as MyImageEditor does
-			imagePath = ClientUtil.GetInfAttribAsString(data.browser, 8);
+			imagePath = ClientUtil.GetInfAttribAsString(data.browser, ClientConsts.IDX_INF_ATR_IMAGE_PATH);
 			// the icon size of the menu settings (MenuSettingsData.IconWidth and IconHeight)
 			if (imageType == ImageType.ConformIcon)
 			{

@@ -10,8 +10,7 @@ public override object  ConvertFrom (ITypeDescriptorContext context, CultureInfo
       	  Color color  = (Color) base.ConvertFrom (context, culture, value);
 	  // Same parsing as the base class, but a transparent result becomes black, so this property
 	  // never holds transparent.
-	  Color retVal = Global.IsTransparent (color) ? Color.Black : color; // black is default for Transparent selection
-	  return retVal;
+	  return Global.IsTransparent (color) ? Color.Black : color; // black is default for Transparent selection
 }
 
 } // MyColorConverterWithoutTransparent

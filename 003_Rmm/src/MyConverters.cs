@@ -57,8 +57,7 @@ public override object  ConvertFrom (ITypeDescriptorContext context, CultureInfo
 	        }			
 	  }
 	  
-	  Color retVal = Global.ConvertCssPropertyToColor (val);
-	  return retVal;
+	  return Global.ConvertCssPropertyToColor (val);
 }
 
 

@@ -64,7 +64,7 @@ namespace Rmm {
             if (imgOver != null) imgOver.Dispose();
             // The base path is read once per editor instance. Relative sources are joined to it
             // with "/".
-            if (imagePath == null) imagePath = ClientUtil.GetInfAttribAsString(data.browser, 8);
+            if (imagePath == null) imagePath = ClientUtil.GetInfAttribAsString(data.browser, ClientConsts.IDX_INF_ATR_IMAGE_PATH);
             if (imageSrc != null) {
                 if (Global.IsAbsoluteUrl(imageSrc)) imgNormal = GetImage(imageSrc);
                 else imgNormal = GetImage(imagePath + "/" + imageSrc);

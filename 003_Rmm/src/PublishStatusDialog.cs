@@ -129,7 +129,7 @@ namespace Rmm
                 sr = new StreamReader(response.GetResponseStream());
                 // Reading to the end is what the caller needs, because it searches the whole
                 // listing text.
-                result = sr.ReadToEnd().ToString();
+                result = sr.ReadToEnd();
             }
             catch (Exception ex)
             {
@@ -303,15 +303,15 @@ namespace Rmm
             workerData.cssScrollerDataText = Css.GetText(formMain, projFldr, cpath, 1);
 
             // Get XML text for Rm data file.
-            string browserCpath = ClientUtil.GetInfAttribAsString(formMain.browser, 8);
-            // Attribute 8 is set to the publish image path only while the menu is serialized. Line
-            // 256 restores the browser's own value, so the designer keeps showing its local
+            string browserCpath = ClientUtil.GetInfAttribAsString(formMain.browser, ClientConsts.IDX_INF_ATR_IMAGE_PATH);
+            // Attribute 8 is set to the publish image path only while the menu is serialized. The
+            // second call restores the browser's own value, so the designer keeps showing its local
             // images. Keep both serialize calls between these two lines.
-            ClientUtil.SetInfAttribAndRefreshMenu(formMain.browser, 8, cpath);
+            ClientUtil.SetInfAttribAndRefreshMenu(formMain.browser, ClientConsts.IDX_INF_ATR_IMAGE_PATH, cpath);
             workerData.xmlMenuDataText = ClientUtil.SerializeToXml(formMain.browser);
             workerData.jsMenuDataText = ClientUtil.SerializeToJs(formMain.browser,
              formMain.projJsDataName, false);
-            ClientUtil.SetInfAttribAndRefreshMenu(formMain.browser, 8, browserCpath);
+            ClientUtil.SetInfAttribAndRefreshMenu(formMain.browser, ClientConsts.IDX_INF_ATR_IMAGE_PATH, browserCpath);
 
             // Generate sitemap data, if button is enabled.
             if (formMain.createSitemap)
