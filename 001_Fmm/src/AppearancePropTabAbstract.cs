@@ -31,7 +31,7 @@ namespace Rmm
 			dataType = data.GetType();
 			formMain = data.formMain;
 			isOfficeMenu = formMain.menuType == "office";
-			isHorizontalMenu = ClientUtil.IsHorizonatalMenu(data.browser);
+			isHorizontalMenu = ClientUtil.IsHorizontalMenu(data.browser);
 			// Subclasses choose their descriptors here, and this must come after the fields above
 			// are set.
 			AddDescriptors();
@@ -86,7 +86,7 @@ namespace Rmm
 			// horizontal menu.
 			if (isOfficeMenu)
 			{
-				if (!isBase || !ClientUtil.IsHorizonatalMenu(data.browser))
+				if (!isBase || !ClientUtil.IsHorizontalMenu(data.browser))
 				{
 					AddPropertyDescriptor(pdcSrc, pdcDst, "IconBarBackgroundColor");
 					AddPropertyDescriptor(pdcSrc, pdcDst, "IconBarBackgroundUrl");
@@ -219,7 +219,7 @@ namespace Rmm
 			AddElemImageDescriptorsOver();
 			// Office menus, except the horizontal base menu, get a single office border colour
 			// instead of the four per-side over colours.
-			if (isOfficeMenu && (!isBase || !ClientUtil.IsHorizonatalMenu(data.browser)))
+			if (isOfficeMenu && (!isBase || !ClientUtil.IsHorizontalMenu(data.browser)))
 				AddPropertyDescriptor(pdcSrc, pdcDst, "MenuElemOverBorderColorOffice");
 			else
 				AddElemBorderColorDescriptorsOver();
@@ -387,7 +387,7 @@ namespace Rmm
 
 		#region " Rows of the tabs shared with Rounded Menu Maker "
 
-		protected bool IsHorizonatalMenu()
+		protected bool IsHorizontalMenu()
 		{
 			return isHorizontalMenu;
 		}

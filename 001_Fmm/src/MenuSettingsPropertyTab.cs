@@ -50,7 +50,7 @@ namespace Rmm{
 				"ArrowVisible");
 			// The down-arrow images and sub-menu left alignment are offered only for horizontal
 			// menus.
-			if (ClientUtil.IsHorizonatalMenu(msd.browser)){
+			if (ClientUtil.IsHorizontalMenu(msd.browser)){
 				MyPropertyTab.AddPropertyDescriptor(properties, newProperties,
 					"DownArrowImages");
 				MyPropertyTab.AddPropertyDescriptor(properties, newProperties,

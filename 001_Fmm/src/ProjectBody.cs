@@ -100,7 +100,7 @@ namespace Rmm
         /// Only checks that DirectoryInfo accepts the string, for example that it has no invalid
         /// characters. It does not check that the folder exists.
         /// </summary>
-        bool IsVaidFolderName(string folderName)
+        bool IsValidFolderName(string folderName)
         {
             try
             {
@@ -141,7 +141,7 @@ namespace Rmm
                 return false;
             }
 
-            if( ! IsVaidFolderName( projFldr ))
+            if( ! IsValidFolderName( projFldr ))
             {
                 Global.ErrorBox( Resources.BAD_FOLDER );
                 histCombo.Focus();

@@ -17,9 +17,9 @@ namespace Rmm
         protected Type dataType;
         protected AppearanceData data;
 
-        protected bool IsHorizonatalMenu()
+        protected bool IsHorizontalMenu()
         {
-            return ClientUtil.IsHorizonatalMenu( this.data.browser);
+            return ClientUtil.IsHorizontalMenu( this.data.browser);
         }
 
         /// <summary>
@@ -90,7 +90,7 @@ namespace Rmm
             AddPropertyDescriptor(pdcSrc, pdcDst, "MenuElemCaps");
             AddPropertyDescriptor(pdcSrc, pdcDst, "MenuElemIconPaddingLeft");
             AddPropertyDescriptor(pdcSrc, pdcDst, "MenuElemIconPaddingRight");
-            if( !isBase || !IsHorizonatalMenu())
+            if( !isBase || !IsHorizontalMenu())
                 AddPropertyDescriptor(pdcSrc, pdcDst, "MenuElemTextAlign");
             AddPropertyDescriptor(pdcSrc, pdcDst, "MenuElemPaddingWidth");
             AddPropertyDescriptor(pdcSrc, pdcDst, "MenuLabelPaddingHeight");

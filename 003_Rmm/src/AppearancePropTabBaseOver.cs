@@ -4,7 +4,7 @@ namespace Rmm {
 	/// </summary>
 	internal class AppearancePropTabBaseOver : AppearancePropTabAbstract {
 		protected override void AddDescriptors() {
-			if( this.IsHorizonatalMenu() && ( ( ClientUtil.GetTabStyle( this.formMain.browser ) == ClientConsts.TAB_STYLE_NORMAL_UINT ) || ( ClientUtil.GetTabStyle( this.formMain.browser ) == ClientConsts.TAB_STYLE_ROLLOVER_UINT ) ) )
+			if( this.IsHorizontalMenu() && ( ( ClientUtil.GetTabStyle( this.formMain.browser ) == ClientConsts.TAB_STYLE_NORMAL_UINT ) || ( ClientUtil.GetTabStyle( this.formMain.browser ) == ClientConsts.TAB_STYLE_ROLLOVER_UINT ) ) )
 				this.AddTabOverDescriptors();
 			else
 				this.AddStandardElemDescriptorsOver();

@@ -15,11 +15,11 @@ namespace Rmm {
 
 			// Normal and rollover tab styles use tab descriptors; custom or none tab styles, and
 			// vertical menus, fall back to standard element descriptors.
-			if( this.IsHorizonatalMenu() && ( ( ClientUtil.GetTabStyle( this.formMain.browser ) == ClientConsts.TAB_STYLE_NORMAL_UINT ) || ( ClientUtil.GetTabStyle( this.formMain.browser ) == ClientConsts.TAB_STYLE_ROLLOVER_UINT ) ) ) {
+			if( this.IsHorizontalMenu() && ( ( ClientUtil.GetTabStyle( this.formMain.browser ) == ClientConsts.TAB_STYLE_NORMAL_UINT ) || ( ClientUtil.GetTabStyle( this.formMain.browser ) == ClientConsts.TAB_STYLE_ROLLOVER_UINT ) ) ) {
 				this.AddTabDescriptorsFixed();
 				this.AddHorizontalSeparatorDescriptors();
 			} else {
-				if( this.IsHorizonatalMenu() ) {
+				if( this.IsHorizontalMenu() ) {
 					this.AddHorizontalSeparatorDescriptors();
 					// Horizontal menus without a tab style still expose the tab style clear and
 					// tab separator properties.
@@ -34,7 +34,7 @@ namespace Rmm {
 
 			// Same condition as above, re-evaluated so the disabled set always matches the branch
 			// chosen for the fixed set.
-			if( this.IsHorizonatalMenu() && ( ( ClientUtil.GetTabStyle( this.formMain.browser ) == ClientConsts.TAB_STYLE_NORMAL_UINT ) || ( ClientUtil.GetTabStyle( this.formMain.browser ) == ClientConsts.TAB_STYLE_ROLLOVER_UINT ) ) )
+			if( this.IsHorizontalMenu() && ( ( ClientUtil.GetTabStyle( this.formMain.browser ) == ClientConsts.TAB_STYLE_NORMAL_UINT ) || ( ClientUtil.GetTabStyle( this.formMain.browser ) == ClientConsts.TAB_STYLE_ROLLOVER_UINT ) ) )
 				this.AddTabDisabledDescriptors();
 			else
 				this.AddStandardElemDisabledDescriptors();
@@ -47,7 +47,7 @@ namespace Rmm {
 	/// </summary>
 	internal class AppearancePropTabBaseDisabled : AppearancePropTabAbstract {
 		protected override void AddDescriptors() {
-			if( this.IsHorizonatalMenu() && ( ( ClientUtil.GetTabStyle( this.formMain.browser ) == ClientConsts.TAB_STYLE_NORMAL_UINT ) || ( ClientUtil.GetTabStyle( this.formMain.browser ) == ClientConsts.TAB_STYLE_ROLLOVER_UINT ) ) )
+			if( this.IsHorizontalMenu() && ( ( ClientUtil.GetTabStyle( this.formMain.browser ) == ClientConsts.TAB_STYLE_NORMAL_UINT ) || ( ClientUtil.GetTabStyle( this.formMain.browser ) == ClientConsts.TAB_STYLE_ROLLOVER_UINT ) ) )
 				this.AddTabDisabledDescriptors();
 			else
 				this.AddStandardElemDisabledDescriptors();

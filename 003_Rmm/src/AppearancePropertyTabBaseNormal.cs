@@ -5,7 +5,7 @@ namespace Rmm {
 	/// </summary>
 	internal class AppearancePropertyTabBaseNormal : AppearancePropTabAbstract {
 		protected override void AddDescriptors() {
-			if( this.IsHorizonatalMenu() && ( ( ClientUtil.GetTabStyle( this.formMain.browser ) == ClientConsts.TAB_STYLE_NORMAL_UINT ) || ( ClientUtil.GetTabStyle( this.formMain.browser ) == ClientConsts.TAB_STYLE_ROLLOVER_UINT ) ) )
+			if( this.IsHorizontalMenu() && ( ( ClientUtil.GetTabStyle( this.formMain.browser ) == ClientConsts.TAB_STYLE_NORMAL_UINT ) || ( ClientUtil.GetTabStyle( this.formMain.browser ) == ClientConsts.TAB_STYLE_ROLLOVER_UINT ) ) )
 				this.AddTabDescriptorsNormal();
 			else
 				this.AddStandardElemDescriptorsNormal();

@@ -1317,7 +1317,7 @@ namespace Rmm {
 		private void EnableMenuItemsExceptUndo(TreeNode treeNode) {
 			int tagId = GetTagId(treeNode);
 			bool isRootNodeSelected = treeNode.Parent == null;
-			bool isHorizonatalMenu = ClientUtil.IsHorizonatalMenu(Browser);
+			bool isHorizonatalMenu = ClientUtil.IsHorizontalMenu(Browser);
 			bool isSubMenuOrLastItem = tagId == ID_TSM_NODE_SUB_MENU_TYPE || tagId == ID_TSM_NODE_LAST_TYPE;
 
 			// a sub menu can only be added to a submenu or an item

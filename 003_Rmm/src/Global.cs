@@ -621,7 +621,7 @@ namespace Rmm
                     if (ClientUtil.GetMenuStretch(formMain.browser))
                     {
                         string width;
-                        if (ClientUtil.IsHorizonatalMenu(formMain.browser))
+                        if (ClientUtil.IsHorizontalMenu(formMain.browser))
                         {
                             width = FULL_WIDTH;
                         }

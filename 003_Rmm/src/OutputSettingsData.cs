@@ -272,7 +272,7 @@ namespace Rmm
 
                 // Only vertical menus adjust width here; a horizontal menu leaves width and
                 // stretch alone.
-                if (!ClientUtil.IsHorizonatalMenu(this.browser))
+                if (!ClientUtil.IsHorizontalMenu(this.browser))
                 {
                     if (value == "static")
                     {
@@ -356,7 +356,7 @@ namespace Rmm
                 // stretched vertical menu turns stretch off first.
                 if (value)
                 {
-                    if (!ClientUtil.IsHorizonatalMenu(this.formMain.browser) && ClientUtil.GetMenuStretch(this.formMain.browser))
+                    if (!ClientUtil.IsHorizontalMenu(this.formMain.browser) && ClientUtil.GetMenuStretch(this.formMain.browser))
                     {
                         ClientUtil.SetMenuStretch(this.formMain.browser, false);
                         ClientUtil.SetVerticalMenuContainerStretch(this.formMain);
@@ -528,7 +528,7 @@ namespace Rmm
             this.browser = browser;
             this.formMain = formMain;
             this.body = body;
-            this.isHor = ClientUtil.IsHorizonatalMenu(this.browser);
+            this.isHor = ClientUtil.IsHorizontalMenu(this.browser);
             this.rootNode = ClientUtil.GetRootNode(this.browser);
         }
     }

@@ -13,9 +13,9 @@ namespace Rmm {
             OutputSettingsData data = (OutputSettingsData) component;
             System.Type dataType = data.GetType();
             bool isStaticMenuPos = data.MenuPosType == "static";
-            bool isHorizontalMenu = ClientUtil.IsHorizonatalMenu(data.browser);
+            bool isHorizontalMenu = ClientUtil.IsHorizontalMenu(data.browser);
             // This is always the inverse of isHorizontalMenu.
-            bool isVerticalMenu = !ClientUtil.IsHorizonatalMenu(data.browser);
+            bool isVerticalMenu = !ClientUtil.IsHorizontalMenu(data.browser);
 
             // Position fields are always listed. Their flag is true only for a non-static
             // position.

@@ -72,7 +72,7 @@ namespace  Rmm {
         /// Only checks that the name can be turned into a DirectoryInfo; constructing it does not
         /// touch the disk, so an existing folder is not required here.
         /// </summary>
-        private bool IsVaidFolderName(string folderName) {
+        private bool IsValidFolderName(string folderName) {
             try {
                 DirectoryInfo test = new DirectoryInfo(folderName);
                 return true;
@@ -98,7 +98,7 @@ namespace  Rmm {
                 histCombo.Focus();
                 return false;
             }
-            if (!IsVaidFolderName(folderName)) {
+            if (!IsValidFolderName(folderName)) {
                 Global.ErrorBox(Properties.Resources.BAD_FOLDER);
                 histCombo.Focus();
                 return false;

@@ -43,7 +43,7 @@ namespace Rmm
         {
             // Horizontal menus get a zero body margin. The offset below applies only to vertical
             // menus.
-            if (ClientUtil.IsHorizonatalMenu(browser))
+            if (ClientUtil.IsHorizontalMenu(browser))
             {
                 // Horiztonal is always positioned at top
                 browser.Document.Body.Style = "margin: 0";
@@ -66,7 +66,7 @@ namespace Rmm
             return ClientUtil.GetInfAttribAsUint(browser, 35);
         }
 
-        internal static bool IsHorizonatalMenu(WebBrowser browser)
+        internal static bool IsHorizontalMenu(WebBrowser browser)
         {
             // A value of 0 at menu-wide index 0 means horizontal. Any other value is treated as
             // vertical.
