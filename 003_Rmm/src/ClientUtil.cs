@@ -50,7 +50,7 @@ namespace Rmm
                 return;
             }
 
-            int body_top = ClientUtil.GetInfAttribAsInt(browser, 5);
+            int body_top = ClientUtil.GetInfAttribAsInt(browser, ClientConsts.IDX_INF_ATR_BASE_OFFSET_Y);
 
             // Positive values are clamped to 0, so only a negative top value produces a margin.
             // For example, -12 gives "margin: 12px 0".
@@ -63,14 +63,14 @@ namespace Rmm
 
         internal static uint GetTabStyle(WebBrowser browser)
         {
-            return ClientUtil.GetInfAttribAsUint(browser, 35);
+            return ClientUtil.GetInfAttribAsUint(browser, ClientConsts.IDX_INF_ATR_TAB_STYLE);
         }
 
         internal static bool IsHorizontalMenu(WebBrowser browser)
         {
             // A value of 0 at menu-wide index 0 means horizontal. Any other value is treated as
             // vertical.
-            return (ClientUtil.GetInfAttribAsInt(browser, 0) == 0);
+            return (ClientUtil.GetInfAttribAsInt(browser, ClientConsts.IDX_INF_ATR_TYPE) == 0);
         }
 
         internal static void SetMenuContainerAlignment(FormMain f, string alignValue)
@@ -105,12 +105,12 @@ namespace Rmm
 
         internal static void SetMenuStretch(WebBrowser browser, bool value)
         {
-            SetInfAttribAndRefreshMenu(browser, 1, value);
+            SetInfAttribAndRefreshMenu(browser, ClientConsts.IDX_INF_ATR_STRETCH, value);
         }
 
         internal static bool GetMenuStretch(WebBrowser browser)
         {
-            return (ClientUtil.GetInfAttribAsBool(browser, 1));
+            return (ClientUtil.GetInfAttribAsBool(browser, ClientConsts.IDX_INF_ATR_STRETCH));
         }
 
         internal static void SetMenuContainerWidthStyle(WebBrowser browser, string widthValue)
@@ -121,9 +121,7 @@ namespace Rmm
         internal static bool LoadData(WebBrowser browser, string src)
         {
             // The cast throws if the page script returns anything other than a boolean.
-            bool result = (bool)browser.Document.InvokeScript("LoadData", new object[] { src });
-
-            return result;
+            return (bool)browser.Document.InvokeScript("LoadData", new object[] { src });
         }
 
         internal static void OpenFirstMenu(WebBrowser browser)
@@ -140,23 +138,23 @@ namespace Rmm
         {
             // Nodes whose attribute 0 equals 5 are not opened directly. The previous sibling is
             // tried first, then the next one. If neither qualifies, nothing opens.
-            int result = ClientUtil.GetNodeAttribAsInt(browser, tn.Tag, 0);
+            int result = ClientUtil.GetNodeAttribAsInt(browser, tn.Tag, ClientConsts.IDX_TAG_ID);
 
-            if (result != 5)
+            if (result != ClientConsts.TAG_ID_COL)
             {
                 browser.Document.InvokeScript("OpenMenu", new object[] { tn.Tag, selectFlag });
                 return;
             }
 
             if (tn.PrevNode != null &&
-                ClientUtil.GetNodeAttribAsInt(browser, tn.PrevNode.Tag, 0) != 5)
+                ClientUtil.GetNodeAttribAsInt(browser, tn.PrevNode.Tag, ClientConsts.IDX_TAG_ID) != ClientConsts.TAG_ID_COL)
             {
                 browser.Document.InvokeScript("OpenMenu", new object[] { tn.PrevNode.Tag, selectFlag });
                 return;
             } 
 
             if (tn.NextNode != null &&
-                ClientUtil.GetNodeAttribAsInt(browser, tn.NextNode.Tag, 0) != 5)
+                ClientUtil.GetNodeAttribAsInt(browser, tn.NextNode.Tag, ClientConsts.IDX_TAG_ID) != ClientConsts.TAG_ID_COL)
             {
                 browser.Document.InvokeScript("OpenMenu", new object[] { tn.NextNode.Tag, selectFlag });
                 return;
@@ -171,23 +169,19 @@ namespace Rmm
 
             // Links arrive as one comma-joined string. An empty result gives a one-element array
             // holding "".
-            string[] splitLinks = result.Split(new char[] { ',' });
-
-            return splitLinks;
+            return result.Split(new char[] { ',' });
         }
 
         internal static string SerializeToXml(WebBrowser browser)
         {
-            string result = (string)browser.Document.InvokeScript("SerializeToXml", new object[] { });
-            return result;
+            return (string)browser.Document.InvokeScript("SerializeToXml", new object[] { });
         }
 
         internal static string SerializeToJs(WebBrowser browser, string varName, bool compress)
         {
             object[] args = new object[] { varName, compress };
             // The generator brand text always precedes the serialized JavaScript.
-            string result = Resources.GENERATOR_BRAND + browser.Document.InvokeScript("SerializeToJs", args);
-            return result;
+            return Resources.GENERATOR_BRAND + browser.Document.InvokeScript("SerializeToJs", args);
         }
 
         internal static void SetInfCornerAttrib(WebBrowser browser, int idx, object val)
@@ -341,9 +335,7 @@ namespace Rmm
         
         internal static object GetNodeByIndex(WebBrowser browser, int idx)
         {
-            object o = browser.Document.InvokeScript("GetNodeByIndex", new object[] { idx });
-
-            return o;
+            return browser.Document.InvokeScript("GetNodeByIndex", new object[] { idx });
         }
 
         internal static object GetRootNode(WebBrowser browser)
@@ -428,17 +420,13 @@ namespace Rmm
                 adjustedAttrib = attrib;
             }
 
-            string result = (string)browser.Document.InvokeScript("GetCurrentStyle",
+            return (string)browser.Document.InvokeScript("GetCurrentStyle",
                 new object[] { selector, adjustedAttrib });
-
-            return result;
         }
 
         internal static string GetCssText(WebBrowser browser, uint cssIndex)
         {
-            string result = (string)browser.Document.InvokeScript("GetCssText", new object[] { cssIndex });
-
-            return result;
+            return (string)browser.Document.InvokeScript("GetCssText", new object[] { cssIndex });
         }
 
         internal static void ToggleScroller(WebBrowser browser, bool show)
@@ -453,9 +441,7 @@ namespace Rmm
 
         internal static double GetIEVersion(WebBrowser browser)
         {
-            double retVal = (double)(browser.Document.InvokeScript("GetIEVersion", new object[] { }));
-
-            return retVal;
+            return (double)(browser.Document.InvokeScript("GetIEVersion", new object[] { }));
         }
 
         internal static void SetScrollerMouseOverDelay(WebBrowser browser, uint delay)
@@ -475,9 +461,7 @@ namespace Rmm
 
         internal static uint GetAnimationType(WebBrowser browser)
         {
-            uint retVal = (uint)(int)(browser.Document.InvokeScript("GetAnimationType", new object[] { }));
-
-            return retVal;
+            return (uint)(int)(browser.Document.InvokeScript("GetAnimationType", new object[] { }));
         }
 
         internal static void SetAnimationDelay(WebBrowser browser, uint delay)
@@ -487,9 +471,7 @@ namespace Rmm
 
         internal static uint GetAnimationDelay(WebBrowser browser)
         {
-            uint retVal = (uint)(int)(browser.Document.InvokeScript("GetAnimationDelay", new object[] { }));
-
-            return retVal;
+            return (uint)(int)(browser.Document.InvokeScript("GetAnimationDelay", new object[] { }));
         }
 
 
@@ -500,9 +482,7 @@ namespace Rmm
 
         internal static uint GetAnimationInc(WebBrowser browser)
         {
-            uint retVal = (uint)(int)(browser.Document.InvokeScript("GetAnimationInc", new object[] { }));
-
-            return retVal;
+            return (uint)(int)(browser.Document.InvokeScript("GetAnimationInc", new object[] { }));
         }
 
         internal static void SetAnimationOutlineColorName(WebBrowser browser, string colorName)
@@ -512,9 +492,7 @@ namespace Rmm
 
         internal static string GetAnimationOutlineColorName(WebBrowser browser)
         {
-            string retVal = (string)(browser.Document.InvokeScript("GetAnimationOutlineColor", new object[] { }));
-
-            return retVal;
+            return (string)(browser.Document.InvokeScript("GetAnimationOutlineColor", new object[] { }));
         }
 
         internal static void SetAnimationTopLevelOnly(WebBrowser browser, bool flag)
@@ -524,9 +502,7 @@ namespace Rmm
 
         internal static bool GetAnimationTopLevelOnly(WebBrowser browser)
         {
-            bool retVal = (bool)(browser.Document.InvokeScript("GetAnimationTopLevelOnly", new object[] { }));
-
-            return retVal;
+            return (bool)(browser.Document.InvokeScript("GetAnimationTopLevelOnly", new object[] { }));
         }
 
         private static  bool IsColorNamesEqual(string colorName1, string colorName2)
