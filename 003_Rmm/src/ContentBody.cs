@@ -1297,9 +1297,9 @@ namespace Rmm {
 			if(tagId != ID_TSM_NODE_COLUMN_TYPE) {
 				OpenMenu(tn, true);
 			} else { // click on column - try the prev node first, then the next node
-				if(tn.PrevNode != null && ClientUtil.GetNodeAttribAsInt(Browser, tn.PrevNode.Tag, ATT_TSM_NODE_TYPE) != 5) {
+				if(tn.PrevNode != null && ClientUtil.GetNodeAttribAsInt(Browser, tn.PrevNode.Tag, ATT_TSM_NODE_TYPE) != ID_TSM_NODE_COLUMN_TYPE) {
 					OpenMenu(tn.PrevNode, true);
-				} else if(tn.NextNode != null && ClientUtil.GetNodeAttribAsInt(Browser, tn.NextNode.Tag, ATT_TSM_NODE_TYPE) != 5) {
+				} else if(tn.NextNode != null && ClientUtil.GetNodeAttribAsInt(Browser, tn.NextNode.Tag, ATT_TSM_NODE_TYPE) != ID_TSM_NODE_COLUMN_TYPE) {
 					OpenMenu(tn.NextNode, true);
 				}
 			}

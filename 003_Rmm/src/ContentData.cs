@@ -113,10 +113,10 @@ set {
               }
               else
               {
-                  string imagens = ClientUtil.GetNodeAttribAsString (browser, body.DomNode, ClientConsts.IDX_ATR_LABEL_IMAGE);
+                  string normalImage = ClientUtil.GetNodeAttribAsString (browser, body.DomNode, ClientConsts.IDX_ATR_LABEL_IMAGE);
                   // With no normal image yet, the default element image is applied instead, and
                   // the flag and refresh below are skipped.
-                  if (imagens == null) ContentBody.SetDefaultElemImage (formMain, body.DomNode);
+                  if (normalImage == null) ContentBody.SetDefaultElemImage (formMain, body.DomNode);
                   else
                   {
                           ClientUtil.SetNodeAttrib (browser, body.DomNode, ClientConsts.IDX_ATR_IS_IMAGE_LABEL, true);
@@ -182,7 +182,7 @@ set {
               ClientUtil.SetNodeAttrib (browser, body.DomNode, ClientConsts.IDX_ATR_LABEL_TEXT, value);
               // The style is read from TreeNode.Tag, not DomNode. When it equals 4 the tree shows
               // a prefix, e.g. "Home" becomes "<title>Home".
-              if (ClientUtil.GetNodeAttribAsInt (browser,  body.TreeNode.Tag, ClientConsts.IDX_TAG_ID) == 4)
+              if (ClientUtil.GetNodeAttribAsInt (browser,  body.TreeNode.Tag, ClientConsts.IDX_TAG_ID) == ClientConsts.TAG_ID_TITLE)
                   body.TreeNode.Text = "<title>" + value;
               else  
                   body.TreeNode.Text = value;
@@ -479,8 +479,7 @@ public uint  MenuWidth {
 get { 
               // The width is unsigned, so it cannot be negative. MyUIntConverter parses the grid
               // text.
-              uint x = ClientUtil.GetNodeAttribAsUint (browser, body.DomNode, ClientConsts.IDX_ATR_MENU_WIDTH);
-              return x;
+              return ClientUtil.GetNodeAttribAsUint (browser, body.DomNode, ClientConsts.IDX_ATR_MENU_WIDTH);
 }
 set {     
               lastVal      = MenuWidth;

@@ -19,7 +19,7 @@ namespace Rmm {
             AddPropertyDescriptor(pdc, filteredPDC, "Status");
             // Tags 1 and 2 get the link properties. Tag 4 gets only LabelText. Any other tag shows
             // just ToolTip, Status and Id.
-            if (tagId == 1 || tagId == 2) {
+            if (tagId == ClientConsts.TAG_ID_MENU || tagId == ClientConsts.TAG_ID_ITEM) {
                 AddPropertyDescriptor(pdc, filteredPDC, "LabelType");
                 // Image labels and text labels are mutually exclusive, so only one of the two is
                 // listed.
@@ -31,11 +31,11 @@ namespace Rmm {
                 AddPropertyDescriptor(pdc, filteredPDC, "Disabled");
                 // TargetFrame is shown only while NewWindow is off.
                 if (!data.NewWindow) AddPropertyDescriptor(pdc, filteredPDC, "TargetFrame");
-            } else if (tagId == 4) AddPropertyDescriptor(pdc, filteredPDC, "LabelText");
+            } else if (tagId == ClientConsts.TAG_ID_TITLE) AddPropertyDescriptor(pdc, filteredPDC, "LabelText");
             AddPropertyDescriptor(pdc, filteredPDC, "Id");
-            if (tagId == 1 || tagId == 2) AddPropertyDescriptor(pdc, filteredPDC, "IconImages");
+            if (tagId == ClientConsts.TAG_ID_MENU || tagId == ClientConsts.TAG_ID_ITEM) AddPropertyDescriptor(pdc, filteredPDC, "IconImages");
             // Only tag 1 exposes MenuWidth.
-            if (tagId == 1) AddPropertyDescriptor(pdc, filteredPDC, "MenuWidth");
+            if (tagId == ClientConsts.TAG_ID_MENU) AddPropertyDescriptor(pdc, filteredPDC, "MenuWidth");
             return filteredPDC;
         }
     }

@@ -55,10 +55,10 @@ namespace Rmm {
                         // When the same selector name appears again later, the earlier copy of
                         // each shared attribute is dropped, so the last declaration wins as in CSS
                         // cascade order.
-                        foreach (Attrib rattSrc in selSrc.attribs) {
-                            foreach (Attrib rattTarg in selTarg.attribs) {
-                                if (rattSrc.name == rattTarg.name) {
-                                    rattSrc.deleted = true;
+                        foreach (Attrib srcAttrib in selSrc.attribs) {
+                            foreach (Attrib targAttrib in selTarg.attribs) {
+                                if (srcAttrib.name == targAttrib.name) {
+                                    srcAttrib.deleted = true;
                                     break;
                                 }
                             }
@@ -69,7 +69,7 @@ namespace Rmm {
             PruneAttributes(sels);
         }
 
-        private static Selector[] GetSelectors(System.Windows.Forms.WebBrowser browser, uint cssIndex) {
+        private static Selector[] GetSelectors(WebBrowser browser, uint cssIndex) {
             ///////////////////////////////////////
             // parse text into Selector structs  //
             ///////////////////////////////////////

@@ -838,7 +838,7 @@ namespace Rmm
 
             // Placement values are written in FormMain_FormClosed. A value of 1 restores the saved
             // size and location, 2 maximizes the window, and 0 keeps the designer layout.
-            if (Rmm.Properties.Settings.Default.mainFormPlacement == 1)
+            if (Rmm.Properties.Settings.Default.mainFormPlacement == Global.FORM_PLACEMENT_SIZED)
             {
                 Global.SetFormSize(this,
                     Rmm.Properties.Settings.Default.mainFormSize,
@@ -852,7 +852,7 @@ namespace Rmm
                     Rmm.Properties.Settings.Default.mainFormLocation = Location;
             }
 
-            else if(Rmm.Properties.Settings.Default.mainFormPlacement == 2)
+            else if(Rmm.Properties.Settings.Default.mainFormPlacement == Global.FORM_PLACEMENT_MAXIMIZED)
             {
                 WindowState = FormWindowState.Maximized;
             }
@@ -977,7 +977,7 @@ namespace Rmm
             // init all to default values
 
             // [with samples]
-            projVersion = 0;
+            projVersion = Global.DEF_PROJ_VERSION;
             classPrefix = string.Empty;
             createSitemap = false;
             sitemapSite = Rmm.Properties.Resources.DEF_SITEMAP_SITE;
@@ -986,12 +986,12 @@ namespace Rmm
             projJsDataName = Rmm.Properties.Resources.DEF_JS_DATA_NAME;
             dtd = Rmm.Properties.Resources.DTD_NAME_HTML_401_TRANS;
             compressData = false;
-            menuContWidth = 0;
+            menuContWidth = DEF_MENU_WIDTH;
             menuCenter = false;
             menuType = baseLabelType = subLabelType = null;
             menuPosType = "static";
-            menuPosLeft = 0;
-            menuPosTop = 0;
+            menuPosLeft = DEF_MENU_POS_NUMBER;
+            menuPosTop = DEF_MENU_POS_NUMBER;
             menuAlign = DEF_MENU_ALIGN;
             deployOp = "test";
             menuDataPathRelative = DEF_RELATIVE_DATA_PATH;
@@ -1003,11 +1003,11 @@ namespace Rmm
                 rectangularSubMenu =
                 scroller = false;
 
-            scrollerOverDelay = 500;
-            scrollerDownDelay = 50;
-            animationType = 0;
-            animationDelay = 20;
-            animationInc = 20;
+            scrollerOverDelay = Global.DEF_SCROLLER_OVER_DELAY;
+            scrollerDownDelay = Global.DEF_SCROLLER_DOWN_DELAY;
+            animationType = Global.DEF_ANIMATION_TYPE;
+            animationDelay = Global.DEF_ANIMATION_DELAY;
+            animationInc = Global.DEF_ANIMATION_INC;
             animationTopLevelOnly = false;
             animationOutlineColorName = "#C7C7C7";
 
@@ -1144,7 +1144,7 @@ namespace Rmm
                 xmlWriter.WriteEndElement();
             }
 
-            if (menuContWidth != 0)
+            if (menuContWidth != DEF_MENU_WIDTH)
             {
                 xmlWriter.WriteStartElement(CONFIG_TAG_MENU_CONT_WIDTH);
                     xmlWriter.WriteString(menuContWidth.ToString());
@@ -1158,14 +1158,14 @@ namespace Rmm
                 xmlWriter.WriteEndElement();
             }
 
-            if (menuPosLeft != 0)
+            if (menuPosLeft != DEF_MENU_POS_NUMBER)
             {
                 xmlWriter.WriteStartElement(CONFIG_TAG_MENU_POS_LEFT);
                     xmlWriter.WriteString(menuPosLeft.ToString()); 
                 xmlWriter.WriteEndElement();
             }
 
-            if (menuPosTop != 0)
+            if (menuPosTop != DEF_MENU_POS_NUMBER)
             {
                 xmlWriter.WriteStartElement(CONFIG_TAG_MENU_POS_TOP);
                     xmlWriter.WriteString(menuPosTop.ToString());
@@ -1252,7 +1252,7 @@ namespace Rmm
             }
 
             // 500 matches the default assigned in LoadConfigFileValues.
-            if (scrollerOverDelay != 500)
+            if (scrollerOverDelay != Global.DEF_SCROLLER_OVER_DELAY)
             {
                 xmlWriter.WriteStartElement(CONFIG_TAG_SCROLLER_OVER_DELAY);
                     xmlWriter.WriteString(scrollerOverDelay.ToString());
@@ -1261,14 +1261,14 @@ namespace Rmm
 
             // 50 matches the default assigned in LoadConfigFileValues, so a project with 50 stores
             // no tag.
-            if (scrollerDownDelay != 50)
+            if (scrollerDownDelay != Global.DEF_SCROLLER_DOWN_DELAY)
             {
                 xmlWriter.WriteStartElement(CONFIG_TAG_SCROLLER_DOWN_DELAY);
                     xmlWriter.WriteString(scrollerDownDelay.ToString());
                 xmlWriter.WriteEndElement();
             }
 
-            if (animationType != 0)
+            if (animationType != Global.DEF_ANIMATION_TYPE)
             {
                 xmlWriter.WriteStartElement(CONFIG_TAG_ANIMATION_TYPE);
                     xmlWriter.WriteString(animationType.ToString());
@@ -1277,14 +1277,14 @@ namespace Rmm
 
             // 20 matches the loader's default for animationDelay, and the next check uses the same
             // 20 for animationInc.
-            if (animationDelay != 20)
+            if (animationDelay != Global.DEF_ANIMATION_DELAY)
             {
                 xmlWriter.WriteStartElement(CONFIG_TAG_ANIMATION_DELAY);
                     xmlWriter.WriteString(animationDelay.ToString());
                 xmlWriter.WriteEndElement();
             }
 
-            if (animationInc != 20)
+            if (animationInc != Global.DEF_ANIMATION_INC)
             {
                 xmlWriter.WriteStartElement(CONFIG_TAG_ANIMATION_INC);
                     xmlWriter.WriteString(animationInc.ToString());
@@ -1422,7 +1422,7 @@ namespace Rmm
             if (Rmm.Properties.Settings.Default.resetToDefaultFormPlacement)
             {
                 Rmm.Properties.Settings.Default.resetToDefaultFormPlacement = false;
-                Rmm.Properties.Settings.Default.mainFormPlacement = 0;
+                Rmm.Properties.Settings.Default.mainFormPlacement = Global.FORM_PLACEMENT_DEFAULT;
                 Rmm.Properties.Settings.Default.useDefaultPreviewFormPlacement = true;
             }
 
@@ -1432,11 +1432,11 @@ namespace Rmm
                 // maximized window does not record its temporary bounds.
                 Rmm.Properties.Settings.Default.mainFormSize = Size;
                 Rmm.Properties.Settings.Default.mainFormLocation = Location;
-                Rmm.Properties.Settings.Default.mainFormPlacement = 1;
+                Rmm.Properties.Settings.Default.mainFormPlacement = Global.FORM_PLACEMENT_SIZED;
             }
 
             else
-                Rmm.Properties.Settings.Default.mainFormPlacement = 2;
+                Rmm.Properties.Settings.Default.mainFormPlacement = Global.FORM_PLACEMENT_MAXIMIZED;
 
             Rmm.Properties.Settings.Default.Save();
 
@@ -1498,8 +1498,8 @@ namespace Rmm
             // --save data---------------------------------------------------------------
             // point the data source to the publish path, serialize the data,
             // then restore the original data source
-            string originalDataSource = ClientUtil.GetInfAttribAsString(browser, 8);
-            ClientUtil.SetInfAttribAndRefreshMenu(browser, 8, publishImagePath);
+            string originalImagePath = ClientUtil.GetInfAttribAsString(browser, ClientConsts.IDX_INF_ATR_IMAGE_PATH);
+            ClientUtil.SetInfAttribAndRefreshMenu(browser, ClientConsts.IDX_INF_ATR_IMAGE_PATH, publishImagePath);
 
             // save the file
             string jsData = ClientUtil.SerializeToJs(browser, projJsDataName, false);
@@ -1512,7 +1512,7 @@ namespace Rmm
             Global.WriteFile(Global.BuildFilePath(projFldr, "rm-data.xml"), jsData, true);
 
             // reset the data content to its original reference
-            ClientUtil.SetInfAttribAndRefreshMenu(browser, 8, originalDataSource);
+            ClientUtil.SetInfAttribAndRefreshMenu(browser, ClientConsts.IDX_INF_ATR_IMAGE_PATH, originalImagePath);
             // --end save data-----------------------------------------------------------
 
             if (full)

@@ -113,8 +113,7 @@ namespace Rmm
         {
             get
             {
-                string path = Path.GetDirectoryName(Assembly.GetExecutingAssembly().Location);
-                return path;
+                return Path.GetDirectoryName(Assembly.GetExecutingAssembly().Location);
             }
         }
         private static string ClientFolder
@@ -272,8 +271,7 @@ namespace Rmm
         internal static string GetLocalExamplesIndex()
         {
             string exFldr = BuildFilePath(ProgramFolder, "examples");
-            string exFile = BuildFilePath(exFldr, "examples.htm");
-            return exFile;
+            return BuildFilePath(exFldr, "examples.htm");
         }
         //
         // dealing with style colors
@@ -525,7 +523,7 @@ namespace Rmm
             }
             txt = txt.Replace("@FX_TYPE", suffix);
             //
-            if (formMain.animationType != DEF_ANIMATION_TYPE && formMain.animationType != 1 &&
+            if (formMain.animationType != DEF_ANIMATION_TYPE && formMain.animationType != MenuSettingsData.ANIMATION_TYPE_FADE_UINT &&
                 formMain.animationDelay != DEF_ANIMATION_DELAY)
             {
                 suffix = Properties.Resources.FX_INCLUDE_CONST;
@@ -538,7 +536,7 @@ namespace Rmm
             }
             txt = txt.Replace("@FX_DELAY", suffix);
             //
-            if (formMain.animationType != DEF_ANIMATION_TYPE && formMain.animationType != 1 &&
+            if (formMain.animationType != DEF_ANIMATION_TYPE && formMain.animationType != MenuSettingsData.ANIMATION_TYPE_FADE_UINT &&
                 formMain.animationInc != DEF_ANIMATION_INC)
             {
                 suffix = Properties.Resources.FX_INCLUDE_CONST;
@@ -563,7 +561,7 @@ namespace Rmm
             }
             txt = txt.Replace("@FX_TOP_LEVEL_ONLY", suffix);
             //
-            if (formMain.animationType == 2)
+            if (formMain.animationType == MenuSettingsData.ANIMATION_TYPE_OUTLINE_UINT)
             {
                 suffix = Properties.Resources.FX_INCLUDE_CONST;
                 suffix = suffix.Replace("@VAR", "outlineColor");

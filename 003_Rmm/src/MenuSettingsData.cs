@@ -142,22 +142,22 @@ namespace Rmm
 			{
 				// The getter maps the stored number back to its display string; any value outside
 				// 0 to 6 shows as "fold right horz/vert", so that entry doubles as the fallback.
-				int animationType = (int)ClientUtil.GetAnimationType(browser);
+				uint animationType = ClientUtil.GetAnimationType(browser);
 				switch (animationType)
 				{
-					case (int)ANIMATION_TYPE_NONE_UINT:
+					case ANIMATION_TYPE_NONE_UINT:
 						return ANIMATION_TYPE_NONE_STRING;
-					case (int)ANIMATION_TYPE_FADE_UINT:
+					case ANIMATION_TYPE_FADE_UINT:
 						return ANIMATION_TYPE_FADE_STRING;
-					case (int)ANIMATION_TYPE_OUTLINE_UINT:
+					case ANIMATION_TYPE_OUTLINE_UINT:
 						return ANIMATION_TYPE_OUTLINE_STRING;
-					case (int)ANIMATION_TYPE_DROP_INT:
+					case ANIMATION_TYPE_DROP_INT:
 						return ANIMATION_TYPE_DROP_STRING;
-					case (int)ANIMATION_TYPE_FOLD_LEFT_X_INT:
+					case ANIMATION_TYPE_FOLD_LEFT_X_INT:
 						return ANIMATION_TYPE_FOLD_LEFT_X_STRING;
-					case (int)ANIMATION_TYPE_FOLD_LEFT_XY_INT:
+					case ANIMATION_TYPE_FOLD_LEFT_XY_INT:
 						return ANIMATION_TYPE_FOLD_LEFT_XY_STRING;
-					case (int)ANIMATION_TYPE_FOLD_RIGHT_X_INT:
+					case ANIMATION_TYPE_FOLD_RIGHT_X_INT:
 						return ANIMATION_TYPE_FOLD_RIGHT_X_STRING;
 					default:
 						return ANIMATION_TYPE_FOLD_RIGHT_XY_STRING;

@@ -132,7 +132,7 @@ namespace Rmm
                 }
                 if (!Global.IsRelativeUrl(s))
                 {
-                    throw new ArgumentException(@Resources.MENU_DATA_RELATIVE_INVALID);
+                    throw new ArgumentException(Resources.MENU_DATA_RELATIVE_INVALID);
                 }
 
                 return base.ConvertFrom(context, culture, s);
@@ -170,7 +170,7 @@ namespace Rmm
                 }
                 if (!Global.IsAbsoluteUrl(s))
                 {
-                    throw new ArgumentException(@Resources.MENU_DATA_ABSOLUTE_INVALID);
+                    throw new ArgumentException(Resources.MENU_DATA_ABSOLUTE_INVALID);
                 }
                 return base.ConvertFrom(context, culture, s);
             }
@@ -278,7 +278,7 @@ namespace Rmm
                     {
                         // For static positioning attribute 18 (the minimum width read by
                         // MenuWidth) is reset to 0 and the preview redrawn.
-                        ClientUtil.SetNodeAttrib(browser, rootNode, 18, 0);
+                        ClientUtil.SetNodeAttrib(browser, rootNode, ClientConsts.IDX_ATR_MENU_WIDTH, 0);
                         ClientUtil.RefreshMenu(browser);
                     }
                     else
@@ -393,7 +393,7 @@ namespace Rmm
                 if (value)
                 {
                     this.MenuCenter = false;
-                    ClientUtil.SetNodeAttrib(browser, rootNode, 18, 0);
+                    ClientUtil.SetNodeAttrib(browser, rootNode, ClientConsts.IDX_ATR_MENU_WIDTH, 0);
                     ClientUtil.RefreshMenu(browser);
                 }
                 this.lastVal = this.MenuStretchVert;
@@ -433,14 +433,14 @@ namespace Rmm
         {
             get
             {
-                return ClientUtil.GetNodeAttribAsUint(this.browser, rootNode, 18);
+                return ClientUtil.GetNodeAttribAsUint(this.browser, rootNode, ClientConsts.IDX_ATR_MENU_WIDTH);
             }
             set
             {
                 this.lastVal = this.MenuWidth;
                 this.lastProperty = "MenuWidth";
                 this.formMain.undoToolStripMenuItem.Enabled = true;
-                ClientUtil.SetNodeAttrib(this.browser, rootNode, 18, value);
+                ClientUtil.SetNodeAttrib(this.browser, rootNode, ClientConsts.IDX_ATR_MENU_WIDTH, value);
                 ClientUtil.RefreshMenu(this.browser);
             }
         }

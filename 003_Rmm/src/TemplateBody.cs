@@ -440,7 +440,7 @@ namespace Rmm
             ClientUtil.MaybeOffsetBrowserBody(Browser);
 
             // Set images in inf attributes
-            ClientUtil.SetInfAttrib(Browser, 8, urlString);
+            ClientUtil.SetInfAttrib(Browser, ClientConsts.IDX_INF_ATR_IMAGE_PATH, urlString);
 
             // Must run before RefreshMenu, which expects the corner images to be loaded.
             CornerUtil.SaveAndResetRCImages(FormMain);
@@ -538,7 +538,7 @@ namespace Rmm
             // Preview now uses the project copy of the scroller stylesheet and the project's image
             // folder.
             ClientUtil.SetCss(Browser, GetSelectedCssStyleFile(), projCssFile, urlString);
-            ClientUtil.SetInfAttribAndRefreshMenu(Browser, 8,
+            ClientUtil.SetInfAttribAndRefreshMenu(Browser, ClientConsts.IDX_INF_ATR_IMAGE_PATH,
                     urlString);
         }
     }
