@@ -162,16 +162,16 @@ namespace Rmm{
 		Category("Label")]
 		public ImagesInfo LabelImages{
 			get{
-				ImagesInfo is1 = new ImagesInfo();
-				is1.imageNormal = ClientUtil.GetNodeAttribAsString(browser, body.DomNode,
+				ImagesInfo info = new ImagesInfo();
+				info.imageNormal = ClientUtil.GetNodeAttribAsString(browser, body.DomNode,
 					ClientConsts.IDX_ATR_LABEL_IMAGE);
-				is1.imageOver = ClientUtil.GetNodeAttribAsString(browser, body.DomNode,
+				info.imageOver = ClientUtil.GetNodeAttribAsString(browser, body.DomNode,
 					ClientConsts.IDX_ATR_LABEL_IMAGE_OVER);
-				is1.width = ClientUtil.GetNodeAttribAsUint(browser, body.DomNode,
+				info.width = ClientUtil.GetNodeAttribAsUint(browser, body.DomNode,
 					ClientConsts.IDX_ATR_LABEL_IMAGE_WIDTH);
-				is1.height = ClientUtil.GetNodeAttribAsUint(browser, body.DomNode,
+				info.height = ClientUtil.GetNodeAttribAsUint(browser, body.DomNode,
 					ClientConsts.IDX_ATR_LABEL_IMAGE_HEIGHT);
-				return is1;
+				return info;
 			}
 			set{
 				// A null value from the editor changes nothing.
@@ -409,12 +409,12 @@ namespace Rmm{
 		Category("Icon")]
 		public ImagesInfo IconImages{
 			get{
-				ImagesInfo is1 = new ImagesInfo();
-				is1.imageNormal = ClientUtil.GetNodeAttribAsString(browser, body.DomNode,
+				ImagesInfo info = new ImagesInfo();
+				info.imageNormal = ClientUtil.GetNodeAttribAsString(browser, body.DomNode,
 					ClientConsts.IDX_ATR_ICON_IMAGE);
-				is1.imageOver = ClientUtil.GetNodeAttribAsString(browser, body.DomNode,
+				info.imageOver = ClientUtil.GetNodeAttribAsString(browser, body.DomNode,
 					ClientConsts.IDX_ATR_ICON_IMAGE_OVER);
-				return is1;
+				return info;
 			}
 			set{
 				if (value != null){
@@ -524,7 +524,7 @@ namespace Rmm{
 			public override TypeConverter.StandardValuesCollection GetStandardValues(
 				ITypeDescriptorContext context)
 			{
-				return new System.ComponentModel.TypeConverter.StandardValuesCollection(
+				return new TypeConverter.StandardValuesCollection(
 					new string[]{IMAGE, TEXT});
 			}
 		}//--------------------------------- END OF NESTED CLASS ---------------------
@@ -536,7 +536,7 @@ namespace Rmm{
 			{
 				ContentData contentData = (ContentData)context.Instance;
 				WebBrowser browser = contentData.body.Browser;
-				string id_ = (string)(value);
+				string id = (string)(value);
 
 				// Find duplicates.
 				uint nodeCount = ClientUtil.GetNodeCount(browser);
@@ -545,14 +545,14 @@ namespace Rmm{
 				for (int i = 1; i < nodeCount; i++){
 					object node = ClientUtil.GetNodeByIndex(browser, i);
 					if (node != contentData.body.DomNode &&
-						id_ == ClientUtil.GetNodeAttribAsString(browser, node,
+						id == ClientUtil.GetNodeAttribAsString(browser, node,
 						ClientConsts.IDX_ATR_ID)){
 						throw new ArgumentException(Resources.DUP_ID);
 					}
 				}
 
 				// Remove HTML escape characters and check X/HTML validity.
-				string tmpId = Regex.Replace(id_, @"(&quot;)|(&amp;)|(&lt;)|(&gt;)",
+				string tmpId = Regex.Replace(id, @"(&quot;)|(&amp;)|(&lt;)|(&gt;)",
 					string.Empty);
 				// Ids may not start with a digit or contain a quote, ampersand or less-than sign.
 				if (Regex.IsMatch(tmpId, @"^[\d]") ||

@@ -214,7 +214,7 @@ namespace Rmm
 			projFldrHistList = this.CreateHistoryList(projFldrHist);
 			converterXmlSrcHistList = this.CreateHistoryList(xmlSrcHist);
 			helpProvider.HelpNamespace = Global.HelpUrl;
-			if(Properties.Settings.Default.mainFormPlacement == 1)
+			if(Properties.Settings.Default.mainFormPlacement == Global.FORM_PLACEMENT_SIZED)
 			{
 				const int MIN_FORM_DIMENSION = 300;
 				Global.SetFormSize(this, Properties.Settings.Default.mainFormSize, 
@@ -223,7 +223,7 @@ namespace Rmm
 				Global.SetFormLocation(this, Properties.Settings.Default.mainFormLocation);
 				Properties.Settings.Default.mainFormLocation = this.Location;
 			}
-			else if(Properties.Settings.Default.mainFormPlacement == 2)
+			else if(Properties.Settings.Default.mainFormPlacement == Global.FORM_PLACEMENT_MAXIMIZED)
 			{
 				this.WindowState = FormWindowState.Maximized;
 			}
@@ -292,8 +292,7 @@ namespace Rmm
 		internal Color GetBrowserBackgroundColor()
 		{
 			int argb = int.Parse(browserBackground);
-			Color c = Color.FromArgb(argb);
-			return c;
+			return Color.FromArgb(argb);
 		} 
 		void SetBrowserBackgroundToolStripMenuItemIcon()
 		{
@@ -322,7 +321,7 @@ namespace Rmm
 		{
 			string configFilePath = Global.BuildFilePath(configFileSourcePath, "rm-config.xml");
 
-			projVersion = 0;
+			projVersion = Global.DEF_PROJ_VERSION;
 			classPrefix = string.Empty;
 			sitemapSite = Properties.Resources.DEF_SITEMAP_SITE;
 			menuDataType = Properties.Resources.MENU_DATA_TYPE_JS;
@@ -331,21 +330,21 @@ namespace Rmm
 			dtd = Properties.Resources.DTD_NAME_HTML_401_TRANS;
 			compressData = false;
 			menuCenter = false;
-			menuContWidth = 0;
+			menuContWidth = DEF_MENU_WIDTH;
 			menuType = baseLabelType = subLabelType =  null;
-			menuPosLeft = 0;
-			menuPosTop = 0;
+			menuPosLeft = DEF_MENU_POS_NUMBER;
+			menuPosTop = DEF_MENU_POS_NUMBER;
 			menuAlign = DEF_MENU_ALIGN;
 			menuPosType = "static";
 			deployOp = "test";
 			menuDataPathRelative = DEF_RELATIVE_DATA_PATH;
 			menuDataPathAbsolute = DEF_ABSOLUTE_DATA_PATH;
 			scroller = createSitemap = false;
-			scrollerOverDelay = 500;
-			scrollerDownDelay = 50;
-			animationType = 0;
-			animationDelay = 20;
-			animationInc = 20;
+			scrollerOverDelay = Global.DEF_SCROLLER_OVER_DELAY;
+			scrollerDownDelay = Global.DEF_SCROLLER_DOWN_DELAY;
+			animationType = Global.DEF_ANIMATION_TYPE;
+			animationDelay = Global.DEF_ANIMATION_DELAY;
+			animationInc = Global.DEF_ANIMATION_INC;
 			animationTopLevelOnly = false;
 			animationOutlineColorName = "#C7C7C7";
 
@@ -574,7 +573,7 @@ namespace Rmm
 				writer.WriteString("true");
 				writer.WriteEndElement();
 			}
-			if(menuContWidth != 0)
+			if(menuContWidth != DEF_MENU_WIDTH)
 			{
 				writer.WriteStartElement(CONFIG_TAG_MENU_CONT_WIDTH);
 				writer.WriteString(menuContWidth.ToString());
@@ -586,13 +585,13 @@ namespace Rmm
 				writer.WriteString(menuPosType);
 				writer.WriteEndElement();
 			}
-			if(menuPosLeft != 0)
+			if(menuPosLeft != DEF_MENU_POS_NUMBER)
 			{
 				writer.WriteStartElement(CONFIG_TAG_MENU_POS_LEFT);
 				writer.WriteString(menuPosLeft.ToString());
 				writer.WriteEndElement();
 			}
-			if(menuPosTop != 0)
+			if(menuPosTop != DEF_MENU_POS_NUMBER)
 			{
 				writer.WriteStartElement(CONFIG_TAG_MENU_POS_TOP);
 				writer.WriteString(menuPosTop.ToString());
@@ -665,31 +664,31 @@ namespace Rmm
 				writer.WriteString("true");
 				writer.WriteEndElement();
 			}
-			if(scrollerOverDelay != 500)
+			if(scrollerOverDelay != Global.DEF_SCROLLER_OVER_DELAY)
 			{
 				writer.WriteStartElement(CONFIG_TAG_SCROLLER_OVER_DELAY);
 				writer.WriteString(scrollerOverDelay.ToString());
 				writer.WriteEndElement();
 			}
-			if(scrollerDownDelay != 50)
+			if(scrollerDownDelay != Global.DEF_SCROLLER_DOWN_DELAY)
 			{
 				writer.WriteStartElement(CONFIG_TAG_SCROLLER_DOWN_DELAY);
 				writer.WriteString(scrollerDownDelay.ToString());
 				writer.WriteEndElement();
 			}
-			if(animationType != 0)
+			if(animationType != Global.DEF_ANIMATION_TYPE)
 			{
 				writer.WriteStartElement(CONFIG_TAG_ANIMATION_TYPE);
 				writer.WriteString(animationType.ToString());
 				writer.WriteEndElement();
 			}
-			if(animationDelay != 20)
+			if(animationDelay != Global.DEF_ANIMATION_DELAY)
 			{
 				writer.WriteStartElement(CONFIG_TAG_ANIMATION_DELAY);
 				writer.WriteString(animationDelay.ToString());
 				writer.WriteEndElement();
 			}
-			if(animationInc != 20)
+			if(animationInc != Global.DEF_ANIMATION_INC)
 			{
 				writer.WriteStartElement(CONFIG_TAG_ANIMATION_INC);
 				writer.WriteString(animationInc.ToString());
@@ -732,13 +731,11 @@ namespace Rmm
 	#region get body
 		private Body GetBody()
 		{
-			Body b;
 			foreach(Control c in this.Controls)
 			{
 				if(c is Body)
 				{
-					b = (Body)c;
-					return b;
+					return (Body)c;
 				}
 			}
 			return null;
@@ -752,8 +749,7 @@ namespace Rmm
 			if(histString != string.Empty)
 			{
 				string[] histArray = histString.Split(new char[] {';'});
-				ArrayList histList = new ArrayList(histArray); 
-				return histList;
+				return new ArrayList(histArray); 
 			}
 			else
 			{
@@ -814,18 +810,18 @@ namespace Rmm
 			if(Properties.Settings.Default.resetToDefaultFormPlacement)
 			{
 				Properties.Settings.Default.resetToDefaultFormPlacement = false;
-				Properties.Settings.Default.mainFormPlacement = 0;
+				Properties.Settings.Default.mainFormPlacement = Global.FORM_PLACEMENT_DEFAULT;
 				Properties.Settings.Default.useDefaultPreviewFormPlacement = true;
 			}
 			else if(this.WindowState == FormWindowState.Normal)
 			{
 				Properties.Settings.Default.mainFormSize = this.Size;
 				Properties.Settings.Default.mainFormLocation = this.Location;
-				Properties.Settings.Default.mainFormPlacement = 1;
+				Properties.Settings.Default.mainFormPlacement = Global.FORM_PLACEMENT_SIZED;
 			}
 			else
 			{
-				Properties.Settings.Default.mainFormPlacement = 2;
+				Properties.Settings.Default.mainFormPlacement = Global.FORM_PLACEMENT_MAXIMIZED;
 			}
 			Properties.Settings.Default.Save();
 		}
@@ -849,15 +845,15 @@ namespace Rmm
 			string imagePath = Global.GetPublishImagePath(this);
 			string cssCode = Css.GetText(this, projFldr, imagePath, 0);
 			Global.WriteFile(Global.BuildFilePath(projFldr, "rm-style.css"), cssCode, false);
-			string cssCode1 = Css.GetText(this, projFldr, imagePath, 1);
-			Global.WriteFile(Global.BuildFilePath(projFldr, "m-scroller.css"), cssCode1, false);
-			string saveImagePath = ClientUtil.GetInfAttribAsString(clientBrowser, 8);
-			ClientUtil.SetInfAttribAndRefreshMenu(clientBrowser, 8, imagePath);
+			string scrollerCssCode = Css.GetText(this, projFldr, imagePath, 1);
+			Global.WriteFile(Global.BuildFilePath(projFldr, "m-scroller.css"), scrollerCssCode, false);
+			string saveImagePath = ClientUtil.GetInfAttribAsString(clientBrowser, ClientConsts.IDX_INF_ATR_IMAGE_PATH);
+			ClientUtil.SetInfAttribAndRefreshMenu(clientBrowser, ClientConsts.IDX_INF_ATR_IMAGE_PATH, imagePath);
 			string jsData = ClientUtil.SerializeToJs(clientBrowser, projJsDataName, false);
 			Global.WriteFile(Global.BuildFilePath(projFldr, "rm-data.js"), jsData, true);
 			jsData = ClientUtil.SerializeToXml(clientBrowser);
 			Global.WriteFile(Global.BuildFilePath(projFldr, "rm-data.xml"), jsData, true);
-			ClientUtil.SetInfAttribAndRefreshMenu(clientBrowser, 8, saveImagePath);
+			ClientUtil.SetInfAttribAndRefreshMenu(clientBrowser, ClientConsts.IDX_INF_ATR_IMAGE_PATH, saveImagePath);
 			if(full)
 			{
 				if(this.createSitemap)

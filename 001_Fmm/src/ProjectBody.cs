@@ -23,9 +23,8 @@ namespace Rmm
             // Os is platform dependent.
             string sep = Path.DirectorySeparatorChar.ToString();
             // The \w class also matches digits and underscore, so "1:x" passes as absolute too.
-            bool rc = ( ! ( fName.StartsWith( sep ) ||
+            return ( ! ( fName.StartsWith( sep ) ||
                 Regex.IsMatch( fName, @"^\w[:]" )));
-            return rc;
         }
 
         /*
@@ -242,14 +241,14 @@ namespace Rmm
                 {
                     // A new project folder is created here, before the step is left. A folder
                     // that cannot be created is reported as a bad folder.
-                    DirectoryInfo x = null;
+                    DirectoryInfo newFolder = null;
                     try
                     {
-                        x = Directory.CreateDirectory( projFldr );
+                        newFolder = Directory.CreateDirectory( projFldr );
                     }
                     catch( IOException ) {}
                     catch( UnauthorizedAccessException ) {}
-                    if( x == null || ! x.Exists )
+                    if( newFolder == null || ! newFolder.Exists )
                     {
                         Global.ErrorBox( Resources.BAD_FOLDER );
                         histCombo.Focus();
