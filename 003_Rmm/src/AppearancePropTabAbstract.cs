@@ -132,13 +132,13 @@ namespace Rmm
         {
             // Shape, radius and rectangular rows receive false for the Squares and Tabs styles,
             // and true for every other style id.
-            uint menuStyleId = ClientUtil.GetInfAttribAsUint( formMain.browser, ClientConsts.IDX_INF_ATR_TAB_STYLE_ID);
-            bool eval = (menuStyleId == (uint) TabStyleId.Squares || menuStyleId == (uint) TabStyleId.Tabs);
+            uint tabStyleId = ClientUtil.GetInfAttribAsUint( formMain.browser, ClientConsts.IDX_INF_ATR_TAB_STYLE_ID);
+            bool isSquaresOrTabs = (tabStyleId == (uint) TabStyleId.Squares || tabStyleId == (uint) TabStyleId.Tabs);
             
             AddPropertyDescriptor(pdcSrc, pdcDst, "TabStyleRendered");
-            AddPropertyDescriptor(pdcSrc, pdcDst, "TabShape", !eval, dataType);
-            AddPropertyDescriptor(pdcSrc, pdcDst, "TabRadius", !eval, dataType);
-            AddPropertyDescriptor(pdcSrc, pdcDst, "TabRectangular", !eval, dataType);
+            AddPropertyDescriptor(pdcSrc, pdcDst, "TabShape", !isSquaresOrTabs, dataType);
+            AddPropertyDescriptor(pdcSrc, pdcDst, "TabRadius", !isSquaresOrTabs, dataType);
+            AddPropertyDescriptor(pdcSrc, pdcDst, "TabRectangular", !isSquaresOrTabs, dataType);
             AddPropertyDescriptor(pdcSrc, pdcDst, "TabSep");
             AddPropertyDescriptor(pdcSrc, pdcDst, "TabPaddingWidth");
             AddPropertyDescriptor(pdcSrc, pdcDst, "TabPaddingTop");
@@ -156,12 +156,12 @@ namespace Rmm
 
         protected void AddTabDescriptorsNormal()
         {
-            uint menuStyleId = ClientUtil.GetInfAttribAsUint( formMain.browser, ClientConsts.IDX_INF_ATR_TAB_STYLE_ID);
+            uint tabStyleId = ClientUtil.GetInfAttribAsUint( formMain.browser, ClientConsts.IDX_INF_ATR_TAB_STYLE_ID);
             // Tab background and border colour rows receive true only for the Button style.
-            bool eval = (menuStyleId == (uint) TabStyleId.Button);
+            bool isButton = (tabStyleId == (uint) TabStyleId.Button);
 
-            AddPropertyDescriptor(pdcSrc, pdcDst, "TabBackgroundColor", eval, dataType);
-            AddPropertyDescriptor(pdcSrc, pdcDst, "TabBorderColor", eval, dataType);
+            AddPropertyDescriptor(pdcSrc, pdcDst, "TabBackgroundColor", isButton, dataType);
+            AddPropertyDescriptor(pdcSrc, pdcDst, "TabBorderColor", isButton, dataType);
             AddElemImageDescriptorsNormal();
             AddPropertyDescriptor(pdcSrc, pdcDst, "MenuElemUnderline");
             AddPropertyDescriptor(pdcSrc, pdcDst, "MenuElemTextColor");

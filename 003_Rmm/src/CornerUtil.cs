@@ -120,46 +120,46 @@ namespace Rmm
             Bitmap circleBitmap = new Bitmap(CornerUtil.FULL_SHAPE_BITMAP_DIM + 1, CornerUtil.FULL_SHAPE_BITMAP_DIM + 1);
             Graphics circleBitmapGraphics = Graphics.FromImage(circleBitmap);
             int yOffset = 0;
-            Color color = Global.ConvertCssPropertyToColor(ClientUtil.GetInfAttribAsString(browser, ClientConsts.IDX_INF_ATR_BASE_MENU_BORDER_COLOR));
-            Color color2 = Global.ConvertCssPropertyToColor(ClientUtil.GetInfAttribAsString(browser, ClientConsts.IDX_INF_ATR_BASE_MENU_BACKGROUND_COLOR));
+            Color borderColor = Global.ConvertCssPropertyToColor(ClientUtil.GetInfAttribAsString(browser, ClientConsts.IDX_INF_ATR_BASE_MENU_BORDER_COLOR));
+            Color backgroundColor = Global.ConvertCssPropertyToColor(ClientUtil.GetInfAttribAsString(browser, ClientConsts.IDX_INF_ATR_BASE_MENU_BACKGROUND_COLOR));
             // The circle canvas is cleared after every copy so shapes do not stack on one another.
-            CornerUtil.DrawShape(circleBitmapGraphics, color, color2, baseMenuRadius, formMain.rectangularBaseMenu ? true : renderRectangular, true); DrawCorners(compositeBitmapGraphics, circleBitmap, baseMenuRadius, 0, yOffset); circleBitmapGraphics.Clear(Color.Transparent);
+            CornerUtil.DrawShape(circleBitmapGraphics, borderColor, backgroundColor, baseMenuRadius, formMain.rectangularBaseMenu ? true : renderRectangular, true); DrawCorners(compositeBitmapGraphics, circleBitmap, baseMenuRadius, 0, yOffset); circleBitmapGraphics.Clear(Color.Transparent);
 
             yOffset += baseMenuRadius;
-            color = Global.ConvertCssPropertyToColor(ClientUtil.GetInfAttribAsString(browser, ClientConsts.IDX_INF_ATR_SUB_MENU_BORDER_COLOR));
-            color2 = Global.ConvertCssPropertyToColor(ClientUtil.GetInfAttribAsString(browser, ClientConsts.IDX_INF_ATR_SUB_MENU_BACKGROUND_COLOR));
-            CornerUtil.DrawShape(circleBitmapGraphics, color, color2, subMenuRadius, formMain.rectangularSubMenu ? true : renderRectangular, drawAntiAliased); DrawCorners(compositeBitmapGraphics, circleBitmap, subMenuRadius, 0, yOffset); circleBitmapGraphics.Clear(Color.Transparent);
+            borderColor = Global.ConvertCssPropertyToColor(ClientUtil.GetInfAttribAsString(browser, ClientConsts.IDX_INF_ATR_SUB_MENU_BORDER_COLOR));
+            backgroundColor = Global.ConvertCssPropertyToColor(ClientUtil.GetInfAttribAsString(browser, ClientConsts.IDX_INF_ATR_SUB_MENU_BACKGROUND_COLOR));
+            CornerUtil.DrawShape(circleBitmapGraphics, borderColor, backgroundColor, subMenuRadius, formMain.rectangularSubMenu ? true : renderRectangular, drawAntiAliased); DrawCorners(compositeBitmapGraphics, circleBitmap, subMenuRadius, 0, yOffset); circleBitmapGraphics.Clear(Color.Transparent);
 
             // The outer square is filled with the border colour and an inset square one pixel
             // smaller with the background, giving a square corner piece with a one-pixel border on
             // its top and left.
-            SolidBrush myBrush = new SolidBrush(color);
+            SolidBrush myBrush = new SolidBrush(borderColor);
             compositeBitmapGraphics.FillRectangle(myBrush, new Rectangle(subMenuRadius * 4, yOffset, subMenuRadius, subMenuRadius));
             myBrush.Dispose();
-            myBrush = new SolidBrush(color2);
+            myBrush = new SolidBrush(backgroundColor);
             compositeBitmapGraphics.FillRectangle(myBrush, new Rectangle(subMenuRadius * 4 + 1, yOffset + 1, subMenuRadius - 1, subMenuRadius - 1));
             myBrush.Dispose();
 
-            color = Global.ConvertCssPropertyToColor(ClientUtil.GetInfAttribAsString(browser, ClientConsts.IDX_INF_ATR_SUB_MENU_BORDER_COLOR));
-            color2 = Global.ConvertCssPropertyToColor(ClientUtil.GetInfAttribAsString(browser, ClientConsts.IDX_INF_ATR_SUB_MENU_BACKGROUND_COLOR));
-            CornerUtil.DrawShape(circleBitmapGraphics, color, color2, subMenuRadius, formMain.rectangularSubMenu ? true : renderRectangular, true); DrawCorners(compositeBitmapGraphics, circleBitmap, subMenuRadius, subMenuRadius * 5, yOffset); circleBitmapGraphics.Clear(Color.Transparent);
+            borderColor = Global.ConvertCssPropertyToColor(ClientUtil.GetInfAttribAsString(browser, ClientConsts.IDX_INF_ATR_SUB_MENU_BORDER_COLOR));
+            backgroundColor = Global.ConvertCssPropertyToColor(ClientUtil.GetInfAttribAsString(browser, ClientConsts.IDX_INF_ATR_SUB_MENU_BACKGROUND_COLOR));
+            CornerUtil.DrawShape(circleBitmapGraphics, borderColor, backgroundColor, subMenuRadius, formMain.rectangularSubMenu ? true : renderRectangular, true); DrawCorners(compositeBitmapGraphics, circleBitmap, subMenuRadius, subMenuRadius * 5, yOffset); circleBitmapGraphics.Clear(Color.Transparent);
 
-            myBrush = new SolidBrush(color);
+            myBrush = new SolidBrush(borderColor);
             compositeBitmapGraphics.FillRectangle(myBrush, new Rectangle(subMenuRadius * 9, yOffset, subMenuRadius, subMenuRadius));
             myBrush.Dispose();
-            myBrush = new SolidBrush(color2);
+            myBrush = new SolidBrush(backgroundColor);
             compositeBitmapGraphics.FillRectangle(myBrush, new Rectangle(subMenuRadius * 9 + 1, yOffset + 1, subMenuRadius - 1, subMenuRadius - 1));
             myBrush.Dispose();
 
             yOffset += subMenuRadius;
-            color = Global.ConvertCssPropertyToColor(ClientUtil.GetInfAttribAsString(browser, ClientConsts.IDX_INF_ATR_SHADOW_BORDER_COLOR));
-            color2 = Global.ConvertCssPropertyToColor(ClientUtil.GetInfAttribAsString(browser, ClientConsts.IDX_INF_ATR_SHADOW_BACKGROUND_COLOR));
-            CornerUtil.DrawShape(circleBitmapGraphics, color, color2, subMenuRadius, formMain.rectangularSubMenu ? true : renderRectangular, true); DrawCorners(compositeBitmapGraphics, circleBitmap, subMenuRadius, 0, yOffset); circleBitmapGraphics.Clear(Color.Transparent);
+            borderColor = Global.ConvertCssPropertyToColor(ClientUtil.GetInfAttribAsString(browser, ClientConsts.IDX_INF_ATR_SHADOW_BORDER_COLOR));
+            backgroundColor = Global.ConvertCssPropertyToColor(ClientUtil.GetInfAttribAsString(browser, ClientConsts.IDX_INF_ATR_SHADOW_BACKGROUND_COLOR));
+            CornerUtil.DrawShape(circleBitmapGraphics, borderColor, backgroundColor, subMenuRadius, formMain.rectangularSubMenu ? true : renderRectangular, true); DrawCorners(compositeBitmapGraphics, circleBitmap, subMenuRadius, 0, yOffset); circleBitmapGraphics.Clear(Color.Transparent);
 
-            myBrush = new SolidBrush(color);
+            myBrush = new SolidBrush(borderColor);
             compositeBitmapGraphics.FillRectangle(myBrush, new Rectangle(subMenuRadius * 4, yOffset, subMenuRadius, subMenuRadius));
             myBrush.Dispose();
-            myBrush = new SolidBrush(color2);
+            myBrush = new SolidBrush(backgroundColor);
             compositeBitmapGraphics.FillRectangle(myBrush, new Rectangle(subMenuRadius * 4 + 1, yOffset + 1, subMenuRadius - 1, subMenuRadius - 1));
             myBrush.Dispose();
             yOffset += subMenuRadius;
@@ -168,46 +168,46 @@ namespace Rmm
             // CreateCompositeBitmap.
             if (tabRadius != 0)
             {
-                color = Global.ConvertCssPropertyToColor(ClientUtil.GetInfAttribAsString(browser, ClientConsts.IDX_INF_ATR_BASE_ELEM_BORDER_COLOR));
-                color2 = Global.ConvertCssPropertyToColor(ClientUtil.GetInfAttribAsString(browser, ClientConsts.IDX_INF_ATR_BASE_ELEM_BACKGROUND_COLOR));
-                CornerUtil.DrawShape(circleBitmapGraphics, color, color2, tabRadius, formMain.rectangularTab ? true : renderRectangular, true); DrawCorners(compositeBitmapGraphics, circleBitmap, tabRadius, 0, yOffset); circleBitmapGraphics.Clear(Color.Transparent);
-                color = Global.ConvertCssPropertyToColor(ClientUtil.GetInfAttribAsString(browser, ClientConsts.IDX_INF_ATR_BASE_ELEM_BORDER_COLOR_OVER));
-                color2 = Global.ConvertCssPropertyToColor(ClientUtil.GetInfAttribAsString(browser, ClientConsts.IDX_INF_ATR_BASE_ELEM_BACKGROUND_COLOR_OVER));
-                CornerUtil.DrawShape(circleBitmapGraphics, color, color2, tabRadius, formMain.rectangularTab ? true : renderRectangular, true); DrawCorners(compositeBitmapGraphics, circleBitmap, tabRadius, tabRadius * 4, yOffset); circleBitmapGraphics.Clear(Color.Transparent);
+                borderColor = Global.ConvertCssPropertyToColor(ClientUtil.GetInfAttribAsString(browser, ClientConsts.IDX_INF_ATR_BASE_ELEM_BORDER_COLOR));
+                backgroundColor = Global.ConvertCssPropertyToColor(ClientUtil.GetInfAttribAsString(browser, ClientConsts.IDX_INF_ATR_BASE_ELEM_BACKGROUND_COLOR));
+                CornerUtil.DrawShape(circleBitmapGraphics, borderColor, backgroundColor, tabRadius, formMain.rectangularTab ? true : renderRectangular, true); DrawCorners(compositeBitmapGraphics, circleBitmap, tabRadius, 0, yOffset); circleBitmapGraphics.Clear(Color.Transparent);
+                borderColor = Global.ConvertCssPropertyToColor(ClientUtil.GetInfAttribAsString(browser, ClientConsts.IDX_INF_ATR_BASE_ELEM_BORDER_COLOR_OVER));
+                backgroundColor = Global.ConvertCssPropertyToColor(ClientUtil.GetInfAttribAsString(browser, ClientConsts.IDX_INF_ATR_BASE_ELEM_BACKGROUND_COLOR_OVER));
+                CornerUtil.DrawShape(circleBitmapGraphics, borderColor, backgroundColor, tabRadius, formMain.rectangularTab ? true : renderRectangular, true); DrawCorners(compositeBitmapGraphics, circleBitmap, tabRadius, tabRadius * 4, yOffset); circleBitmapGraphics.Clear(Color.Transparent);
                 // The third tab set uses one colour for both border and fill.
-                color2 = color = Global.ConvertCssPropertyToColor(ClientUtil.GetInfAttribAsString(browser, ClientConsts.IDX_INF_ATR_DISABLED_BACKGROUND_COLOR));
-                CornerUtil.DrawShape(circleBitmapGraphics, color, color2, tabRadius, formMain.rectangularTab ? true : renderRectangular, true); DrawCorners(compositeBitmapGraphics, circleBitmap, tabRadius, tabRadius * 8, yOffset); circleBitmapGraphics.Clear(Color.Transparent);
+                backgroundColor = borderColor = Global.ConvertCssPropertyToColor(ClientUtil.GetInfAttribAsString(browser, ClientConsts.IDX_INF_ATR_DISABLED_BACKGROUND_COLOR));
+                CornerUtil.DrawShape(circleBitmapGraphics, borderColor, backgroundColor, tabRadius, formMain.rectangularTab ? true : renderRectangular, true); DrawCorners(compositeBitmapGraphics, circleBitmap, tabRadius, tabRadius * 8, yOffset); circleBitmapGraphics.Clear(Color.Transparent);
 
                 if (renderRectangular)
                 {
-                    color = Global.ConvertCssPropertyToColor(ClientUtil.GetInfAttribAsString(browser, ClientConsts.IDX_INF_ATR_BASE_ELEM_BORDER_COLOR_OVER));
+                    borderColor = Global.ConvertCssPropertyToColor(ClientUtil.GetInfAttribAsString(browser, ClientConsts.IDX_INF_ATR_BASE_ELEM_BORDER_COLOR_OVER));
                     // br6.png is a single pixel in the colour of attribute 42.
-                    Bitmap tempCircleBitmap = new Bitmap(1, 1);
-                    Graphics tempCircleBitmapGraphics = Graphics.FromImage(tempCircleBitmap);
-                    myBrush = new SolidBrush(color);
-                    tempCircleBitmapGraphics.FillRectangle(myBrush, new Rectangle(0, 0, 1, 1));
+                    Bitmap pixelBitmap = new Bitmap(1, 1);
+                    Graphics pixelBitmapGraphics = Graphics.FromImage(pixelBitmap);
+                    myBrush = new SolidBrush(borderColor);
+                    pixelBitmapGraphics.FillRectangle(myBrush, new Rectangle(0, 0, 1, 1));
                     myBrush.Dispose();
                     string filename = Global.GetProjectRCImageFileName(formMain, "br6.png");
-                    tempCircleBitmap.Save(filename, ImageFormat.Png);
+                    pixelBitmap.Save(filename, ImageFormat.Png);
                     if (tempPath != null)
                     {
                         filename = Global.BuildFilePath(tempPath, tempFileCounter.ToString() + "br6.png");
-                        tempCircleBitmap.Save(filename, ImageFormat.Png);
+                        pixelBitmap.Save(filename, ImageFormat.Png);
                     }
-                    tempCircleBitmapGraphics.Dispose();
-                    tempCircleBitmap.Dispose();
+                    pixelBitmapGraphics.Dispose();
+                    pixelBitmap.Dispose();
                 }
             }
-            string fileNameStr = renderRectangular ? "cp6.png" : "cp.png";
-            string fileNameStr2 = Global.GetProjectRCImageFileName(formMain, fileNameStr);
-            PngUtil.SaveToFileWithoutGamma(compositeBitmap, fileNameStr2);
+            string compositeFileName = renderRectangular ? "cp6.png" : "cp.png";
+            string compositePath = Global.GetProjectRCImageFileName(formMain, compositeFileName);
+            PngUtil.SaveToFileWithoutGamma(compositeBitmap, compositePath);
             if (tempPath != null)
             {
-                fileNameStr2 = Global.BuildFilePath(tempPath, tempFileCounter.ToString() + "cp.png");
-                PngUtil.SaveToFileWithoutGamma(compositeBitmap, fileNameStr2);
+                compositePath = Global.BuildFilePath(tempPath, tempFileCounter.ToString() + "cp.png");
+                PngUtil.SaveToFileWithoutGamma(compositeBitmap, compositePath);
                 // The preview gets the counter prefix without a file name.
-                fileNameStr2 = Global.BuildFilePath(tempPath, tempFileCounter.ToString());
-                ClientUtil.ResetRCImage(browser, fileNameStr2);
+                compositePath = Global.BuildFilePath(tempPath, tempFileCounter.ToString());
+                ClientUtil.ResetRCImage(browser, compositePath);
             }
             circleBitmapGraphics.Dispose();
             compositeBitmapGraphics.Dispose();

@@ -1502,14 +1502,14 @@ namespace Rmm
             ClientUtil.SetInfAttribAndRefreshMenu(browser, ClientConsts.IDX_INF_ATR_IMAGE_PATH, publishImagePath);
 
             // save the file
-            string jsData = ClientUtil.SerializeToJs(browser, projJsDataName, false);
+            string menuData = ClientUtil.SerializeToJs(browser, projJsDataName, false);
             // The same browser state is written as both rm-data.js and rm-data.xml, whichever data
             // type the project uses.
-            Global.WriteFile(Global.BuildFilePath(projFldr, "rm-data.js"), jsData,
+            Global.WriteFile(Global.BuildFilePath(projFldr, "rm-data.js"), menuData,
                 true);
 
-            jsData = ClientUtil.SerializeToXml(browser);
-            Global.WriteFile(Global.BuildFilePath(projFldr, "rm-data.xml"), jsData, true);
+            menuData = ClientUtil.SerializeToXml(browser);
+            Global.WriteFile(Global.BuildFilePath(projFldr, "rm-data.xml"), menuData, true);
 
             // reset the data content to its original reference
             ClientUtil.SetInfAttribAndRefreshMenu(browser, ClientConsts.IDX_INF_ATR_IMAGE_PATH, originalImagePath);

@@ -57,7 +57,7 @@ namespace Rmm
         internal const string DEF_ANIMATION_OUTLINE_COLOR_NAME = "#C7C7C7";
         internal const float DEF_PROJ_VERSION = 0.0f;
         internal const string TITLE = "<title>";
-        internal const string SEPERATOR = "<separator>";
+        internal const string SEPARATOR = "<separator>";
         internal const string COLUMN = "<column>";
         internal const string VAL_DEPLOY_TEST = "test";
         internal const string VAL_DEPLOY_MANUAL = "manual";
@@ -594,25 +594,25 @@ namespace Rmm
             Color c = formMain.GetBrowserBackgroundColor();
             txt = txt.Replace("@BACKGROUND", Global.ConvertColorToCssProperty(c));
             //
-            string id;
+            string menuCont;
             if (formMain.menuPosType == "absolute" || formMain.menuPosType == "fixed")
             {
-                string posType = "style=\"position:{0}; left:{1}px; top:{2}px\"";
-                posType = String.Format(posType, formMain.menuPosType, formMain.menuPosLeft, formMain.menuPosTop);
-                id = "<div id=\"{0}\" {1}></div>";
-                id = String.Format(id, idName, posType);
+                string posStyle = "style=\"position:{0}; left:{1}px; top:{2}px\"";
+                posStyle = String.Format(posStyle, formMain.menuPosType, formMain.menuPosLeft, formMain.menuPosTop);
+                menuCont = "<div id=\"{0}\" {1}></div>";
+                menuCont = String.Format(menuCont, idName, posStyle);
             }
             else
             {
                 // <div id="id_rm"></div>
-                id = "<div id=\"{0}\"></div>";
-                id = String.Format(id, idName);
+                menuCont = "<div id=\"{0}\"></div>";
+                menuCont = String.Format(menuCont, idName);
                 if (formMain.menuAlign == ALIGN_RIGHT)
                 {
                     // <div id="id_rm" style="float:right; clear:right"></div>
-                    id = "<div id=\"{0}\" style=\"float:right; clear:right\"></div>";
-                    id = String.Format(id, idName);
-                    id = String.Format(Properties.Resources.CONT_ALIGN_RIGHT, id);
+                    menuCont = "<div id=\"{0}\" style=\"float:right; clear:right\"></div>";
+                    menuCont = String.Format(menuCont, idName);
+                    menuCont = String.Format(Properties.Resources.CONT_ALIGN_RIGHT, menuCont);
                 }
                 else
                 {
@@ -627,15 +627,15 @@ namespace Rmm
                         {
                             width = Convert.ToString(formMain.menuContWidth) + Global.PX;
                         }
-                        id = String.Format(Properties.Resources.CONT_STRETCH, width, id);
+                        menuCont = String.Format(Properties.Resources.CONT_STRETCH, width, menuCont);
                     }
                     else if (formMain.menuCenter)
                     {
-                        id = String.Format(Properties.Resources.CONT_CENTER, id);
+                        menuCont = String.Format(Properties.Resources.CONT_CENTER, menuCont);
                     }
                 }
             }
-            txt = txt.Replace("@MENU_CONT", id);
+            txt = txt.Replace("@MENU_CONT", menuCont);
             //
             // the data file is either a JS variable name or a quoted XML file path
             //
@@ -665,9 +665,9 @@ namespace Rmm
         internal static void DisplayTestMenu(FormMain formMain)
         {
             formMain.SaveProject(false);
-            string c = GetTestFileText(formMain, String.Empty, DEF_MENU_CONT_ID_NAME);
+            string testFileText = GetTestFileText(formMain, String.Empty, DEF_MENU_CONT_ID_NAME);
             string path = Global.BuildFilePath(formMain.projFldr, FNAME_TEST);
-            Global.WriteFile(path, c, false);
+            Global.WriteFile(path, testFileText, false);
             Process.Start(path);
         }
         internal static void SetFormSize(Form form, Size size, int minWidth, int minHeight)

@@ -11,23 +11,23 @@ namespace Rmm
             // Shows both image names in order normal, over. A missing normal image shows as
             // "(none)". A missing over image is simply omitted, for example "a.gif" or "(none),
             // b.gif".
-            ImagesInfo s = (ImagesInfo)value;
+            ImagesInfo imagesInfo = (ImagesInfo)value;
 
-            if (s.imageNormal == null && s.imageOver == null)
+            if (imagesInfo.imageNormal == null && imagesInfo.imageOver == null)
             {
                 return "(none)";
             }
-            else if (s.imageNormal != null && s.imageOver == null)
+            else if (imagesInfo.imageNormal != null && imagesInfo.imageOver == null)
             {
-                return s.imageNormal;
+                return imagesInfo.imageNormal;
             }
-            else if (s.imageNormal == null && s.imageOver != null)
+            else if (imagesInfo.imageNormal == null && imagesInfo.imageOver != null)
             {
-                return "(none), " + s.imageOver;
+                return "(none), " + imagesInfo.imageOver;
             }
             else
             {
-                return s.imageNormal + ", " + s.imageOver;
+                return imagesInfo.imageNormal + ", " + imagesInfo.imageOver;
             }
         }
     }

@@ -9,7 +9,7 @@ namespace Rmm
         /// DEBUG builds do nothing.
         /// </summary>
         [Conditional("DEBUG")]
-        internal static void OutBox(string x)
+        internal static void OutBox(string message)
         {
         }
 
@@ -18,9 +18,9 @@ namespace Rmm
         /// evaluated in release builds.
         /// </summary>
         [Conditional("DEBUG")]
-        internal static void Assert(bool x)
+        internal static void Assert(bool condition)
         {
-            Debug.Assert(x);
+            Debug.Assert(condition);
         }
     }
 }

@@ -26,14 +26,14 @@ class MyPropertyTab : PropertyTab
     }
     else
     {
-      PropertyDescriptor p1 = src[propertyName];
+      PropertyDescriptor pd = src[propertyName];
 
-      AttributeCollection ac1 = p1.Attributes;
+      AttributeCollection attribs = pd.Attributes;
 
-      Attribute[] attrArray = new Attribute[ac1.Count + 1];
+      Attribute[] attrArray = new Attribute[attribs.Count + 1];
 
       int j = 0;
-      foreach (Attribute a in ac1)
+      foreach (Attribute a in attribs)
       {
         attrArray[j++] = a;
       }
@@ -41,9 +41,9 @@ class MyPropertyTab : PropertyTab
       attrArray[j] = new ReadOnlyAttribute(true);
 
       {
-        PropertyDescriptor p2 = TypeDescriptor.CreateProperty(dataType, p1, attrArray);
+        PropertyDescriptor npd = TypeDescriptor.CreateProperty(dataType, pd, attrArray);
 
-        dst.Add(p2);
+        dst.Add(npd);
       }
     }
   }

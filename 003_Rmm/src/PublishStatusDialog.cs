@@ -264,7 +264,7 @@ namespace Rmm
         private void PublishStatusDialog_Load(object sender, EventArgs e)
         {
             // This id is passed to the test page generator together with the publish data path.
-            string submenuId = "id_rm";
+            string menuContId = "id_rm";
             string projFldr = formMain.projFldr;
 
             WorkerData workerData = new WorkerData();
@@ -294,24 +294,24 @@ namespace Rmm
             }
 
             // Get custom image path from publish menu.
-            string cpath = Global.GetPublishImagePath(formMain);
+            string publishImagePath = Global.GetPublishImagePath(formMain);
 
             // Get text for standard CSS style file.
-            workerData.cssStyleDataText = Css.GetText(formMain, projFldr, cpath, 0);
+            workerData.cssStyleDataText = Css.GetText(formMain, projFldr, publishImagePath, 0);
 
             // Get text for scroller CSS style file.
-            workerData.cssScrollerDataText = Css.GetText(formMain, projFldr, cpath, 1);
+            workerData.cssScrollerDataText = Css.GetText(formMain, projFldr, publishImagePath, 1);
 
             // Get XML text for Rm data file.
-            string browserCpath = ClientUtil.GetInfAttribAsString(formMain.browser, ClientConsts.IDX_INF_ATR_IMAGE_PATH);
+            string originalImagePath = ClientUtil.GetInfAttribAsString(formMain.browser, ClientConsts.IDX_INF_ATR_IMAGE_PATH);
             // Attribute 8 is set to the publish image path only while the menu is serialized. The
             // second call restores the browser's own value, so the designer keeps showing its local
             // images. Keep both serialize calls between these two lines.
-            ClientUtil.SetInfAttribAndRefreshMenu(formMain.browser, ClientConsts.IDX_INF_ATR_IMAGE_PATH, cpath);
+            ClientUtil.SetInfAttribAndRefreshMenu(formMain.browser, ClientConsts.IDX_INF_ATR_IMAGE_PATH, publishImagePath);
             workerData.xmlMenuDataText = ClientUtil.SerializeToXml(formMain.browser);
             workerData.jsMenuDataText = ClientUtil.SerializeToJs(formMain.browser,
              formMain.projJsDataName, false);
-            ClientUtil.SetInfAttribAndRefreshMenu(formMain.browser, ClientConsts.IDX_INF_ATR_IMAGE_PATH, browserCpath);
+            ClientUtil.SetInfAttribAndRefreshMenu(formMain.browser, ClientConsts.IDX_INF_ATR_IMAGE_PATH, originalImagePath);
 
             // Generate sitemap data, if button is enabled.
             if (formMain.createSitemap)
@@ -321,7 +321,7 @@ namespace Rmm
 
             // Get test document.
             workerData.testFileText = Global.GetTestFileText(formMain,
-             Global.GetGenericPublishMenuDataPath(formMain), submenuId);
+             Global.GetGenericPublishMenuDataPath(formMain), menuContId);
 
             workerData.formMain = formMain;
             workerData.dstFldr = formMain.projFldr;
