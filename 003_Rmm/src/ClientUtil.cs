@@ -138,9 +138,9 @@ namespace Rmm
         {
             // Nodes whose attribute 0 equals 5 are not opened directly. The previous sibling is
             // tried first, then the next one. If neither qualifies, nothing opens.
-            int result = ClientUtil.GetNodeAttribAsInt(browser, tn.Tag, ClientConsts.IDX_TAG_ID);
+            int tagId = ClientUtil.GetNodeAttribAsInt(browser, tn.Tag, ClientConsts.IDX_TAG_ID);
 
-            if (result != ClientConsts.TAG_ID_COL)
+            if (tagId != ClientConsts.TAG_ID_COL)
             {
                 browser.Document.InvokeScript("OpenMenu", new object[] { tn.Tag, selectFlag });
                 return;

@@ -1317,7 +1317,7 @@ namespace Rmm {
 		private void EnableMenuItemsExceptUndo(TreeNode treeNode) {
 			int tagId = GetTagId(treeNode);
 			bool isRootNodeSelected = treeNode.Parent == null;
-			bool isHorizonatalMenu = ClientUtil.IsHorizontalMenu(Browser);
+			bool isHorizontalMenu = ClientUtil.IsHorizontalMenu(Browser);
 			bool isSubMenuOrLastItem = tagId == ID_TSM_NODE_SUB_MENU_TYPE || tagId == ID_TSM_NODE_LAST_TYPE;
 
 			// a sub menu can only be added to a submenu or an item
@@ -1328,7 +1328,7 @@ namespace Rmm {
 			cmiSep.Enabled = tsiSep.Enabled = true;
 			// A column cannot be inserted at the top level.
 			tsiCol.Enabled = cmiCol.Enabled = !isRootNodeSelected;
-			tsiTitle.Enabled = cmiTitle.Enabled = !(isRootNodeSelected && isHorizonatalMenu);
+			tsiTitle.Enabled = cmiTitle.Enabled = !(isRootNodeSelected && isHorizontalMenu);
 
 			// no move/up down operation for the first and only element
 			// and swap operation for no next node operation
@@ -1353,7 +1353,7 @@ namespace Rmm {
 					// A title cannot be placed at the top level of a horizontal menu. This matches
 					// the rule for inserting a title.
 					if(isRootNodeSelected) {
-						tsiPasteEnabled = !isHorizonatalMenu;
+						tsiPasteEnabled = !isHorizontalMenu;
 					} else {
 						tsiPasteEnabled = true;
 					}

@@ -127,7 +127,7 @@ set {
               // Text is filled in even when switching to an image label. It is set directly, so
               // lastVal and lastProperty keep the label type change.
               if (LabelText == null) {
-                   ClientUtil.SetNodeAttrib (browser, body.DomNode, ClientConsts.IDX_ATR_LABEL_TEXT, "My Item");
+                   ClientUtil.SetNodeAttrib (browser, body.DomNode, ClientConsts.IDX_ATR_LABEL_TEXT, ContentBody.DEFAULT_ELEM_TEXT);
                    ClientUtil.RefreshMenu   (browser);
               }
               
@@ -183,7 +183,7 @@ set {
               // The style is read from TreeNode.Tag, not DomNode. When it equals 4 the tree shows
               // a prefix, e.g. "Home" becomes "<title>Home".
               if (ClientUtil.GetNodeAttribAsInt (browser,  body.TreeNode.Tag, ClientConsts.IDX_TAG_ID) == ClientConsts.TAG_ID_TITLE)
-                  body.TreeNode.Text = "<title>" + value;
+                  body.TreeNode.Text = Global.TITLE + value;
               else  
                   body.TreeNode.Text = value;
               ClientUtil.RefreshMenu (browser);
@@ -438,8 +438,8 @@ public override object  ConvertFrom (ITypeDescriptorContext context,  System.Glo
              // Escaped entities are removed first, so they are allowed. Then a leading digit or a
              // raw quote, ampersand or "<" is rejected. For example, "a&amp;b" passes, while "a&b"
              // and "1abc" fail.
-             string b = Regex.Replace (id, "(&quot;)|(&amp;)|(&lt;)|(&gt;)", string.Empty);
-             if (Regex.IsMatch (b, @"^[\d]") || Regex.IsMatch (b, "[\"&<]")) 
+             string idWithoutEntities = Regex.Replace (id, "(&quot;)|(&amp;)|(&lt;)|(&gt;)", string.Empty);
+             if (Regex.IsMatch (idWithoutEntities, @"^[\d]") || Regex.IsMatch (idWithoutEntities, "[\"&<]")) 
                     throw new ArgumentException (Properties.Resources.BAD_ID_PROPERTY);
              return base.ConvertFrom (context, culture, value);
 }}

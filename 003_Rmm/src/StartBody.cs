@@ -85,12 +85,12 @@ namespace Rmm {
                     if (FormMain.resumeProj) {
                         // Resuming moves the resume option to the top slot and shifts the other
                         // two down one place each.
-                        System.Drawing.Point p = newProj.Location;
-                        System.Drawing.Point p2 = openProj.Location;
-                        System.Drawing.Point p3 = resume.Location;
-                        resume.Location = p;
-                        newProj.Location = p2;
-                        openProj.Location = p3;
+                        System.Drawing.Point newProjLocation = newProj.Location;
+                        System.Drawing.Point openProjLocation = openProj.Location;
+                        System.Drawing.Point resumeLocation = resume.Location;
+                        resume.Location = newProjLocation;
+                        newProj.Location = openProjLocation;
+                        openProj.Location = resumeLocation;
                         resume.Checked = resume.Visible = true;
                     }
                     else {

@@ -354,20 +354,20 @@ namespace Rmm
             }
 
             // Find out orientation
-            string orientation;
+            string alignPrefix;
             if (selType == HORIZONTAL)
             {
-                orientation = string.Empty;
+                alignPrefix = string.Empty;
             }
             else
             {
                 // Only vertical menus have left and right variants. For example, vertical with
                 // Right gives "right-vertical.css", while horizontal gives "horizontal.xml".
-                orientation = (align_left.Checked ? "left" : "right") + "-";
+                alignPrefix = (align_left.Checked ? "left" : "right") + "-";
             }
 
             // Find the file
-            return Global.BuildFilePath(GetPath(), orientation + selType + "." + ext);
+            return Global.BuildFilePath(GetPath(), alignPrefix + selType + "." + ext);
         }
         string GetSelectedCssStyleFile()
         {
@@ -391,7 +391,7 @@ namespace Rmm
             // Alignment applies to every template, so it is always re-enabled.
             align_left.Enabled = align_right.Enabled = true;
             bool left = align_left.Checked;
-            string orient = left ? "left" : "right";
+            string align = left ? "left" : "right";
 
             if (orientation == null)    // can pick any
             {
@@ -449,7 +449,7 @@ namespace Rmm
             ClientUtil.RefreshMenu(Browser);
 
             // Set menu alignment
-            ClientUtil.SetMenuContainerAlignment(FormMain, orient);
+            ClientUtil.SetMenuContainerAlignment(FormMain, align);
 
             // Open first menu
             ClientUtil.OpenFirstMenu(Browser);
@@ -488,10 +488,10 @@ namespace Rmm
             // order of copy... not that it matters, as names of files are the same
 
             // 1. copy template images
-            string fullPathName1 = Global.BuildFilePath(GetPath(), "rm-images");
+            string templateImagesFolder = Global.BuildFilePath(GetPath(), "rm-images");
             // Step 1 must come before step 2. Scroller images skip any name that already exists,
             // so template images win on a name clash.
-            System.IO.DirectoryInfo d = new System.IO.DirectoryInfo(fullPathName1);
+            System.IO.DirectoryInfo d = new System.IO.DirectoryInfo(templateImagesFolder);
             System.IO.FileInfo[] infos = d.GetFiles();
             foreach (System.IO.FileInfo f in infos)
             {
@@ -515,8 +515,8 @@ namespace Rmm
                 System.IO.File.Copy(srcCssFile, projCssFile);
             }
 
-            string fullPathName2 = Global.BuildFilePath(Global.ScrollerFolder, "rm-images");
-            d = new System.IO.DirectoryInfo(fullPathName2);
+            string scrollerImagesFolder = Global.BuildFilePath(Global.ScrollerFolder, "rm-images");
+            d = new System.IO.DirectoryInfo(scrollerImagesFolder);
             infos = d.GetFiles();
             foreach (System.IO.FileInfo f in infos)
             {
@@ -579,8 +579,8 @@ namespace Rmm
         {
             // The selected object must derive from Data; its last property and value are what gets
             // undone.
-            Data o = (Data)propertyGrid1.SelectedObject;
-            UndoProperty(typeof(OutputSettingsData), propertyGrid1, o.lastProperty, o.lastVal);
+            Data data = (Data)propertyGrid1.SelectedObject;
+            UndoProperty(typeof(OutputSettingsData), propertyGrid1, data.lastProperty, data.lastVal);
         }
 
         protected override void Dispose(bool disposing)
