@@ -1009,7 +1009,7 @@ namespace Rmm
             animationDelay = Global.DEF_ANIMATION_DELAY;
             animationInc = Global.DEF_ANIMATION_INC;
             animationTopLevelOnly = false;
-            animationOutlineColorName = "#C7C7C7";
+            animationOutlineColorName = Global.DEF_ANIMATION_OUTLINE_COLOR_NAME;
 
             // With no config file, the project simply uses the defaults set above.
             if (File.Exists(configFilePath))
@@ -1300,7 +1300,7 @@ namespace Rmm
 
             // Compared as CSS colors, not as text, so a value equal to the default in another
             // notation is not written.
-            if (!Global.IsCssPropertyColorEqual(animationOutlineColorName, "#C7C7C7"))
+            if (!Global.IsCssPropertyColorEqual(animationOutlineColorName, Global.DEF_ANIMATION_OUTLINE_COLOR_NAME))
             {
                 xmlWriter.WriteStartElement(CONFIG_TAG_ANIMATION_OUTLINE_COLOR);
                     xmlWriter.WriteString(animationOutlineColorName);
