@@ -103,7 +103,7 @@ namespace Rmm{
 				// directly so that undo still restores the label type.
 				if (LabelText == null){
 					ClientUtil.SetNodeAttrib(browser, body.DomNode,
-						ClientConsts.IDX_ATR_LABEL_TEXT, "My Item");
+						ClientConsts.IDX_ATR_LABEL_TEXT, ContentBody.DEFAULT_ELEM_TEXT);
 					ClientUtil.RefreshMenu(browser);
 				}
 
@@ -136,8 +136,8 @@ namespace Rmm{
 
 				// The tree node's Tag holds the DOM node whose tag decides whether the title
 				// prefix is shown in the tree.
-				object rootNode = body.TreeNode.Tag;
-				int tagId = ClientUtil.GetNodeAttribAsInt(browser, rootNode,
+				object domNode = body.TreeNode.Tag;
+				int tagId = ClientUtil.GetNodeAttribAsInt(browser, domNode,
 					ClientConsts.IDX_TAG_ID);
 
 				if (tagId == ClientConsts.TAG_ID_TITLE){
@@ -552,11 +552,11 @@ namespace Rmm{
 				}
 
 				// Remove HTML escape characters and check X/HTML validity.
-				string tmpId = Regex.Replace(id, @"(&quot;)|(&amp;)|(&lt;)|(&gt;)",
+				string idWithoutEntities = Regex.Replace(id, @"(&quot;)|(&amp;)|(&lt;)|(&gt;)",
 					string.Empty);
 				// Ids may not start with a digit or contain a quote, ampersand or less-than sign.
-				if (Regex.IsMatch(tmpId, @"^[\d]") ||
-					Regex.IsMatch(tmpId, @"[""&<]")
+				if (Regex.IsMatch(idWithoutEntities, @"^[\d]") ||
+					Regex.IsMatch(idWithoutEntities, @"[""&<]")
 				){
 					throw new ArgumentException(Resources.BAD_ID_PROPERTY);
 				}

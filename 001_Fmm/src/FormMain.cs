@@ -136,7 +136,7 @@ namespace Rmm
 
 		internal string startOp = Reg.GetKeyAsString(REG_KEY_START_OP, "newProj");
 		internal string browserBackground = Reg.GetKeyAsString(REG_KEY_BROWSER_BACKGROUND,
-			Color.White.ToArgb().ToString());
+			DEF_BROWSER_COLOR.ToArgb().ToString());
 		internal string converterJsDataName = Reg.GetKeyAsString(REG_KEY_CONVERTER_JS_DATA_NAME,
 			Properties.Resources.DEF_JS_DATA_NAME);
 
@@ -346,7 +346,7 @@ namespace Rmm
 			animationDelay = Global.DEF_ANIMATION_DELAY;
 			animationInc = Global.DEF_ANIMATION_INC;
 			animationTopLevelOnly = false;
-			animationOutlineColorName = "#C7C7C7";
+			animationOutlineColorName = Global.DEF_ANIMATION_OUTLINE_COLOR_NAME;
 
 			rectangularTab = rectangularBaseMenu = rectangularSubMenu = false;
 			if(File.Exists(configFilePath))
@@ -700,7 +700,7 @@ namespace Rmm
 				writer.WriteString("true");
 				writer.WriteEndElement();
 			}
-			if(!Global.IsCssPropertyColorEqual(animationOutlineColorName, "#C7C7C7"))
+			if(!Global.IsCssPropertyColorEqual(animationOutlineColorName, Global.DEF_ANIMATION_OUTLINE_COLOR_NAME))
 			{
 				writer.WriteStartElement(CONFIG_TAG_ANIMATION_OUTLINE_COLOR);
 				writer.WriteString(animationOutlineColorName);
@@ -847,13 +847,13 @@ namespace Rmm
 			Global.WriteFile(Global.BuildFilePath(projFldr, "rm-style.css"), cssCode, false);
 			string scrollerCssCode = Css.GetText(this, projFldr, imagePath, 1);
 			Global.WriteFile(Global.BuildFilePath(projFldr, "m-scroller.css"), scrollerCssCode, false);
-			string saveImagePath = ClientUtil.GetInfAttribAsString(clientBrowser, ClientConsts.IDX_INF_ATR_IMAGE_PATH);
+			string originalImagePath = ClientUtil.GetInfAttribAsString(clientBrowser, ClientConsts.IDX_INF_ATR_IMAGE_PATH);
 			ClientUtil.SetInfAttribAndRefreshMenu(clientBrowser, ClientConsts.IDX_INF_ATR_IMAGE_PATH, imagePath);
-			string jsData = ClientUtil.SerializeToJs(clientBrowser, projJsDataName, false);
-			Global.WriteFile(Global.BuildFilePath(projFldr, "rm-data.js"), jsData, true);
-			jsData = ClientUtil.SerializeToXml(clientBrowser);
-			Global.WriteFile(Global.BuildFilePath(projFldr, "rm-data.xml"), jsData, true);
-			ClientUtil.SetInfAttribAndRefreshMenu(clientBrowser, ClientConsts.IDX_INF_ATR_IMAGE_PATH, saveImagePath);
+			string menuData = ClientUtil.SerializeToJs(clientBrowser, projJsDataName, false);
+			Global.WriteFile(Global.BuildFilePath(projFldr, "rm-data.js"), menuData, true);
+			menuData = ClientUtil.SerializeToXml(clientBrowser);
+			Global.WriteFile(Global.BuildFilePath(projFldr, "rm-data.xml"), menuData, true);
+			ClientUtil.SetInfAttribAndRefreshMenu(clientBrowser, ClientConsts.IDX_INF_ATR_IMAGE_PATH, originalImagePath);
 			if(full)
 			{
 				if(this.createSitemap)
@@ -994,8 +994,8 @@ namespace Rmm
 				MessageBoxIcon.Question))
 			{
 				Properties.Settings.Default.resetToDefaultFormPlacement = true;
-				this.browserBackground = Color.White.ToArgb().ToString();
-				this.browser.Document.BackColor = Color.White;
+				this.browserBackground = DEF_BROWSER_COLOR.ToArgb().ToString();
+				this.browser.Document.BackColor = DEF_BROWSER_COLOR;
 				this.projFldrHistList.Clear();
 				this.converterXmlSrcHistList.Clear();
 				this.xmlSrcHist = string.Empty;
