@@ -335,9 +335,9 @@ namespace Rmm {
                         if (localFilePath.StartsWith("file:")) {
                             string localFileName = Global.GetUrlFileName(localFilePath);
                             // generate full web path
-                            string ActuallyDisplayedImagePath = serverImagePath + "/" + localFileName;
+                            string serverPath = serverImagePath + "/" + localFileName;
                             // replace file:/// with imagefolder
-                            attrib.value = attrib.value.Replace(localFilePath, ActuallyDisplayedImagePath);
+                            attrib.value = attrib.value.Replace(localFilePath, serverPath);
                         }
                     }
                 }
