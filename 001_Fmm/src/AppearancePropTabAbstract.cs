@@ -131,80 +131,80 @@ namespace Rmm
 		/// </summary>
 		protected void AddMenuBorderColorDescriptors()
 		{
-			uint numDescls = 0;
+			uint numDescs = 0;
 			if(ClientUtil.GetCurrentStyle(formMain.browser,data.SEL_MENU, "border-top-style") != "none")
 			{
 				AddPropertyDescriptor(pdcSrc, pdcDst, "MenuBorderColorTop");
-				numDescls++;
+				numDescs++;
 			}
 			if (ClientUtil.GetCurrentStyle(formMain.browser, data.SEL_MENU, "border-right-style") != "none")
 			{
 				AddPropertyDescriptor(pdcSrc, pdcDst, "MenuBorderColorRight");
-				numDescls++;
+				numDescs++;
 			}
 			if (ClientUtil.GetCurrentStyle(formMain.browser, data.SEL_MENU, "border-bottom-style") != "none")
 			{
 				AddPropertyDescriptor(pdcSrc, pdcDst, "MenuBorderColorBottom");
-				numDescls++;
+				numDescs++;
 			}
 			if (ClientUtil.GetCurrentStyle(formMain.browser, data.SEL_MENU, "border-left-style") != "none")
 			{
 				AddPropertyDescriptor(pdcSrc, pdcDst, "MenuBorderColorLeft");
-				numDescls++;
+				numDescs++;
 			}
-			if (numDescls == 4)
+			if (numDescs == 4)
 				AddPropertyDescriptor(pdcSrc, pdcDst, "MenuBorderColorAll");
 		}
 		private void AddElemBorderColorDescriptorsNormal()
 		{
-			uint numDescls = 0;
+			uint numDescs = 0;
 			if (ClientUtil.GetCurrentStyle(formMain.browser, data.SEL_ELEM, "border-top-style") != "none")
 			{
 				AddPropertyDescriptor(pdcSrc, pdcDst, "MenuElemBorderColorTop");
-				numDescls++;
+				numDescs++;
 			}
 			if (ClientUtil.GetCurrentStyle(formMain.browser, data.SEL_ELEM, "border-right-style") != "none")
 			{
 				AddPropertyDescriptor(pdcSrc, pdcDst, "MenuElemBorderColorRight");
-				numDescls++;
+				numDescs++;
 			}
 			if (ClientUtil.GetCurrentStyle(formMain.browser, data.SEL_ELEM, "border-bottom-style") != "none")
 			{
 				AddPropertyDescriptor(pdcSrc, pdcDst, "MenuElemBorderColorBottom");
-				numDescls++;
+				numDescs++;
 			}
 			if (ClientUtil.GetCurrentStyle(formMain.browser, data.SEL_ELEM, "border-left-style") != "none")
 			{
 				AddPropertyDescriptor(pdcSrc, pdcDst, "MenuElemBorderColorLeft");
-				numDescls++;
+				numDescs++;
 			}
-			if (numDescls == 4)
+			if (numDescs == 4)
 				AddPropertyDescriptor(pdcSrc, pdcDst, "MenuElemBorderColorAll");
 		}
 		private void AddElemBorderColorDescriptorsOver()
 		{
-			uint numDescls = 0;
+			uint numDescs = 0;
 			if (ClientUtil.GetCurrentStyle(formMain.browser, data.SEL_ELEM, "border-top-style") != "none")
 			{
 				AddPropertyDescriptor(pdcSrc, pdcDst, "MenuElemOverBorderColorTop");
-				numDescls++;
+				numDescs++;
 			}
 			if (ClientUtil.GetCurrentStyle(formMain.browser, data.SEL_ELEM, "border-right-style") != "none")
 			{
 				AddPropertyDescriptor(pdcSrc, pdcDst, "MenuElemOverBorderColorRight");
-				numDescls++;
+				numDescs++;
 			}
 			if (ClientUtil.GetCurrentStyle(formMain.browser, data.SEL_ELEM, "border-bottom-style") != "none")
 			{
 				AddPropertyDescriptor(pdcSrc, pdcDst, "MenuElemOverBorderColorBottom");
-				numDescls++;
+				numDescs++;
 			}
 			if (ClientUtil.GetCurrentStyle(formMain.browser, data.SEL_ELEM, "border-left-style") != "none")
 			{
 				AddPropertyDescriptor(pdcSrc, pdcDst, "MenuElemOverBorderColorLeft");
-				numDescls++;
+				numDescs++;
 			}
-			if (numDescls == 4)
+			if (numDescs == 4)
 				AddPropertyDescriptor(pdcSrc, pdcDst, "MenuElemOverBorderColorAll");
 		}
 		#endregion
@@ -398,13 +398,13 @@ namespace Rmm
 		/// </summary>
 		protected void AddTabDescriptorsFixed()
 		{
-			uint menuStyleId = ClientUtil.GetInfAttribAsUint(formMain.browser, ClientConsts.IDX_INF_ATR_TAB_STYLE_ID);
-			bool eval = (menuStyleId == (uint)TabStyleId.Squares || menuStyleId == (uint)TabStyleId.Tabs);
+			uint tabStyleId = ClientUtil.GetInfAttribAsUint(formMain.browser, ClientConsts.IDX_INF_ATR_TAB_STYLE_ID);
+			bool isSquaresOrTabs = (tabStyleId == (uint)TabStyleId.Squares || tabStyleId == (uint)TabStyleId.Tabs);
 
 			AddPropertyDescriptor(pdcSrc, pdcDst, "TabStyleRendered");
-			AddPropertyDescriptor(pdcSrc, pdcDst, "TabShape", !eval, dataType);
-			AddPropertyDescriptor(pdcSrc, pdcDst, "TabRadius", !eval, dataType);
-			AddPropertyDescriptor(pdcSrc, pdcDst, "TabRectangular", !eval, dataType);
+			AddPropertyDescriptor(pdcSrc, pdcDst, "TabShape", !isSquaresOrTabs, dataType);
+			AddPropertyDescriptor(pdcSrc, pdcDst, "TabRadius", !isSquaresOrTabs, dataType);
+			AddPropertyDescriptor(pdcSrc, pdcDst, "TabRectangular", !isSquaresOrTabs, dataType);
 			AddPropertyDescriptor(pdcSrc, pdcDst, "TabSep");
 			AddPropertyDescriptor(pdcSrc, pdcDst, "TabPaddingWidth");
 			AddPropertyDescriptor(pdcSrc, pdcDst, "TabPaddingTop");
@@ -424,11 +424,11 @@ namespace Rmm
 		/// </summary>
 		protected void AddTabDescriptorsNormal()
 		{
-			uint menuStyleId = ClientUtil.GetInfAttribAsUint(formMain.browser, ClientConsts.IDX_INF_ATR_TAB_STYLE_ID);
-			bool eval = (menuStyleId == (uint)TabStyleId.Button);
+			uint tabStyleId = ClientUtil.GetInfAttribAsUint(formMain.browser, ClientConsts.IDX_INF_ATR_TAB_STYLE_ID);
+			bool isButton = (tabStyleId == (uint)TabStyleId.Button);
 
-			AddPropertyDescriptor(pdcSrc, pdcDst, "TabBackgroundColor", eval, dataType);
-			AddPropertyDescriptor(pdcSrc, pdcDst, "TabBorderColor", eval, dataType);
+			AddPropertyDescriptor(pdcSrc, pdcDst, "TabBackgroundColor", isButton, dataType);
+			AddPropertyDescriptor(pdcSrc, pdcDst, "TabBorderColor", isButton, dataType);
 			AddElemImageDescriptorsNormal();
 			AddPropertyDescriptor(pdcSrc, pdcDst, "MenuElemTextColor");
 			AddPropertyDescriptor(pdcSrc, pdcDst, "MenuElemUnderline");

@@ -108,7 +108,7 @@ namespace Rmm
     {
         public override PropertyDescriptorCollection GetProperties( object component, Attribute[] attributes )
         {
-            PropertyDescriptorCollection attribList = TypeDescriptor.GetProperties( component, attributes );
+            PropertyDescriptorCollection pdc = TypeDescriptor.GetProperties( component, attributes );
             PropertyDescriptorCollection desiredDescriptors = new PropertyDescriptorCollection( new PropertyDescriptor[0] );
 
             /*
@@ -128,55 +128,55 @@ namespace Rmm
             WebBrowser browser = content.browser;
   
             // Every tag shows Id. A separator line shows nothing else.
-            AddPropertyDescriptor( attribList, desiredDescriptors, "Id" );
+            AddPropertyDescriptor( pdc, desiredDescriptors, "Id" );
 
             // Order of these must be same as order in which they will appear in PropertyDialog. Simple land, just
             // Change the order here.
 
             if( tagId != ClientConsts.TAG_ID_SEP )
             {
-                AddPropertyDescriptor( attribList, desiredDescriptors, "ToolTip" );
-                AddPropertyDescriptor( attribList, desiredDescriptors, "Status" );
+                AddPropertyDescriptor( pdc, desiredDescriptors, "ToolTip" );
+                AddPropertyDescriptor( pdc, desiredDescriptors, "Status" );
             }
 
             if( tagId == ClientConsts.TAG_ID_MENU   || tagId == ClientConsts.TAG_ID_ITEM )
             {
-                AddPropertyDescriptor( attribList, desiredDescriptors, "LabelType" );
+                AddPropertyDescriptor( pdc, desiredDescriptors, "LabelType" );
                 // Shows either LabelImages or LabelText, never both, depending on the current
                 // label type.
                 if( content.body.IsImageLabel() )
                 {
-                    AddPropertyDescriptor( attribList, desiredDescriptors, "LabelImages" );
+                    AddPropertyDescriptor( pdc, desiredDescriptors, "LabelImages" );
                 }
                 else
                 {
-                    AddPropertyDescriptor( attribList, desiredDescriptors, "LabelText" );
+                    AddPropertyDescriptor( pdc, desiredDescriptors, "LabelText" );
                 }
 
-                AddPropertyDescriptor( attribList, desiredDescriptors, "Url" );
-                AddPropertyDescriptor( attribList, desiredDescriptors, "OnClick" );
-                AddPropertyDescriptor( attribList, desiredDescriptors, "NewWindow" );
+                AddPropertyDescriptor( pdc, desiredDescriptors, "Url" );
+                AddPropertyDescriptor( pdc, desiredDescriptors, "OnClick" );
+                AddPropertyDescriptor( pdc, desiredDescriptors, "NewWindow" );
                 // TargetFrame is hidden while NewWindow is true. The grid has to be rebuilt for a
                 // change to NewWindow to show up here.
                 if( ! content.NewWindow )  // Can't set frame if opening new window
                 {
-                    AddPropertyDescriptor( attribList, desiredDescriptors, "TargetFrame" );
+                    AddPropertyDescriptor( pdc, desiredDescriptors, "TargetFrame" );
                 }
             }
             else if( tagId == ClientConsts.TAG_ID_TITLE )
             {
-                AddPropertyDescriptor( attribList, desiredDescriptors, "LabelText" );
+                AddPropertyDescriptor( pdc, desiredDescriptors, "LabelText" );
             }
 
             if( tagId == ClientConsts.TAG_ID_MENU || tagId == ClientConsts.TAG_ID_ITEM)
             {
                 // IconImages applies only to menu and element tags, and MenuWidth only to menu
                 // tags.
-                AddPropertyDescriptor( attribList, desiredDescriptors, "IconImages" );
+                AddPropertyDescriptor( pdc, desiredDescriptors, "IconImages" );
             }
             if( tagId == ClientConsts.TAG_ID_MENU )
             {
-                AddPropertyDescriptor( attribList, desiredDescriptors, "MenuWidth" );
+                AddPropertyDescriptor( pdc, desiredDescriptors, "MenuWidth" );
             }
             
             return desiredDescriptors;
