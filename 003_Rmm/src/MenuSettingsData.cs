@@ -55,7 +55,7 @@ namespace Rmm
 		/// <summary>
 		/// Animation type drop value.
 		/// </summary>
-		private const uint ANIMATION_TYPE_DROP_INT = 3;
+		private const uint ANIMATION_TYPE_DROP_UINT = 3;
 
 		/// <summary>
 		/// Animation type drop value.
@@ -65,7 +65,7 @@ namespace Rmm
 		/// <summary>
 		/// Animation type fold left x value.
 		/// </summary>
-		private const uint ANIMATION_TYPE_FOLD_LEFT_X_INT = 4;
+		private const uint ANIMATION_TYPE_FOLD_LEFT_X_UINT = 4;
 
 		/// <summary>
 		/// Animation type fold left x value.
@@ -75,7 +75,7 @@ namespace Rmm
 		/// <summary>
 		/// Animation type fold left xy value.
 		/// </summary>
-		private const uint ANIMATION_TYPE_FOLD_LEFT_XY_INT = 5;
+		private const uint ANIMATION_TYPE_FOLD_LEFT_XY_UINT = 5;
 
 		/// <summary>
 		/// Animation type fold left xy value.
@@ -85,7 +85,7 @@ namespace Rmm
 		/// <summary>
 		/// Animation type fold right x value.
 		/// </summary>
-		private const uint ANIMATION_TYPE_FOLD_RIGHT_X_INT = 6;
+		private const uint ANIMATION_TYPE_FOLD_RIGHT_X_UINT = 6;
 
 		/// <summary>
 		/// Animation type fold right x value.
@@ -95,7 +95,7 @@ namespace Rmm
 		/// <summary>
 		/// Animation type fold right xy value.
 		/// </summary>
-		private const uint ANIMATION_TYPE_FOLD_RIGHT_XY_INT = 7;
+		private const uint ANIMATION_TYPE_FOLD_RIGHT_XY_UINT = 7;
 
 		/// <summary>
 		/// Animation type fold right xy value.
@@ -151,13 +151,13 @@ namespace Rmm
 						return ANIMATION_TYPE_FADE_STRING;
 					case ANIMATION_TYPE_OUTLINE_UINT:
 						return ANIMATION_TYPE_OUTLINE_STRING;
-					case ANIMATION_TYPE_DROP_INT:
+					case ANIMATION_TYPE_DROP_UINT:
 						return ANIMATION_TYPE_DROP_STRING;
-					case ANIMATION_TYPE_FOLD_LEFT_X_INT:
+					case ANIMATION_TYPE_FOLD_LEFT_X_UINT:
 						return ANIMATION_TYPE_FOLD_LEFT_X_STRING;
-					case ANIMATION_TYPE_FOLD_LEFT_XY_INT:
+					case ANIMATION_TYPE_FOLD_LEFT_XY_UINT:
 						return ANIMATION_TYPE_FOLD_LEFT_XY_STRING;
-					case ANIMATION_TYPE_FOLD_RIGHT_X_INT:
+					case ANIMATION_TYPE_FOLD_RIGHT_X_UINT:
 						return ANIMATION_TYPE_FOLD_RIGHT_X_STRING;
 					default:
 						return ANIMATION_TYPE_FOLD_RIGHT_XY_STRING;
@@ -222,19 +222,19 @@ namespace Rmm
 						formMain.animationType = ANIMATION_TYPE_OUTLINE_UINT;
 						break;
 					case ANIMATION_TYPE_DROP_STRING:
-						formMain.animationType = ANIMATION_TYPE_DROP_INT;
+						formMain.animationType = ANIMATION_TYPE_DROP_UINT;
 						break;
 					case ANIMATION_TYPE_FOLD_LEFT_X_STRING:
-						formMain.animationType = ANIMATION_TYPE_FOLD_LEFT_X_INT;
+						formMain.animationType = ANIMATION_TYPE_FOLD_LEFT_X_UINT;
 						break;
 					case ANIMATION_TYPE_FOLD_LEFT_XY_STRING:
-						formMain.animationType = ANIMATION_TYPE_FOLD_LEFT_XY_INT;
+						formMain.animationType = ANIMATION_TYPE_FOLD_LEFT_XY_UINT;
 						break;
 					case ANIMATION_TYPE_FOLD_RIGHT_X_STRING:
-						formMain.animationType = ANIMATION_TYPE_FOLD_RIGHT_X_INT;
+						formMain.animationType = ANIMATION_TYPE_FOLD_RIGHT_X_UINT;
 						break;
 					default:
-						formMain.animationType = ANIMATION_TYPE_FOLD_RIGHT_XY_INT;
+						formMain.animationType = ANIMATION_TYPE_FOLD_RIGHT_XY_UINT;
 						break;
 				}
 
