@@ -19,15 +19,15 @@ namespace Rmm
 		private const string ANIMATION_TYPE_FADE_STRING = "fade";
 		internal const uint ANIMATION_TYPE_OUTLINE_UINT = 2;
 		private const string ANIMATION_TYPE_OUTLINE_STRING = "outline";
-		private const uint ANIMATION_TYPE_DROP_INT = 3;
+		private const uint ANIMATION_TYPE_DROP_UINT = 3;
 		private const string ANIMATION_TYPE_DROP_STRING = "drop";
-		private const uint ANIMATION_TYPE_FOLD_LEFT_X_INT = 4;
+		private const uint ANIMATION_TYPE_FOLD_LEFT_X_UINT = 4;
 		private const string ANIMATION_TYPE_FOLD_LEFT_X_STRING = "fold left horz";
-		private const uint ANIMATION_TYPE_FOLD_LEFT_XY_INT = 5;
+		private const uint ANIMATION_TYPE_FOLD_LEFT_XY_UINT = 5;
 		private const string ANIMATION_TYPE_FOLD_LEFT_XY_STRING = "fold left horz/vert";
-		private const uint ANIMATION_TYPE_FOLD_RIGHT_X_INT = 6;
+		private const uint ANIMATION_TYPE_FOLD_RIGHT_X_UINT = 6;
 		private const string ANIMATION_TYPE_FOLD_RIGHT_X_STRING = "fold right horz";
-		private const uint ANIMATION_TYPE_FOLD_RIGHT_XY_INT = 7;
+		private const uint ANIMATION_TYPE_FOLD_RIGHT_XY_UINT = 7;
 		private const string ANIMATION_TYPE_FOLD_RIGHT_XY_STRING = "fold right horz/vert";
 
 		private MenuSettingsBody body;
@@ -60,16 +60,16 @@ namespace Rmm
 					case ANIMATION_TYPE_OUTLINE_UINT:
 						return ANIMATION_TYPE_OUTLINE_STRING;
 
-					case ANIMATION_TYPE_DROP_INT:
+					case ANIMATION_TYPE_DROP_UINT:
 						return ANIMATION_TYPE_DROP_STRING;
 
-					case ANIMATION_TYPE_FOLD_LEFT_X_INT:
+					case ANIMATION_TYPE_FOLD_LEFT_X_UINT:
 						return ANIMATION_TYPE_FOLD_LEFT_X_STRING;
 
-					case ANIMATION_TYPE_FOLD_LEFT_XY_INT:
+					case ANIMATION_TYPE_FOLD_LEFT_XY_UINT:
 						return ANIMATION_TYPE_FOLD_LEFT_XY_STRING;
 
-					case ANIMATION_TYPE_FOLD_RIGHT_X_INT:
+					case ANIMATION_TYPE_FOLD_RIGHT_X_UINT:
 						return ANIMATION_TYPE_FOLD_RIGHT_X_STRING;
 
 					default:
@@ -127,23 +127,23 @@ namespace Rmm
 						break;
 
 					case ANIMATION_TYPE_DROP_STRING:
-						formMain.animationType = ANIMATION_TYPE_DROP_INT;
+						formMain.animationType = ANIMATION_TYPE_DROP_UINT;
 						break;
 
 					case ANIMATION_TYPE_FOLD_LEFT_X_STRING:
-						formMain.animationType = ANIMATION_TYPE_FOLD_LEFT_X_INT;
+						formMain.animationType = ANIMATION_TYPE_FOLD_LEFT_X_UINT;
 						break;
 
 					case ANIMATION_TYPE_FOLD_LEFT_XY_STRING:
-						formMain.animationType = ANIMATION_TYPE_FOLD_LEFT_XY_INT;
+						formMain.animationType = ANIMATION_TYPE_FOLD_LEFT_XY_UINT;
 						break;
 
 					case ANIMATION_TYPE_FOLD_RIGHT_X_STRING:
-						formMain.animationType = ANIMATION_TYPE_FOLD_RIGHT_X_INT;
+						formMain.animationType = ANIMATION_TYPE_FOLD_RIGHT_X_UINT;
 						break;
 
 					default:
-						formMain.animationType = ANIMATION_TYPE_FOLD_RIGHT_XY_INT;
+						formMain.animationType = ANIMATION_TYPE_FOLD_RIGHT_XY_UINT;
 						break;
 				}
 				ClientUtil.SetAnimationType(browser, formMain.animationType);
